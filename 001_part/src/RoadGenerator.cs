@@ -1,0 +1,906 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using System.Collections;
+using System.Collections.Generic;
+
+/// <summary>
+/// Builds one seeded level at Awake: main road, optional fork, sea and ground meshes, decorations,
+/// foam and traffic. The same seed gives the same level only while the order of Random calls stays
+/// unchanged.
+/// </summary>
+[Serializable]
+public class RoadGenerator : MonoBehaviour
+{
+	[HideInInspector]
+	public LEVEL LevelSelect;
+	public LOCATIONS startLocation;
+	public CHALLENGESTOPS[] challengeStops = new CHALLENGESTOPS[10];
+	public GameObject straight_road;
+	public GameObject fork_road;
+	public GameObject[] deg30_road;
+	public GameObject[] deg60_road;
+	public GameObject[] deg90_road;
+	public int primary_road_length = 200;
+	public float[] roadStraightness = new float[3]
+	{
+		0.8f,
+		0.5f,
+		0.3f
+	};
+	public float forkPosition = 0.8f;
+	public Transform[] roadMPoints;
+	public RoadBlock[] mainRoadBlocks;
+	public Transform[] forkRoadMPoints;
+	public RoadBlock[] forkRoadBlocks;
+	public Vector3[] meshVertices;
+	public Vector2[] meshVertices2D;
+	public Material seaMat;
+	public Material groundMat;
+	public Texture2D forkTexture;
+	public Texture2D forkTextureR;
+	public LayerMask roadLayerMask;
+	public LayerMask groundLayerMask;
+	public LayerMask seaLayerMask;
+	private bool coastalRoad = true;
+	[HideInInspector]
+	public float waterStart = 0f;
+	[HideInInspector]
+	public float waterEnd = 1f;
+	private bool forkedRoad = true;
+	private bool rightFork = true;
+	private int waterDirection = -1;
+	private int groundDirection = 1;
+	private int backgroundMeshesWidth = 200;
+	private int backgroundMeshesHeight = 200;
+	public float coastStart = 0.2f;
+	public float coastEnd = 0.2f;
+	private bool branchAdded;
+	[HideInInspector]
+	public int secondary_road_length = 20;
+	private GameObject secondary_road_start;
+	private float waterHeight = 0f;
+	private GameObject[] thisChallengeStops;
+	public DecorationsGenerator decorationsGen;
+	public FoamGenerator foamGen;
+	public int seed = 0;
+	public bool noDecorations;
+	public int maxTrafficNumber = 10;
+	public Traffic aiCar;
+	[HideInInspector]
+	public Transform[] splineSystem1a;
+	public Traffic[] aiCars1a;
+	[HideInInspector]
+	public Transform[] splineSystem1b;
+	public Traffic[] aiCars1b;
+	[HideInInspector]
+	public Transform[] splineSystem2a;
+	public Traffic[] aiCars2a;
+	[HideInInspector]
+	public Transform[] splineSystem2b;
+	public Traffic[] aiCars2b;
+	private bool splinesCreated;
+	public car playerCar;
+	public MissionManager mm;
+	public int shoreThickness = 5;
+	public Material shoreMaterial;
+	[HideInInspector]
+	public bool tutorial;
+	private float[] randomValues;
+	private int currentRandomValue;
+	public static int carNumber;
+	private float landProportion = 12f;
+
+	public void Awake()
+	{
+		// A seed of 0 means no seed was given, so a fresh one is drawn. Range excludes its upper
+		// bound, so a drawn seed is never 0.
+		if (seed == 0)
+		{
+			seed = UnityEngine.Random.Range(1, 999999999);
+		}
+		else
+		{
+			Debug.Log("assigning seed");
+		}
+		// Everything after this line draws from the seeded generator. Moving, adding or removing a
+		// Random call changes the level a given seed produces.
+		UnityEngine.Random.seed = seed;
+		decorationsGen.seed = seed;
+		if (Application.isEditor)
+		{
+			for (int i = 0; i < challengeStops.Length; i++)
+			{
+				for (int j = 0; j < challengeStops[i].stops.Length; j++)
+				{
+					if (challengeStops[i].stops[j] == null)
+					{
+						Debug.LogError("A CHALLENGE STOP IS MISSING");
+					}
+				}
+			}
+		}
+		// The start towns are checked against one another, so at most one setup block applies. A
+		// start location with no block keeps the field defaults.
+		if (startLocation == LOCATIONS.Rome_l0 && MissionManager.selectedScene == 7)
+		{
+			coastalRoad = false;
+			forkedRoad = false;
+			rightFork = false;
+			waterHeight = -0.3f;
+			waterDirection = -1;
+			waterStart = 1f;
+			waterEnd = 1f;
+			groundDirection = 1;
+			LevelSelect = LEVEL.Tutorial;
+			decorationsGen.startLocation = LOCATIONS.Rome_l0;
+			decorationsGen.endLocation = LOCATIONS.Rome_l0;
+			decorationsGen.secondaryLocation = LOCATIONS.Rome_l0;
+			decorationsGen.skipUnique = true;
+			primary_road_length = 120;
+			maxTrafficNumber = 1;
+			tutorial = true;
+		}
+		else if (startLocation == LOCATIONS.Rome_l0)
+		{
+			coastalRoad = true;
+			forkedRoad = true;
+			rightFork = true;
+			waterHeight = -0.305f;
+			waterDirection = -1;
+			waterStart = 0.3f;
+			waterEnd = 1f;
+			groundDirection = 1;
+			LevelSelect = LEVEL.One;
+			decorationsGen.startLocation = LOCATIONS.Rome_l0;
+			decorationsGen.endLocation = LOCATIONS.Civitavecchia_l1;
+			decorationsGen.secondaryLocation = LOCATIONS.Bracciano_l2;
+		}
+		if (startLocation == LOCATIONS.Civitavecchia_l1)
+		{
+			coastalRoad = true;
+			forkedRoad = true;
+			rightFork = true;
+			waterHeight = -0.3f;
+			waterDirection = -1;
+			waterStart = 0f;
+			waterEnd = 0.3f;
+			groundDirection = 1;
+			LevelSelect = LEVEL.Two;
+			decorationsGen.startLocation = LOCATIONS.Civitavecchia_l1;
+			decorationsGen.endLocation = LOCATIONS.Piombino_l3;
+			decorationsGen.secondaryLocation = LOCATIONS.Siena_l4;
+		}
+		if (startLocation == LOCATIONS.Bracciano_l2)
+		{
+			coastalRoad = true;
+			forkedRoad = true;
+			rightFork = false;
+			waterHeight = -0.01f;
+			waterDirection = 1;
+			waterStart = 0.1f;
+			waterEnd = 0.7f;
+			groundDirection = -1;
+			LevelSelect = LEVEL.Two;
+			decorationsGen.startLocation = LOCATIONS.Bracciano_l2;
+			decorationsGen.endLocation = LOCATIONS.Siena_l4;
+			decorationsGen.secondaryLocation = LOCATIONS.Piombino_l3;
+		}
+		if (startLocation == LOCATIONS.Piombino_l3)
+		{
+			coastalRoad = true;
+			forkedRoad = false;
+			rightFork = true;
+			waterHeight = -1.5f;
+			waterDirection = -1;
+			waterStart = 0f;
+			waterEnd = 0.81f;
+			groundDirection = 1;
+			LevelSelect = LEVEL.Three;
+			decorationsGen.startLocation = LOCATIONS.Piombino_l3;
+			decorationsGen.endLocation = LOCATIONS.Viareggio_l5;
+			decorationsGen.secondaryLocation = LOCATIONS.Viareggio_l5;
+		}
+		if (startLocation == LOCATIONS.Siena_l4)
+		{
+			coastalRoad = false;
+			forkedRoad = false;
+			rightFork = false;
+			waterHeight = 0f;
+			waterDirection = -1;
+			waterStart = 1f;
+			waterEnd = 1f;
+			groundDirection = 1;
+			LevelSelect = LEVEL.Three;
+			decorationsGen.startLocation = LOCATIONS.Siena_l4;
+			decorationsGen.endLocation = LOCATIONS.Viareggio_l5;
+			decorationsGen.secondaryLocation = LOCATIONS.Viareggio_l5;
+		}
+		// This takes a reference to the stops array, not a copy. The replacement below therefore
+		// also changes challengeStops for this challenge.
+		thisChallengeStops = challengeStops[MissionManager.challenge].stops;
+		if (MissionManager.challenge == 9)
+		{
+			if (mm.ds.linecodeManager.m_gTopicManager.GetTopicValue("helpSiena", false))
+			{
+				thisChallengeStops[1] = straight_road;
+			}
+		}
+		foamGen.waterHeight = waterHeight;
+		decorationsGen.GenerateDecArrays();
+		// Retries until the road ends inside the allowed x range. Each failed try has used up
+		// random values, so the next try lays a different road. If no layout can pass, this never
+		// returns.
+		while (!this.TryCreatingMainRoad())
+		{
+			Debug.Log("RoadGenerator MAIN Fail! Reloading level");
+		}
+		if (!noDecorations)
+		{
+			// Background meshes are sized from road length. For example, 200 blocks gives 400 by
+			// 400.
+			backgroundMeshesWidth = primary_road_length * 2;
+			backgroundMeshesHeight = primary_road_length * 2;
+			this.TerrainCreator();
+			StartCoroutine(decorationsGen.AddDecorations(roadMPoints, true, roadMPoints.Length, waterStart, waterEnd, waterDirection));
+		}
+		if (forkedRoad)
+		{
+			// The fork covers the part of the road after the fork point. For example, 200 * (1 -
+			// 0.8) = 40 blocks.
+			secondary_road_length = (int)((float)primary_road_length - (float)primary_road_length * forkPosition);
+			RoadBlock component = secondary_road_start.GetComponent<RoadBlock>();
+			// For a left fork the branch start is mirrored before its m0 pose is read, so the
+			// branch leaves to the left.
+			if (!rightFork)
+			{
+				Transform[] middlePoints = component.middlePoints;
+				for (int num = middlePoints.Length - 1; num > -1; num--)
+				{
+					float y = 0f - middlePoints[num].localEulerAngles.y;
+					Vector3 localEulerAngles = middlePoints[num].localEulerAngles;
+					localEulerAngles.y = y;
+					middlePoints[num].localEulerAngles = localEulerAngles;
+				}
+			}
+			Vector3 branchStartPosition = secondary_road_start.transform.Find("m0").gameObject.transform.position;
+			Quaternion rotation = secondary_road_start.transform.Find("m0").gameObject.transform.rotation;
+			while (!this.TryCreatingForkRoad(branchStartPosition, rotation))
+			{
+				Debug.Log("RoadGenerator BRANCH Fail! Reloading level");
+			}
+		}
+		if (!noDecorations)
+		{
+			decorationsGen.randomValues = new float[decorationsGen.randomNUMS];
+			for (int k = 0; k < decorationsGen.randomNUMS; k++)
+			{
+				// Rounded to four decimals. A value that rounds to 1 is moved to 0.999 so every
+				// value stays below 1.
+				decorationsGen.randomValues[k] = Mathf.Round(UnityEngine.Random.value * 10000f) / 10000f;
+				if (decorationsGen.randomValues[k] == 1f)
+				{
+					decorationsGen.randomValues[k] = 0.999f;
+				}
+			}
+			decorationsGen.randomPercentages = new float[decorationsGen.randomNUMS];
+			for (int l = 0; l < decorationsGen.randomNUMS; l++)
+			{
+				decorationsGen.randomPercentages[l] = Mathf.Round(UnityEngine.Random.value * 10000f) / 10000f;
+				if (decorationsGen.randomPercentages[l] == 1f)
+				{
+					decorationsGen.randomPercentages[l] = 0.999f;
+				}
+			}
+			if (forkedRoad)
+			{
+				StartCoroutine(decorationsGen.AddDecorations(forkRoadMPoints, false, roadMPoints.Length, waterStart, waterEnd, waterDirection));
+			}
+		}
+		GameObject gameObject = new GameObject("TRAFFIC");
+		// Challenge 8 gets no traffic, though the TRAFFIC parent is still created.
+		if (MissionManager.challenge != 8)
+		{
+			StartCoroutine(SetAllTraffic(gameObject.transform));
+		}
+		// The !(x >= 0) form also reports NaN, which a plain x < 0 test would let through.
+		if (forkPosition > 1f || !(forkPosition >= 0f))
+		{
+			Debug.LogError("Fork position needs to be between 0 and 1");
+		}
+		if (coastStart > 1f || !(coastStart >= 0f))
+		{
+			Debug.LogError("coastStart needs to be between 0 and 1");
+		}
+		if (coastEnd > 1f || !(coastEnd >= 0f))
+		{
+			Debug.LogError("coastEnd needs to be between 0 and 1");
+		}
+		// This is a pool of 20 values reused in a cycle by GetTrafficPosition. It is filled last,
+		// after all other seeded draws.
+		randomValues = new float[20];
+		for (int m = 0; m < 20; m++)
+		{
+			randomValues[m] = UnityEngine.Random.value;
+			if (randomValues[m] == 1f)
+			{
+				randomValues[m] = 0.999f;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Rejects a road whose last block ends outside -250..250 on x. The !(&lt;=) form also rejects
+	/// NaN. On rejection, the road object is destroyed and the fork flag and mission stop list are
+	/// reset so the next try starts clean.
+	/// </summary>
+	public virtual bool TryCreatingMainRoad()
+	{
+		mainRoadBlocks = CreateRoad(Vector3.zero, Quaternion.identity, false, primary_road_length, mainRoadBlocks);
+		int result;
+		if (mainRoadBlocks[mainRoadBlocks.Length - 1].transform.position.x < -250f || !(mainRoadBlocks[mainRoadBlocks.Length - 1].transform.position.x <= 250f))
+		{
+			UnityEngine.Object.Destroy(mainRoadBlocks[0].transform.parent.gameObject);
+			branchAdded = false;
+			mm.stopBlocks = new List<RoadBlock>();
+			result = 0;
+		}
+		else
+		{
+			result = 1;
+		}
+		return result != 0;
+	}
+
+	/// <summary>
+	/// Accepts the fork only if it ends on its own side of the main road's end. A right fork must
+	/// end at x &gt;= the main road's end x, and a left fork must end below it.
+	/// </summary>
+	public virtual bool TryCreatingForkRoad(Vector3 branchStartPosition, Quaternion branchStartRotation)
+	{
+		forkRoadBlocks = CreateRoad(branchStartPosition, branchStartRotation, true, secondary_road_length, forkRoadBlocks);
+		int result;
+		if (rightFork == forkRoadBlocks[forkRoadBlocks.Length - 1].transform.position.x < mainRoadBlocks[mainRoadBlocks.Length - 1].transform.position.x)
+		{
+			UnityEngine.Object.Destroy(forkRoadBlocks[0].transform.parent.gameObject);
+			result = 0;
+		}
+		else
+		{
+			result = 1;
+		}
+		return result != 0;
+	}
+
+	/// <summary>
+	/// Cars are spawned one per frame to spread the instantiation cost. In the tutorial the right
+	/// lane stays empty.
+	/// </summary>
+	public virtual IEnumerator SetAllTraffic(Transform trafficParent)
+	{
+		this.splineSystem1a = (Transform[])CreateSplines("RightLane_MainRoad", true, false).ToBuiltin(typeof(Transform));
+		this.splineSystem1b = (Transform[])CreateSplines("LeftLane_MainRoad", false, false).ToBuiltin(typeof(Transform));
+		int rightTraffic = maxTrafficNumber;
+		int leftTraffic = maxTrafficNumber;
+		if (tutorial)
+		{
+			rightTraffic = 0;
+		}
+		aiCars1a = new Traffic[rightTraffic];
+		aiCars1b = new Traffic[leftTraffic];
+		for (int i = 0; i < rightTraffic; i++)
+		{
+			yield return null;
+			aiCars1a[i] = DoTraffic(splineSystem1a, 1, primary_road_length, aiCars1a, trafficParent);
+		}
+		for (int i = 0; i < leftTraffic; i++)
+		{
+			yield return null;
+			aiCars1b[i] = DoTraffic(splineSystem1b, -1, primary_road_length, aiCars1b, trafficParent);
+		}
+		if (forkedRoad)
+		{
+			splineSystem2a = (Transform[])CreateSplines("RightLane_ForkRoad", true, true).ToBuiltin(typeof(Transform));
+			splineSystem2b = (Transform[])CreateSplines("LeftLane_ForkRoad", false, true).ToBuiltin(typeof(Transform));
+			aiCars2a = new Traffic[maxTrafficNumber];
+			aiCars2b = new Traffic[maxTrafficNumber];
+			// Fork traffic is spawned only once the player is on a branch block. The first loop
+			// waits for currentRoadBlock to be set at all.
+			while (!playerCar.currentRoadBlock)
+			{
+				yield return null;
+			}
+			while (!playerCar.currentRoadBlock.isBranch)
+			{
+				yield return null;
+			}
+			// Fork traffic is scaled by the fork's share of the main road. For example, 10 * 40 /
+			// 200 gives 2 cars per lane.
+			for (int i = 0; i < 1f * (float)maxTrafficNumber * (float)secondary_road_length / (float)primary_road_length; i++)
+			{
+				yield return null;
+				aiCars2a[i] = DoTraffic(splineSystem2a, 1, secondary_road_length, aiCars2a, trafficParent);
+				aiCars2b[i] = DoTraffic(splineSystem2b, -1, secondary_road_length, aiCars2b, trafficParent);
+			}
+		}
+		splinesCreated = true;
+	}
+
+	/// <summary>
+	/// carNumber is static, so car names stay unique across all generators in the session.
+	/// </summary>
+	public virtual Traffic DoTraffic(Transform[] trafficArray, int direction, int road_length, Traffic[] localTraffic, Transform trafficParent)
+	{
+		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(aiCar.gameObject, new Vector3(0f, 0f, -10f), Quaternion.identity);
+		Traffic component = gameObject.GetComponent<Traffic>();
+		int num = carNumber;
+		carNumber = num + 1;
+		component.name = component.name + string.Empty + num;
+		component.waypointArray = trafficArray;
+		component.direction = direction;
+		component.roadLength = road_length;
+		component.rg = this;
+		component.localTraffic = localTraffic;
+		component.transform.parent = trafficParent;
+		return component;
+	}
+
+	/// <summary>
+	/// Returns the player's position as a fraction of road_length. When not precise, it adds a
+	/// random lead between 0.04 and 0.1 of the main road, scaled to this road. For example, with
+	/// 200 main and 40 fork blocks the lead is between 0.2 and 0.5.
+	/// </summary>
+	public virtual float GetTrafficPosition(bool precise, int road_length)
+	{
+		float num = 0f;
+		float num2 = 0f;
+		if (playerCar.currentRoadBlock != null)
+		{
+			num2 = (float)playerCar.currentRoadBlock.blockIndex;
+		}
+		num = num2 * 1f / (float)road_length;
+		if (!precise)
+		{
+			float num3 = 0.04f * (float)primary_road_length / (float)road_length;
+			float num4 = 0.1f * (float)primary_road_length / (float)road_length;
+			float num5 = num3 + randomValues[currentRandomValue] * (num4 - num3);
+			// Walks the 20-value pool in a cycle, so the same leads repeat in order.
+			currentRandomValue = ++currentRandomValue % 20;
+			num += num5;
+		}
+		return num;
+	}
+
+	/// <summary>
+	/// Builds a flat polygon mesh. It starts at one far corner, follows the road's middle points,
+	/// and ends at the other far corner. The polygon is triangulated in the XZ plane.
+	/// </summary>
+	public virtual void CreateMesh(int meshHeigth, int meshWidth, float meshYPosition, string meshName, Material meshMat, int meshLayer, bool water)
+	{
+		coastalRoad = false;
+		UnityScript.Lang.Array array = new UnityScript.Lang.Array();
+		float num = 0.02f;
+		array.Push(roadMPoints[0].position + new Vector3(meshWidth, 0f, meshHeigth));
+		for (int i = 0; i < roadMPoints.Length; i++)
+		{
+			Vector3 vector = default(Vector3);
+			// t runs from 1 at the first point down to 1/length at the last, so waterStart and
+			// waterEnd are measured from the road's end.
+			float num2 = (float)(roadMPoints.Length - i) * 1f / (float)roadMPoints.Length;
+			// Inside waterStart..waterEnd the edge follows the road. Outside that range it is
+			// pushed sideways by landProportion toward waterDirection.
+			if (num2 >= waterStart)
+			{
+				if (num2 <= waterEnd)
+				{
+					vector = roadMPoints[i].position;
+				}
+				else if (water && startLocation != LOCATIONS.Bracciano_l2)
+				{
+					vector = roadMPoints[i].position;
+				}
+				else
+				{
+					float num3 = 1f;
+					// The push eases in over 0.02 of the road. For example, 0.01 past waterEnd
+					// gives (0.5)^5, about 0.03, which is roughly 0.4 units.
+					if (!(num2 - waterEnd >= num))
+					{
+						num3 = Mathf.Pow((num2 - waterEnd) / num, 5f);
+					}
+					vector = roadMPoints[i].position + landProportion * (float)waterDirection * num3 * Vector3.right;
+				}
+			}
+			else
+			{
+				float num4 = 1f;
+				if (!(waterStart - num2 >= num))
+				{
+					num4 = Mathf.Pow((waterStart - num2) / num, 3f);
+				}
+				vector = roadMPoints[i].position + landProportion * (float)waterDirection * num4 * Vector3.right;
+			}
+			array.Push(vector);
+		}
+		array.Push(roadMPoints[roadMPoints.Length - 1].position + new Vector3(meshWidth, 0f, -meshHeigth));
+		meshVertices = array.ToBuiltin(typeof(Vector3)) as Vector3[];
+		meshVertices2D = new Vector2[meshVertices.Length];
+		for (int j = 0; j < meshVertices.Length; j++)
+		{
+			meshVertices2D[j].x = meshVertices[j].x;
+			meshVertices2D[j].y = meshVertices[j].z;
+		}
+		Mesh mesh = new Mesh();
+		GameObject gameObject = null;
+		gameObject = new GameObject(meshName);
+		MeshFilter meshFilter = gameObject.AddComponent<MeshFilter>();
+		meshFilter.mesh = mesh;
+		Triangulator triangulator = gameObject.AddComponent<Triangulator>();
+		triangulator.initTriangulator(meshVertices2D);
+		int[] triangles = triangulator.Triangulate();
+		mesh.vertices = meshVertices;
+		mesh.triangles = triangles;
+		mesh.RecalculateNormals();
+		mesh.RecalculateBounds();
+		Vector2[] array2 = new Vector2[mesh.vertices.Length];
+		Bounds bounds = mesh.bounds;
+		float num5 = bounds.size.x / bounds.size.z;
+		for (int k = 0; k < array2.Length; k++)
+		{
+			// Shifts u by |meshWidth| and scales it by the bounds' aspect ratio so the texture is
+			// not stretched.
+			float x = (mesh.vertices[k].x + Mathf.Abs(meshWidth)) / bounds.size.x;
+			float z = mesh.vertices[k].z;
+			Vector3 size = bounds.size;
+			Vector2 vector2 = new Vector2(x, z / size.z);
+			vector2.x = vector2.x * num5;
+			array2[k] = vector2;
+		}
+		mesh.uv = array2;
+		gameObject.AddComponent<MeshRenderer>();
+		Renderer component = gameObject.GetComponent<Renderer>();
+		component.material = meshMat;
+		component.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+		gameObject.AddComponent<MeshCollider>();
+		gameObject.layer = meshLayer;
+		float y = meshYPosition;
+		Vector3 position = gameObject.transform.position;
+		position.y = y;
+		gameObject.transform.position = position;
+		if (water)
+		{
+			MirrorReflection mirrorReflection = gameObject.AddComponent<MirrorReflection>();
+			int num8 = (int)mirrorReflection.m_ReflectLayers;
+			// Masking with 0x1F keeps the shift within 0..31. The noReflections layer is removed
+			// from what the water reflects.
+			num8 &= ~(1 << (LayerMask.NameToLayer("noReflections") & 0x1F));
+			mirrorReflection.m_ReflectLayers = (LayerMask)num8;
+			if (PaletteManager.isNightTime || GameClass.quality == 0 || GameClass.quality == 1)
+			{
+				mirrorReflection.enabled = false;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Lays road_length blocks, each at the m0 point of the one before. Returns a new array; the
+	/// roadBlocks argument is only overwritten.
+	/// </summary>
+	public virtual RoadBlock[] CreateRoad(Vector3 startPosition, Quaternion startRotation, bool branch, int road_length, RoadBlock[] roadBlocks)
+	{
+		int num = 0;
+		int num2 = 0;
+		GameObject gameObject = null;
+		GameObject gameObject2 = null;
+		GameObject gameObject3 = null;
+		GameObject gameObject4 = null;
+		RoadBlock roadBlock = null;
+		UnityScript.Lang.Array array2 = new UnityScript.Lang.Array();
+		roadBlocks = new RoadBlock[road_length];
+		string text = "NEW_ROAD";
+		if (branch)
+		{
+			text = "NEW_ROAD_BRANCH";
+		}
+		gameObject = new GameObject(text);
+		gameObject.transform.rotation = startRotation;
+		gameObject.transform.position = startPosition;
+		gameObject.transform.localScale = Vector3.one;
+		for (int i = 0; i < road_length; i++)
+		{
+			// Picks a turn of -90..90 degrees in steps of 30.
+			int num3 = UnityEngine.Random.Range(-3, 4) * 30;
+			// Forces straight on a straightness roll, in the ending blocks, in the first two
+			// blocks, and on the main road from 4 before to 2 after the fork point.
+			if (UnityEngine.Random.value < roadStraightness[(int)LevelSelect] || i > road_length - 1 - mm.endingRoadBlocs || i < 2 || (!((float)i <= (float)road_length * forkPosition - 4f) && !((float)i >= (float)road_length * forkPosition + 2f) && !branch))
+			{
+				num3 = 0;
+			}
+			bool flag2 = false;
+			if (!((float)i <= (float)road_length * forkPosition) && forkedRoad && !branchAdded)
+			{
+				num3 = 0;
+				flag2 = true;
+			}
+			// Stops are evenly spaced. For example, 200 blocks with 3 stops puts them at 50, 100
+			// and 150. The two blocks either side of each stop are kept straight.
+			float num4 = (float)road_length * 1f / (float)(1 + thisChallengeStops.Length) * (float)(num + 1);
+			if (!((float)i <= num4 - 2f) && !((float)i >= num4 + 2f))
+			{
+				num3 = 0;
+			}
+			bool flag3 = false;
+			if (!((float)i <= num4) && num < thisChallengeStops.Length && !branch && !flag2)
+			{
+				num3 = 0;
+				flag3 = true;
+			}
+			// num2 is the total heading, kept within ±60. On overflow the turn is reversed: 30 on
+			// the main road, 60 on a branch. For example, a heading of 60 plus 30 becomes 60 - 30
+			// = 30.
+			num2 += num3;
+			if (num2 > 60 || num2 < -60)
+			{
+				num2 -= num3;
+				num3 = ((!branch) ? ((int)(-1f * Mathf.Sign(num3) * 30f)) : ((int)(-1f * Mathf.Sign(num3) * 60f)));
+				num2 += num3;
+			}
+			bool flag4 = false;
+			// Left turns reuse right-turn prefabs, mirrored below by a negative x scale.
+			if (num3 < 0)
+			{
+				flag4 = true;
+				num3 = -1 * num3;
+			}
+			if (num3 == 0)
+			{
+				gameObject2 = straight_road;
+				if (flag2)
+				{
+					gameObject2 = fork_road;
+					branchAdded = true;
+					if (!rightFork)
+					{
+						flag4 = true;
+					}
+				}
+				if (flag3)
+				{
+					gameObject2 = thisChallengeStops[num];
+					num++;
+				}
+			}
+			if (num3 == 30)
+			{
+				// The level value caps which turn variants can be picked, because Range excludes
+				// its upper bound.
+				gameObject2 = deg30_road[UnityEngine.Random.Range(0, (int)LevelSelect)];
+			}
+			if (num3 == 60)
+			{
+				gameObject2 = deg60_road[UnityEngine.Random.Range(0, (int)LevelSelect)];
+			}
+			if (num3 == 90)
+			{
+				gameObject2 = deg90_road[UnityEngine.Random.Range(0, (int)LevelSelect)];
+			}
+			// The first block is always a straight placed at the start pose, whatever was picked.
+			if (gameObject4 == null)
+			{
+				gameObject2 = straight_road;
+				gameObject3 = (GameObject)UnityEngine.Object.Instantiate(gameObject2, startPosition, startRotation);
+			}
+			else
+			{
+				gameObject3 = (GameObject)UnityEngine.Object.Instantiate(gameObject2, gameObject4.transform.position, gameObject4.transform.rotation);
+				gameObject4 = null;
+			}
+			RoadBlock component = gameObject3.GetComponent<RoadBlock>();
+			if (flag2)
+			{
+				RoadBlock roadBlock3 = component;
+				if (!rightFork)
+				{
+					float num5 = -roadBlock3.topSignText.transform.localScale.x;
+					Vector3 localScale = roadBlock3.topSignText.transform.localScale;
+					localScale.x = num5;
+					roadBlock3.topSignText.transform.localScale = localScale;
+					roadBlock3.topSignText.anchor = TextAnchor.UpperRight;
+					float num7 = -roadBlock3.bottomSignText.transform.localScale.x;
+					Vector3 localScale2 = roadBlock3.bottomSignText.transform.localScale;
+					localScale2.x = num7;
+					roadBlock3.bottomSignText.transform.localScale = localScale2;
+					roadBlock3.bottomSignText.anchor = TextAnchor.UpperLeft;
+				}
+				roadBlock3.topSignText.text = DecorationsGenerator.LOCATIONS_string[(int)decorationsGen.endLocation];
+				roadBlock3.bottomSignText.text = DecorationsGenerator.LOCATIONS_string[(int)decorationsGen.secondaryLocation];
+			}
+			if (flag3)
+			{
+				mm.addStop(component);
+			}
+			gameObject3.transform.parent = gameObject.transform;
+			gameObject4 = gameObject3.transform.Find("m0").gameObject;
+			if (flag4)
+			{
+				float num9 = -1f * gameObject3.transform.localScale.x;
+				Vector3 localScale3 = gameObject3.transform.localScale;
+				localScale3.x = num9;
+				gameObject3.transform.localScale = localScale3;
+				// m0 is mirrored separately so the next block follows the mirrored turn.
+				float y = 0f - gameObject4.transform.localEulerAngles.y;
+				Vector3 localEulerAngles = gameObject4.transform.localEulerAngles;
+				localEulerAngles.y = y;
+				gameObject4.transform.localEulerAngles = localEulerAngles;
+			}
+			if (startLocation == LOCATIONS.Rome_l0)
+			{
+				component.rightRock.gameObject.SetActive(false);
+				component.leftRock.gameObject.SetActive(false);
+				if (flag4)
+				{
+					component.leftSand.gameObject.SetActive(false);
+				}
+				else
+				{
+					component.rightSand.gameObject.SetActive(false);
+				}
+			}
+			if (startLocation == LOCATIONS.Civitavecchia_l1)
+			{
+				component.rightRock.gameObject.SetActive(false);
+				component.leftRock.gameObject.SetActive(false);
+				if (flag4)
+				{
+					component.leftSand.gameObject.SetActive(false);
+				}
+				else
+				{
+					component.rightSand.gameObject.SetActive(false);
+				}
+			}
+			if (startLocation == LOCATIONS.Bracciano_l2)
+			{
+				RoadBlock roadBlock4 = component;
+				roadBlock4.bridge.gameObject.SetActive(false);
+				roadBlock4.rightSand.gameObject.SetActive(false);
+				roadBlock4.leftSand.gameObject.SetActive(false);
+				if (flag4)
+				{
+					component.rightRock.gameObject.SetActive(false);
+				}
+				else
+				{
+					component.leftRock.gameObject.SetActive(false);
+				}
+			}
+			if (startLocation == LOCATIONS.Piombino_l3)
+			{
+				RoadBlock roadBlock5 = component;
+				roadBlock5.rightSand.gameObject.SetActive(false);
+				roadBlock5.leftSand.gameObject.SetActive(false);
+				roadBlock5.bridge.gameObject.SetActive(false);
+				if (flag4)
+				{
+					component.leftRock.gameObject.SetActive(false);
+				}
+				else
+				{
+					component.rightRock.gameObject.SetActive(false);
+				}
+			}
+			if (startLocation == LOCATIONS.Siena_l4)
+			{
+				RoadBlock roadBlock6 = component;
+				roadBlock6.rightSand.gameObject.SetActive(false);
+				roadBlock6.leftSand.gameObject.SetActive(false);
+				roadBlock6.bridge.gameObject.SetActive(false);
+				roadBlock6.rightRock.gameObject.SetActive(false);
+				roadBlock6.leftRock.gameObject.SetActive(false);
+			}
+			roadBlock = component;
+			roadBlocks[i] = roadBlock;
+			roadBlock.blockIndex = i;
+			roadBlock.isBranch = branch;
+			Transform[] leftPoints = roadBlock.leftPoints;
+			Transform[] middlePoints = roadBlock.middlePoints;
+			Transform[] rightPoints = roadBlock.rightPoints;
+			// Walks backwards and unshifts, so points keep their forward order. Middle point 0
+			// keeps its angle.
+			for (int num12 = middlePoints.Length - 1; num12 > -1; num12--)
+			{
+				if (flag4)
+				{
+					if (num12 != 0)
+					{
+						float y2 = 0f - middlePoints[num12].localEulerAngles.y;
+						Vector3 localEulerAngles2 = middlePoints[num12].localEulerAngles;
+						localEulerAngles2.y = y2;
+						middlePoints[num12].localEulerAngles = localEulerAngles2;
+					}
+					float y3 = 0f - leftPoints[num12].localEulerAngles.y;
+					Vector3 localEulerAngles3 = leftPoints[num12].localEulerAngles;
+					localEulerAngles3.y = y3;
+					leftPoints[num12].localEulerAngles = localEulerAngles3;
+					float y4 = 0f - rightPoints[num12].localEulerAngles.y;
+					Vector3 localEulerAngles4 = rightPoints[num12].localEulerAngles;
+					localEulerAngles4.y = y4;
+					rightPoints[num12].localEulerAngles = localEulerAngles4;
+				}
+				array2.Unshift(middlePoints[num12]);
+			}
+			if (!branch)
+			{
+				roadMPoints = array2.ToBuiltin(typeof(Transform)) as Transform[];
+			}
+			else
+			{
+				forkRoadMPoints = array2.ToBuiltin(typeof(Transform)) as Transform[];
+			}
+			if (flag2)
+			{
+				secondary_road_start = gameObject3.transform.Find("branch").gameObject;
+				secondary_road_start.GetComponent<RoadBlock>().blockIndex = i;
+			}
+			// Rock foam is added only where the water sits at -0.1 or lower.
+			if (!(waterHeight > -0.1f))
+			{
+				if (roadBlock.rightRock.gameObject.activeSelf)
+				{
+					foamGen.AddRockFoam(roadBlock.gameObject, roadBlock.rightFoam, waterHeight);
+				}
+				if (roadBlock.leftRock.gameObject.activeSelf)
+				{
+					foamGen.AddRockFoam(roadBlock.gameObject, roadBlock.leftFoam, waterHeight);
+				}
+			}
+		}
+		return roadBlocks;
+	}
+
+	/// <summary>
+	/// Offsets each middle point 0.25 to the side along its local x, negative for the left lane.
+	/// Index 0 is skipped, and nodes come out from the road's end to its start.
+	/// </summary>
+	public virtual UnityScript.Lang.Array CreateSplines(string splineName, bool isRightLane, bool isFork)
+	{
+		GameObject gameObject = new GameObject(splineName);
+		float num = 0.25f;
+		if (!isRightLane)
+		{
+			num = 0f - num;
+		}
+		UnityScript.Lang.Array array = new UnityScript.Lang.Array();
+		Transform[] array2 = new Transform[roadMPoints.Length];
+		array2 = (Transform[])roadMPoints.Clone();
+		if (isFork)
+		{
+			array2 = new Transform[forkRoadMPoints.Length];
+			array2 = (Transform[])forkRoadMPoints.Clone();
+		}
+		for (int num2 = array2.Length - 1; num2 > 0; num2--)
+		{
+			GameObject gameObject2 = new GameObject(num2 + "_node");
+			gameObject2.transform.position = array2[num2].position + array2[num2].TransformDirection(num, 0f, 0f);
+			gameObject2.transform.parent = gameObject.transform;
+			array.Push(gameObject2.transform);
+		}
+		return array;
+	}
+
+	public virtual void TerrainCreator()
+	{
+		// Coastal roads get sea on the water side and ground on the other. Other roads get ground
+		// on both sides.
+		if (coastalRoad)
+		{
+			CreateMesh(backgroundMeshesHeight, waterDirection * backgroundMeshesWidth, waterHeight, "SEA", seaMat, 10, true);
+			CreateMesh(backgroundMeshesHeight, groundDirection * backgroundMeshesWidth, -0.02f, "GROUND", groundMat, 8, false);
+		}
+		else
+		{
+			CreateMesh(backgroundMeshesHeight, waterDirection * backgroundMeshesWidth, -0.02f, "GROUND_LEFT", groundMat, 8, false);
+			CreateMesh(backgroundMeshesHeight, groundDirection * backgroundMeshesWidth, -0.02f, "GROUND_RIGHT", groundMat, 8, false);
+		}
+	}
+}

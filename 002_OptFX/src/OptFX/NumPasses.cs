@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace OptFX{
+	[AddComponentMenu("OptFX/DOFBlur")]
+	
+	public enum NumPasses {
+		One,
+		Two
+	}
+}
