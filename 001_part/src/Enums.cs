@@ -100,3 +100,71 @@ public enum WheelspediaEntryType
 	/// </summary>
 	Count
 }
+[System.Serializable]
+public enum GameMode
+{
+	normal,
+	night
+}
+/// <summary>
+/// The names are also the save keys of the unlocked cars; 12 is the Police car.
+/// </summary>
+[System.Serializable]
+public enum CARS
+{
+	Fiat127,
+	Citroen2cv,
+	Datsun240z,
+	FordCapri,
+	LanciaStratos,
+	LanciaAurelia,
+	CitroenSM,
+	LotusEsprit,
+	Renault4GTL,
+	VolkswagenTransporter,
+	InnocentiMini,
+	PiaggioApe,
+	Police
+}
+/// <summary>
+/// Cast to int, a member is the challenge number; @null is no challenge.
+/// </summary>
+[System.Serializable]
+public enum CHALLENGES
+{
+	@null,
+	dialogue,
+	collisions,
+	duel,
+	timeTrial,
+	tailCar,
+	burglary,
+	police,
+	race,
+	hospital
+}
+[System.Serializable]
+public enum CHARACTERS
+{
+	Lella,
+	Olga,
+	Angelo,
+	Edoardo,
+	Valerio,
+	Jacky,
+	Cecchini,
+	Lenzi,
+	Benny,
+	Duccio,
+	Loic,
+	Lorenza,
+	Giovanni,
+	Hippie
+}
+[System.Serializable]
+public enum DECORATIONTYPES
+{
+	is3D,
+	is2D,
+	isBillboard
+}

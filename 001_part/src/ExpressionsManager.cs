@@ -88,6 +88,16 @@ public class ExpressionsManager : MonoBehaviour
         passengerPortrait.sprite = GetSprite(characterIndex, expName);
     }
 
+    // Sets the portraits' expressions for the two lines just played; not written yet.
+    public void UpdateCharacterExpressions(string leftLinecode, string rightLinecode)
+    {
+    }
+
+    // Shows the driver's or the passenger's portrait talking or not; not written yet.
+    public void Talk(bool isDriver, bool talking)
+    {
+    }
+
     public Sprite GetSprite(int characterIndex, string expName)
     {
         Sprite expSprite = null;

@@ -32,7 +32,7 @@ public class MainMenuManager : MonoBehaviour
 	/// Wraps an Action as a Boo ICallable so that Wheelspedia.Show can call back when it closes. It
 	/// always returns null.
 	/// </summary>
-	private sealed class CloseCallback : ICallable
+	internal sealed class CloseCallback : ICallable
 	{
 		private readonly Action action;
 

@@ -34,6 +34,9 @@ public class MissionManager : MonoBehaviour {
 	[System.NonSerialized]
 	public static int currentNews = -1;
 
+	[System.NonSerialized]
+	public static int game;
+
 	public SCENES scene;
 	public CHALLENGES debugChallenge;
 	public RoadGenerator rg;

@@ -80,10 +80,10 @@ public partial class Wheelspedia : MonoBehaviour
 		((TMP_Text)backButton).transform.parent.GetComponent<Button>().onClick.AddListener(new UnityEngine.Events.UnityAction(BackToMenu));
 		// Instantiate buttons.
 		GameObject t = null;
-		// One button per enum value from All up to, but not including, None. The button name is
+		// One button per enum value from All up to, but not including, Count. The button name is
 		// the enum name, which CategoryPressed passes to FilterBy and UpdateLabels uses as a text
 		// key.
-		for(WheelspediaEntryType type = WheelspediaEntryType.All; type<WheelspediaEntryType.None; type++){
+		for(WheelspediaEntryType type = WheelspediaEntryType.All; type<WheelspediaEntryType.Count; type++){
 			t = Instantiate(buttonPrefab, Vector3.zero, Quaternion.identity) as GameObject;
 			t.transform.SetParent(categoriesParent, false);
 			t.name = type.ToString();
@@ -221,7 +221,7 @@ public partial class Wheelspedia : MonoBehaviour
 
 	public virtual void FilterBy (string type){
 		int index = 0;
-		WheelspediaEntry data = null;
+		WheelspediaEntry data = default(WheelspediaEntry);
 
 		// By category
 		foreach (Transform button in titleScrollView.content) {

@@ -1,14 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Serialized as integers, so reordering these members changes stored entries.
-/// </summary>
-public enum WheelspediaEntryType{
-    VEHICLE = 0,
-    TECHNOLOGY,
-    TERM
-}
-
 [System.Serializable]
 public struct WheelspediaDefinition{
     public string title;

@@ -507,7 +507,7 @@ public class pauseMenu : MonoBehaviour {
 	{
         // Option buttons stay inert while the encyclopedia is open; CloseWheelpedia is the
         // callback that restores them.
-        wheelspedia.Show(CloseWheelpedia);
+        wheelspedia.Show(new MainMenuManager.CloseCallback(CloseWheelpedia));
         optionCanvas.interactable = false;
 	}
 

@@ -70,6 +70,17 @@ public class LinecodeManager : MonoBehaviour
     /// </summary>
     public string m_sBufferTopic = "buffer";
 
+	/// <summary>
+	/// Set by the dialogue when a line it plays carries a scene change.
+	/// </summary>
+	public static bool bSkipLinecodeCheck;
+
+	// The scene a linecode changes to; none yet.
+	public string GetSceneByLinecode( string sLinecode )
+	{
+		return null;
+	}
+
     string currentLanguage = "en";    // current language, same as textmanager
 
 

@@ -1,0 +1,9 @@
+/// <summary>
+/// The tutorial's on-screen message; not written yet.
+/// </summary>
+public static class TutorialMessage
+{
+	public static void OnRelease()
+	{
+	}
+}

@@ -1,0 +1,32 @@
+// Stand-in for the standard image effects and the camera add-ons the project uses
+// (UnityStandardAssets.ImageEffects Grayscale and FastBloom, postVHSPro, MirrorReflection).
+using UnityEngine;
+
+namespace UnityStandardAssets.ImageEffects
+{
+	public class Grayscale : MonoBehaviour
+	{
+		public float rampOffset;
+		void OnRenderImage(RenderTexture source, RenderTexture destination) { Graphics.Blit(source, destination); }
+	}
+
+	public class FastBloom : MonoBehaviour
+	{
+		public float threshold = 0.25f, intensity = 0.75f, blurSize = 1f;
+		void OnRenderImage(RenderTexture source, RenderTexture destination) { Graphics.Blit(source, destination); }
+	}
+}
+
+/// <summary>VHS look effect; one component per look, told apart by fisheyeOn.</summary>
+public class postVHSPro : MonoBehaviour
+{
+	public bool fisheyeOn;
+	void OnRenderImage(RenderTexture source, RenderTexture destination) { Graphics.Blit(source, destination); }
+}
+
+/// <summary>Planar water reflection: which layers the water mirrors.</summary>
+public class MirrorReflection : MonoBehaviour
+{
+	public LayerMask m_ReflectLayers = -1;
+	public int m_TextureSize = 256;
+}

@@ -1,0 +1,89 @@
+// Stand-in for the Rewired input plug-in (Rewired): players, actions, axes, controllers and joystick
+// vibration, all fed by the host. A press lasts one frame: GetButtonDown and GetButton are true in
+// that frame, GetButtonUp in the next.
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Rewired
+{
+	public enum ControllerType { Keyboard, Mouse, Joystick, Custom }
+
+	public class Controller
+	{
+		public ControllerType type;
+		internal int lastButtonFrame = -1;
+		public Controller(ControllerType type) { this.type = type; }
+		public bool GetAnyButtonDown() { return lastButtonFrame == Time.frameCount; }
+	}
+
+	public class Joystick : Controller
+	{
+		public bool supportsVibration = true;
+		public float leftMotor, rightMotor;
+		public Joystick() : base(ControllerType.Joystick) { }
+		public void SetVibration(float left, float right) { leftMotor = left; rightMotor = right; }
+		public void StopVibration() { leftMotor = rightMotor = 0f; }
+	}
+
+	public class Player
+	{
+		public readonly int id;
+		public bool isPlaying = true;
+		public readonly ControllerHelper controllers = new ControllerHelper();
+		readonly Dictionary<string, int> pressFrame = new Dictionary<string, int>();
+		readonly Dictionary<string, float> axes = new Dictionary<string, float>();
+
+		public Player(int id) { this.id = id; }
+
+		/// <summary>Host: the action is pressed in the next frame, on the pad.</summary>
+		public void Press(string action)
+		{
+			pressFrame[action] = Time.frameCount + 1;
+			controllers.Use(controllers.Joysticks[0], Time.frameCount + 1);
+		}
+
+		/// <summary>Host: an axis value from the pad, kept until set again.</summary>
+		public void SetAxis(string action, float value)
+		{
+			axes[action] = value;
+			controllers.Use(controllers.Joysticks[0], -1);
+		}
+
+		public bool GetButtonDown(string action) { int f; return pressFrame.TryGetValue(action, out f) && f == Time.frameCount; }
+		public bool GetButton(string action) { return GetButtonDown(action); }
+		public bool GetButtonUp(string action) { int f; return pressFrame.TryGetValue(action, out f) && f == Time.frameCount - 1; }
+		public float GetAxis(string action) { float v; return axes.TryGetValue(action, out v) ? v : 0f; }
+		public Vector2 GetAxis2D(string x, string y) { return new Vector2(GetAxis(x), GetAxis(y)); }
+
+		public class ControllerHelper
+		{
+			readonly List<Joystick> joysticks = new List<Joystick> { new Joystick() };
+			Controller lastActive;
+
+			public IList<Joystick> Joysticks { get { return joysticks; } }
+			public Controller GetLastActiveController() { return lastActive; }
+			internal void Use(Controller c, int frame) { lastActive = c; c.lastButtonFrame = frame; }
+			/// <summary>Host: the keyboard was the last device used.</summary>
+			public void UseKeyboard() { lastActive = new Controller(ControllerType.Keyboard); }
+		}
+	}
+
+	public static class ReInput
+	{
+		static readonly PlayerHelper helper = new PlayerHelper();
+		public static PlayerHelper players { get { return helper; } }
+
+		public class PlayerHelper
+		{
+			readonly Dictionary<int, Player> all = new Dictionary<int, Player>();
+			public Player GetPlayer(int id)
+			{
+				Player p;
+				if (!all.TryGetValue(id, out p)) all[id] = p = new Player(id);
+				return p;
+			}
+			/// <summary>Fresh players, for a new start.</summary>
+			public void Reset() { all.Clear(); }
+		}
+	}
+}

@@ -1,0 +1,287 @@
+// Stand-in for Unity's UI package (UnityEngine.UI, UnityEngine.EventSystems, UnityEngine.Events):
+// graphics, selectables, toggles, sliders, scroll views, events and the event system.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine.EventSystems;
+using UnityEngine.Events;
+
+namespace UnityEngine.Events
+{
+	public delegate void UnityAction();
+	public delegate void UnityAction<T0>(T0 arg0);
+
+	[Serializable]
+	public class UnityEvent
+	{
+		readonly List<UnityAction> listeners = new List<UnityAction>();
+		public void AddListener(UnityAction a) { listeners.Add(a); }
+		public void RemoveListener(UnityAction a) { listeners.Remove(a); }
+		public void RemoveAllListeners() { listeners.Clear(); }
+		public int ListenerCount { get { return listeners.Count; } }
+		public void Invoke() { foreach (UnityAction a in listeners.ToList()) a(); }
+	}
+
+	[Serializable]
+	public class UnityEvent<T0>
+	{
+		readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
+		public void AddListener(UnityAction<T0> a) { listeners.Add(a); }
+		public void RemoveListener(UnityAction<T0> a) { listeners.Remove(a); }
+		public void RemoveAllListeners() { listeners.Clear(); }
+		public void Invoke(T0 v) { foreach (UnityAction<T0> a in listeners.ToList()) a(v); }
+	}
+}
+
+namespace UnityEngine.EventSystems
+{
+	public enum MoveDirection { Left, Up, Right, Down, None }
+
+	public class UIBehaviour : MonoBehaviour
+	{
+		public bool IsActive() { return isActiveAndEnabled; }
+	}
+
+	public class BaseEventData
+	{
+		protected readonly EventSystem m_EventSystem;
+		public BaseEventData(EventSystem eventSystem) { m_EventSystem = eventSystem; }
+		public GameObject selectedObject { get { return m_EventSystem == null ? null : m_EventSystem.currentSelectedGameObject; } }
+		public bool used { get; private set; }
+		public void Use() { used = true; }
+	}
+
+	public class AxisEventData : BaseEventData
+	{
+		public MoveDirection moveDir = MoveDirection.None;
+		public Vector2 moveVector;
+		public AxisEventData(EventSystem eventSystem) : base(eventSystem) { }
+	}
+
+	public class PointerEventData : BaseEventData
+	{
+		public Vector2 position;
+		public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
+	}
+
+	public interface IEventSystemHandler { }
+	public interface ICancelHandler : IEventSystemHandler { void OnCancel(BaseEventData eventData); }
+	public interface ISubmitHandler : IEventSystemHandler { void OnSubmit(BaseEventData eventData); }
+	public interface ISelectHandler : IEventSystemHandler { void OnSelect(BaseEventData eventData); }
+	public interface IDeselectHandler : IEventSystemHandler { void OnDeselect(BaseEventData eventData); }
+	public interface IMoveHandler : IEventSystemHandler { void OnMove(AxisEventData eventData); }
+	public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
+	public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
+
+	/// <summary>Holds the selected UI object and tells objects when they are selected or left.</summary>
+	public class EventSystem : UIBehaviour
+	{
+		public static EventSystem current;
+		public GameObject firstSelectedGameObject;
+		public bool sendNavigationEvents = true;
+		GameObject selected;
+
+		public GameObject currentSelectedGameObject { get { return selected != null ? selected : null; } }
+
+		protected virtual void OnEnable() { current = this; }
+		protected virtual void OnDisable() { if (current == this) current = null; }
+		protected virtual void Start() { if (selected == null && firstSelectedGameObject != null) SetSelectedGameObject(firstSelectedGameObject); }
+
+		public void SetSelectedGameObject(GameObject g) { SetSelectedGameObject(g, new BaseEventData(this)); }
+
+		public void SetSelectedGameObject(GameObject g, BaseEventData data)
+		{
+			if (g == selected) return;
+			if (selected != null)
+				foreach (IDeselectHandler h in selected.GetComponents<IDeselectHandler>()) h.OnDeselect(data);
+			selected = g;
+			if (g != null)
+				foreach (ISelectHandler h in g.GetComponents<ISelectHandler>()) h.OnSelect(data);
+		}
+	}
+
+	public abstract class BaseInputModule : UIBehaviour
+	{
+		protected EventSystem eventSystem { get { return GetComponent<EventSystem>(); } }
+	}
+
+	public class StandaloneInputModule : BaseInputModule { }
+}
+
+namespace UnityEngine.UI
+{
+	public abstract class Graphic : UIBehaviour
+	{
+		[SerializeField] protected Color m_Color = Color.white;
+		public Material material;
+		public bool raycastTarget = true;
+
+		public virtual Color color { get { return m_Color; } set { m_Color = value; } }
+		public RectTransform rectTransform { get { return transform as RectTransform; } }
+		public Canvas canvas { get { return GetComponentInParent<Canvas>(); } }
+
+		public CanvasRenderer canvasRenderer
+		{
+			get
+			{
+				CanvasRenderer r = GetComponent<CanvasRenderer>();
+				return r != null ? r : gameObject.AddComponent<CanvasRenderer>();
+			}
+		}
+
+		public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { canvasRenderer.SetAlpha(alpha); }
+		public void CrossFadeColor(Color c, float duration, bool ignoreTimeScale, bool useAlpha) { canvasRenderer.SetColor(c); }
+		public virtual void SetAllDirty() { }
+	}
+
+	public abstract class MaskableGraphic : Graphic { }
+
+	public class Image : MaskableGraphic
+	{
+		public Sprite sprite, overrideSprite;
+		public float fillAmount = 1f;
+		public bool preserveAspect;
+	}
+
+	public class RawImage : MaskableGraphic
+	{
+		public Texture texture;
+		public Rect uvRect = new Rect(0, 0, 1, 1);
+	}
+
+	public class Font : Object { }
+
+	public class Text : MaskableGraphic
+	{
+		public string text = "";
+		public int fontSize = 14;
+		public Font font;
+		public TextAnchor alignment;
+	}
+
+	public enum Transition { None, ColorTint, SpriteSwap, Animation }
+
+	public class Selectable : UIBehaviour
+	{
+		[SerializeField] bool m_Interactable = true;
+		public Graphic targetGraphic;
+		public Transition transition = Transition.ColorTint;
+
+		public bool interactable { get { return m_Interactable; } set { m_Interactable = value; } }
+		public bool IsInteractable() { return m_Interactable && isActiveAndEnabled; }
+
+		public virtual void Select()
+		{
+			if (EventSystem.current != null) EventSystem.current.SetSelectedGameObject(gameObject);
+		}
+	}
+
+	public class Button : Selectable
+	{
+		[Serializable] public class ButtonClickedEvent : UnityEvent { }
+		public ButtonClickedEvent onClick = new ButtonClickedEvent();
+
+		/// <summary>A click or submit: runs onClick when the button can be used.</summary>
+		public void Press() { if (IsInteractable()) onClick.Invoke(); }
+	}
+
+	public class Toggle : Selectable
+	{
+		[Serializable] public class ToggleEvent : UnityEvent<bool> { }
+		public ToggleEvent onValueChanged = new ToggleEvent();
+		[SerializeField] bool m_IsOn;
+		[SerializeField] ToggleGroup m_Group;
+
+		public ToggleGroup group
+		{
+			get { return m_Group; }
+			set { m_Group = value; if (value != null && m_IsOn) value.NotifyToggleOn(this); }
+		}
+
+		/// <summary>Setting it tells onValueChanged and turns the group's other toggles off.</summary>
+		public bool isOn
+		{
+			get { return m_IsOn; }
+			set
+			{
+				if (m_IsOn == value) return;
+				if (!value && m_Group != null && !m_Group.allowSwitchOff && !m_Group.ActiveToggles().Any(t => t != this)) return;
+				m_IsOn = value;
+				if (value && m_Group != null) m_Group.NotifyToggleOn(this);
+				onValueChanged.Invoke(value);
+			}
+		}
+
+		/// <summary>A click: flips the toggle when it can be used.</summary>
+		public void Press() { if (IsInteractable()) isOn = !isOn; }
+	}
+
+	public class ToggleGroup : UIBehaviour
+	{
+		public bool allowSwitchOff;
+
+		IEnumerable<Toggle> Toggles()
+		{
+			return Engine.SceneObjects().SelectMany(g => g.GetComponents<Toggle>()).Where(t => t.group == this);
+		}
+
+		internal void NotifyToggleOn(Toggle on)
+		{
+			foreach (Toggle t in Toggles().Where(t => t != on && t.isOn).ToList())
+			{
+				bool keep = allowSwitchOff;
+				allowSwitchOff = true;
+				t.isOn = false;
+				allowSwitchOff = keep;
+			}
+		}
+
+		public IEnumerable<Toggle> ActiveToggles() { return Toggles().Where(t => t.isOn); }
+		public bool AnyTogglesOn() { return ActiveToggles().Any(); }
+		public void SetAllTogglesOff()
+		{
+			bool keep = allowSwitchOff;
+			allowSwitchOff = true;
+			foreach (Toggle t in Toggles().ToList()) t.isOn = false;
+			allowSwitchOff = keep;
+		}
+	}
+
+	public class Slider : Selectable
+	{
+		[Serializable] public class SliderEvent : UnityEvent<float> { }
+		public SliderEvent onValueChanged = new SliderEvent();
+		public float minValue, maxValue = 1f;
+		public bool wholeNumbers;
+		[SerializeField] float m_Value;
+
+		public float value
+		{
+			get { return m_Value; }
+			set
+			{
+				float v = Mathf.Clamp(wholeNumbers ? Mathf.Round(value) : value, minValue, maxValue);
+				if (v == m_Value) return;
+				m_Value = v;
+				onValueChanged.Invoke(v);
+			}
+		}
+	}
+
+	public class ScrollRect : UIBehaviour
+	{
+		public RectTransform content;
+		public Vector2 normalizedPosition = new Vector2(0, 1);
+		public float verticalNormalizedPosition { get { return normalizedPosition.y; } set { normalizedPosition.y = Mathf.Clamp01(value); } }
+		public float horizontalNormalizedPosition { get { return normalizedPosition.x; } set { normalizedPosition.x = Mathf.Clamp01(value); } }
+	}
+
+	public class LayoutGroup : UIBehaviour
+	{
+		public float spacing;
+		public RectOffset padding = new RectOffset();
+	}
+
+	public class HorizontalLayoutGroup : LayoutGroup { }
+	public class VerticalLayoutGroup : LayoutGroup { }
+}
