@@ -462,10 +462,12 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>Ends a coroutine; those waiting on it go on at once.</summary>
 		static void Finish(Coroutine c)
 		{
 			c.done = true;
 			coroutines.Remove(c);
+			foreach (Coroutine w in coroutines.Where(x => x.waitingOn == c && !x.done).ToList()) Advance(w);
 		}
 
 		static bool Ready(Coroutine c, bool endOfFrame)

@@ -162,7 +162,7 @@ namespace UnityEngine
 			a %= 360f;
 			if (a < 0) a += 360f;
 			if (a >= 359.9999f) a = 0;
-			return a;
+			return a + 0f;
 		}
 
 		public static Quaternion LookRotation(Vector3 forward) { return LookRotation(forward, Vector3.up); }

@@ -1,0 +1,42 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+
+namespace Tests
+{
+	/// <summary>
+	/// Runs the host the way a player does: a fresh process fed with commands (one a line, or
+	/// separated by "; "), its data in a folder of its own (GAME_DATA_DIR, and HOME for the
+	/// Desktop), and returns what it printed.
+	/// </summary>
+	public class Play : IDisposable
+	{
+		public readonly string dataDir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+
+		public Play() { Directory.CreateDirectory(dataDir); }
+
+		public string Run(string commands, params string[] args)
+		{
+			ProcessStartInfo info = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
+			info.ArgumentList.Add(typeof(Player.Host).Assembly.Location);
+			foreach (string a in args) info.ArgumentList.Add(a);
+			info.Environment["GAME_DATA_DIR"] = dataDir;
+			info.Environment["HOME"] = dataDir;
+			using (Process p = Process.Start(info))
+			{
+				p.ErrorDataReceived += (s, e) => { };
+				p.BeginErrorReadLine();
+				p.StandardInput.Write(commands.Replace("; ", "\n") + "\nquit\n");
+				p.StandardInput.Close();
+				string output = p.StandardOutput.ReadToEnd();
+				if (!p.WaitForExit(120000)) { p.Kill(); throw new TimeoutException(output); }
+				return output;
+			}
+		}
+
+		public void Dispose()
+		{
+			try { Directory.Delete(dataDir, true); } catch (IOException) { }
+		}
+	}
+}
