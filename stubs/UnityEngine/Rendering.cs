@@ -104,7 +104,7 @@ namespace UnityEngine
 				}
 			}
 			MemoryStream z = new MemoryStream();
-			using (ZLibStream zs = new ZLibStream(z, CompressionLevel.Optimal, true)) raw.WriteTo(zs);
+			using (ZLibStream zs = new ZLibStream(z, CompressionLevel.Fastest, true)) raw.WriteTo(zs);
 			MemoryStream png = new MemoryStream();
 			png.Write(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 }, 0, 8);
 			byte[] ihdr = new byte[13];
@@ -116,6 +116,13 @@ namespace UnityEngine
 			return png.ToArray();
 		}
 
+		static readonly uint[] crcTable = Enumerable.Range(0, 256).Select(n =>
+		{
+			uint c = (uint)n;
+			for (int k = 0; k < 8; k++) c = (c & 1) != 0 ? 0xEDB88320 ^ (c >> 1) : c >> 1;
+			return c;
+		}).ToArray();
+
 		static void BigEndian(byte[] b, int at, uint v) { b[at] = (byte)(v >> 24); b[at + 1] = (byte)(v >> 16); b[at + 2] = (byte)(v >> 8); b[at + 3] = (byte)v; }
 
 		static void Chunk(Stream s, string type, byte[] data)
@@ -126,11 +133,8 @@ namespace UnityEngine
 			s.Write(head, 0, 8);
 			s.Write(data, 0, data.Length);
 			uint crc = 0xFFFFFFFF;
-			foreach (byte b in head.Skip(4).Concat(data))
-			{
-				crc ^= b;
-				for (int k = 0; k < 8; k++) crc = (crc & 1) != 0 ? 0xEDB88320 ^ (crc >> 1) : crc >> 1;
-			}
+			for (int i = 4; i < 8; i++) crc = crcTable[(crc ^ head[i]) & 0xFF] ^ (crc >> 8);
+			foreach (byte b in data) crc = crcTable[(crc ^ b) & 0xFF] ^ (crc >> 8);
 			byte[] tail = new byte[4];
 			BigEndian(tail, 0, crc ^ 0xFFFFFFFF);
 			s.Write(tail, 0, 4);

@@ -146,6 +146,7 @@ namespace UnityEngine
 		{
 			int s = Math.Max(1, superSize);
 			Texture2D shot = new Texture2D(Screen.width * s, Screen.height * s, TextureFormat.RGB24, false);
+			Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(filename)));
 			File.WriteAllBytes(filename, shot.EncodeToPNG());
 		}
 	}
