@@ -168,7 +168,18 @@ namespace UnityEngine.UI
 		public Transition transition = Transition.ColorTint;
 
 		public bool interactable { get { return m_Interactable; } set { m_Interactable = value; } }
-		public bool IsInteractable() { return m_Interactable && isActiveAndEnabled; }
+		/// <summary>Usable when enabled, active and no canvas group above it forbids interaction.</summary>
+		public bool IsInteractable()
+		{
+			if (!m_Interactable || !isActiveAndEnabled) return false;
+			for (Transform t = transform; t != null; t = t.parent)
+			{
+				CanvasGroup g = t.GetComponent<CanvasGroup>();
+				if (g != null && !g.interactable) return false;
+				if (g != null && g.ignoreParentGroups) break;
+			}
+			return true;
+		}
 
 		public virtual void Select()
 		{
