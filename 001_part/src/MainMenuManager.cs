@@ -457,11 +457,11 @@ public class MainMenuManager : MonoBehaviour
 	/// </summary>
 	public virtual void CheckStartFrom()
 	{
-		// Completing 4 endings opens every city. GetBool is used here with a second argument.
+		// Completing 4 endings opens every city.
 		if (SaveMap.GetInt("completedEndings") >= 4)
 		{
-			SaveMap.GetBool("reachedCivitavecchia", true);
-			SaveMap.GetBool("reachedBracciano", true);
+			SaveMap.SetBool("reachedCivitavecchia", true);
+			SaveMap.SetBool("reachedBracciano", true);
 		}
 		startFrom = (StartFrom)GameClass.startFrom;
 		// A stored Intro becomes Roma once the tutorial has been played, so a returning player
