@@ -133,8 +133,8 @@ namespace Player
 			if (g == null) { output.WriteLine("nothing to click named " + name); return; }
 			Button b = g.GetComponent<Button>();
 			Toggle t = g.GetComponent<Toggle>();
-			if (b != null) b.Press();
-			else if (t != null) t.Press();
+			if (b != null) Deliver(b.Press);
+			else if (t != null) Deliver(t.Press);
 			else output.WriteLine(g.name + " is not a button");
 		}
 
@@ -145,7 +145,7 @@ namespace Player
 			GameObject g = Named("");
 			if (g == null) { output.WriteLine("nothing selected"); return; }
 			Triggers t = g.GetComponent<Triggers>();
-			if (t != null && t.move != null) t.move(new AxisEventData(EventSystem.current) { moveDir = d });
+			if (t != null && t.move != null) Deliver(() => t.move(new AxisEventData(EventSystem.current) { moveDir = d }));
 			if (d != MoveDirection.Up && d != MoveDirection.Down || EventSystem.current.currentSelectedGameObject != g) return;
 			Transform parent = g.transform.parent;
 			if (parent == null) return;
@@ -155,11 +155,18 @@ namespace Player
 			if (i >= 0 && i < rows.Count) EventSystem.current.SetSelectedGameObject(rows[i]);
 		}
 
+		/// <summary>An event handed to the game's code: an exception in it is logged and the host goes on, as Unity's event system does.</summary>
+		static void Deliver(Action handler)
+		{
+			try { handler(); }
+			catch (Exception e) { Debug.LogException(e); }
+		}
+
 		void Cancel()
 		{
 			GameObject g = Named("");
 			Triggers t = g == null ? null : g.GetComponent<Triggers>();
-			if (t != null && t.cancel != null) t.cancel();
+			if (t != null && t.cancel != null) Deliver(t.cancel);
 			else output.WriteLine("nothing takes cancel");
 		}
 
