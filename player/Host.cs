@@ -114,7 +114,10 @@ namespace Player
 
 		void Frames(int n)
 		{
+			string scene = Engine.ActiveScene;
 			for (int i = 0; i < n && !Quit; i++) Engine.Step();
+			// A scene the game loaded starts in the next frame, before any input reaches it (as Start does).
+			if (Engine.ActiveScene != scene && !Quit) Engine.Step();
 		}
 
 		static KeyCode Key(string name) { return (KeyCode)Enum.Parse(typeof(KeyCode), name, true); }
