@@ -172,11 +172,11 @@ public partial class Wheelspedia : MonoBehaviour
 
 		foreach (Transform button in titleScrollView.content){
 			int index = int.Parse (button.name);
-			((TextMeshProUGUI)button.GetComponentInChildren (typeof(TextMeshProUGUI))).text = GetTitle (index);
+			((TextMeshProUGUI)button.GetComponentInChildren (typeof(TextMeshProUGUI), true)).text = GetTitle (index);
 			if (TextManager.GetInstance().needSpecialFont ()){
-				button.GetComponentInChildren<ChangeFont> ().ChangeFontToArial ();
+				button.GetComponentInChildren<ChangeFont> (true).ChangeFontToArial ();
 			}else{
-				button.GetComponentInChildren<ChangeFont> ().ChangeFontToNormal ();
+				button.GetComponentInChildren<ChangeFont> (true).ChangeFontToNormal ();
 			}
 		}
 
