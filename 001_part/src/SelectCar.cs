@@ -48,6 +48,7 @@ public class SelectCar: MonoBehaviour{
             Destroy(unlockedCars[i].gameObject);
         }
         unlockedCars = new List<car>();
+        colorsIndex = new List<int>();
         // Runs before the check below, so the four base cars are always listed.
         UnlockCars();
         // Only CARS values 0 to 12 are checked; each enum name is the save key, so the keys
