@@ -86,7 +86,11 @@ namespace Player
 					return true;
 				case "hold": Input.Press(Key(arg)); Frames(1); return true;
 				case "release": Input.Release(Key(arg)); Frames(1); return true;
-				case "button": Rewired.ReInput.players.GetPlayer(0).Press(arg); Frames(1); return true;
+				case "button":
+					Rewired.ReInput.players.GetPlayer(0).Press(arg);
+					Input.PressButton(arg);
+					Frames(1);
+					return true;
 				case "axis":
 					string[] a = arg.Split(' ');
 					float v = float.Parse(a[1], CultureInfo.InvariantCulture);
