@@ -60,10 +60,14 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>A real HTTP GET through HttpClient, which honours HTTP_PROXY.</summary>
+	/// <summary>
+	/// A real HTTP GET through HttpClient, which honours HTTP_PROXY. The host's frames do not follow
+	/// the clock, so the request is finished the first time the game asks about it (at most the
+	/// client's 10 s timeout).
+	/// </summary>
 	public class WWW : CustomYieldInstruction, IDisposable
 	{
-		static readonly HttpClient client = new HttpClient();
+		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 		readonly Task<HttpResponseMessage> request;
 		readonly string requestUrl;
 		string body = "", failure;
@@ -78,7 +82,7 @@ namespace UnityEngine
 
 		void Complete()
 		{
-			if (finished || !request.IsCompleted) return;
+			if (finished) return;
 			finished = true;
 			try
 			{
