@@ -181,15 +181,17 @@ namespace Player
 					if (t.enabled && t.color.a > 0.01f) AddText(lines, g, t.text);
 				foreach (TextMesh t in g.GetComponents<TextMesh>()) AddText(lines, g, t.text);
 			}
-			lines.AddRange(UnityEngine.GUI.Drawn.Select(d => "gui " + d));
+			lines.AddRange(UnityEngine.GUI.Drawn.Select(d => "gui " + OneLine(d)));
 			lines.AddRange(Scenes.Facts(Engine.ActiveScene));
 			return lines;
 		}
 
 		static void AddText(List<string> lines, GameObject g, string text)
 		{
-			if (!string.IsNullOrWhiteSpace(text)) lines.Add("text " + g.name + ": " + text.Trim().Replace("\r", "").Replace("\n", " / "));
+			if (!string.IsNullOrWhiteSpace(text)) lines.Add("text " + g.name + ": " + OneLine(text));
 		}
+
+		static string OneLine(string text) { return text.Trim().Replace("\r", "").Replace("\n", " / "); }
 
 		/// <summary>Hidden under a transparent canvas group or a disabled canvas.</summary>
 		static bool Visible(Transform t)
