@@ -50,6 +50,17 @@ namespace Player
 			return b;
 		}
 
+		/// <summary>A slider row: a move left or right steps its value by a tenth of its range, as Unity's slider does.</summary>
+		public static Slider Slider(string name, Transform parent, float min, float max, float value)
+		{
+			Slider s = UI(name, parent).AddComponent<Slider>();
+			s.minValue = min;
+			s.maxValue = max;
+			s.value = value;
+			On(s.gameObject, e => s.value += (e.moveDir == MoveDirection.Right ? 1 : e.moveDir == MoveDirection.Left ? -1 : 0) * (max - min) * 0.1f);
+			return s;
+		}
+
 		/// <summary>What the row's event trigger delivers on move and on cancel.</summary>
 		public static Triggers On(GameObject row, Action<AxisEventData> move = null, Action cancel = null)
 		{
