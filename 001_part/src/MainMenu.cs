@@ -73,7 +73,8 @@ public class MainMenu : MonoBehaviour
 		AudioListener.pause = false;
 		InitializeStaticVars();
 		// The menu always opens in attract mode, with the leaderboard index j at 0.
-		ChangeState(1);
+		state = 1;
+		ChangeState(state);
 	}
 
 	public virtual void Start()
@@ -321,5 +322,7 @@ public class MainMenu : MonoBehaviour
 
 	public virtual void Main()
 	{
+		// The leaderboards move on to the next ending every 5 seconds.
+		InvokeRepeating("AutoUpdateScores", 5f, 5f);
 	}
 }
