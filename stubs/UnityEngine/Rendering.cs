@@ -48,6 +48,7 @@ namespace UnityEngine
 		public Vector2 GetTextureOffset(string key) { return Get(key + "_ST", Vector2.zero); }
 		public void EnableKeyword(string k) { values["keyword:" + k] = true; }
 		public void DisableKeyword(string k) { values.Remove("keyword:" + k); }
+		public bool IsKeywordEnabled(string k) { return values.ContainsKey("keyword:" + k); }
 	}
 
 	public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
