@@ -161,11 +161,25 @@ namespace UnityEngine.UI
 
 	public enum Transition { None, ColorTint, SpriteSwap, Animation }
 
-	public class Selectable : UIBehaviour
+	/// <summary>The tint colours of a selectable: normal and selected.</summary>
+	[Serializable]
+	public struct ColorBlock
+	{
+		public Color normalColor, selectedColor;
+		public static ColorBlock defaultColorBlock { get { return new ColorBlock { normalColor = Color.white, selectedColor = new Color(0.9607843f, 0.9607843f, 0.9607843f) }; } }
+	}
+
+	public class Selectable : UIBehaviour, ISelectHandler, IDeselectHandler
 	{
 		[SerializeField] bool m_Interactable = true;
 		public Graphic targetGraphic;
 		public Transition transition = Transition.ColorTint;
+		public ColorBlock colors = ColorBlock.defaultColorBlock;
+
+		/// <summary>The colour tint: the target graphic's renderer takes the selected colour while selected.</summary>
+		public virtual void OnSelect(BaseEventData eventData) { Tint(colors.selectedColor); }
+		public virtual void OnDeselect(BaseEventData eventData) { Tint(colors.normalColor); }
+		void Tint(Color c) { if (transition == Transition.ColorTint && targetGraphic != null) targetGraphic.CrossFadeColor(c, 0.1f, true, true); }
 
 		public bool interactable { get { return m_Interactable; } set { m_Interactable = value; } }
 		public bool IsInteractable() { return m_Interactable && isActiveAndEnabled; }
