@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 
@@ -12,6 +13,8 @@ namespace Tests
 	public class Play : IDisposable
 	{
 		public readonly string dataDir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+		/// <summary>More environment for the host process (e.g. HTTP_PROXY).</summary>
+		public readonly Dictionary<string, string> environment = new Dictionary<string, string>();
 
 		public Play() { Directory.CreateDirectory(dataDir); }
 
@@ -22,6 +25,7 @@ namespace Tests
 			foreach (string a in args) info.ArgumentList.Add(a);
 			info.Environment["GAME_DATA_DIR"] = dataDir;
 			info.Environment["HOME"] = dataDir;
+			foreach (KeyValuePair<string, string> e in environment) info.Environment[e.Key] = e.Value;
 			using (Process p = Process.Start(info))
 			{
 				p.ErrorDataReceived += (s, e) => { };
