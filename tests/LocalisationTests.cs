@@ -32,8 +32,9 @@ namespace Tests
 			File.WriteAllText(save, "{\"ints\":{\"Language\":15}}");
 			try
 			{
-				string output = play.Run("click NextLanguage", "LOCALISATION");
-				Assert.Contains("StringManager English: PAUSE | RESUME GAME | BACK TO MENU\nsaved: currLang en, Language 10\n", output);
+				string output = play.Run("frames 1; click NextLanguage", "LOCALISATION");
+				Assert.Contains("StringManager English: PAUSE | RESUME_GAME | BACK_TO_MENU\nsaved: currLang en, Language 10\n", output);
+				Assert.Contains("StringManager English: PAUSE | RESUME GAME | BACK TO MENU", output);
 				Assert.Contains("StringManager Italian: PAUSA | RIPRENDI LA PARTITA | TORNA AL MENU", output);
 			}
 			finally { File.Delete(save); }

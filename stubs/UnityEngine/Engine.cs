@@ -429,6 +429,7 @@ namespace UnityEngine
 				return c;
 			}
 			coroutines.Add(c);
+			c.lastFrame = frameCount;
 			Advance(c);
 			return c;
 		}
