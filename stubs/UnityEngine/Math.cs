@@ -453,6 +453,7 @@ namespace UnityEngine
 		static LayerMask()
 		{
 			names[0] = "Default"; names[1] = "TransparentFX"; names[2] = "Ignore Raycast"; names[4] = "Water"; names[5] = "UI";
+			names[8] = "ground"; names[10] = "sea"; names[11] = "noReflections";
 		}
 		public static int NameToLayer(string n) { return Array.IndexOf(names, n); }
 		public static string LayerToName(int l) { return l >= 0 && l < 32 ? names[l] ?? "" : ""; }
