@@ -410,14 +410,30 @@ namespace UnityEngine
 	public class MeshCollider : Collider
 	{
 		public Mesh sharedMesh;
-		protected override Bounds LocalBounds
+		Mesh Shape { get { MeshFilter f = GetComponent<MeshFilter>(); return sharedMesh ?? (f == null ? null : f.sharedMesh); } }
+		protected override Bounds LocalBounds { get { Mesh m = Shape; return m == null ? new Bounds() : m.bounds; } }
+
+		/// <summary>Where the ray first meets one of the mesh's triangles (either face); a mesh with no triangles answers by its bounds.</summary>
+		internal bool Hit(Ray ray, ref float distance)
 		{
-			get
+			Mesh m = Shape;
+			if (m == null || m.triangles.Length < 3) return true;
+			Vector3[] v = m.vertices;
+			for (int i = 0; i < v.Length; i++) v[i] = transform.TransformPoint(v[i]);
+			int[] t = m.triangles;
+			float best = float.PositiveInfinity;
+			for (int i = 0; i + 2 < t.Length; i += 3)
 			{
-				Mesh m = sharedMesh;
-				if (m == null) { MeshFilter f = GetComponent<MeshFilter>(); m = f == null ? null : f.sharedMesh; }
-				return m == null ? new Bounds() : m.bounds;
+				Vector3 a = v[t[i]], e1 = v[t[i + 1]] - a, e2 = v[t[i + 2]] - a, p = Vector3.Cross(ray.direction, e2);
+				float det = Vector3.Dot(e1, p);
+				if (Mathf.Abs(det) < 1e-9f) continue;
+				Vector3 s = ray.origin - a, q = Vector3.Cross(s, e1);
+				float u = Vector3.Dot(s, p) / det, w = Vector3.Dot(ray.direction, q) / det, d = Vector3.Dot(e2, q) / det;
+				if (u >= 0 && w >= 0 && u + w <= 1 && d >= 0 && d < best) best = d;
 			}
+			if (float.IsPositiveInfinity(best)) return false;
+			distance = best;
+			return true;
 		}
 	}
 
@@ -446,7 +462,7 @@ namespace UnityEngine
 		public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance) { return Raycast(ray, out hit, maxDistance, DefaultRaycastLayers); }
 		public static bool Raycast(Ray ray, out RaycastHit hit) { return Raycast(ray, out hit, float.PositiveInfinity); }
 
-		/// <summary>The nearest enabled collider on the masked layers whose world bounds the ray enters within maxDistance.</summary>
+		/// <summary>The nearest enabled collider on the masked layers whose world bounds (a mesh collider: its triangles) the ray meets within maxDistance.</summary>
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance, int layerMask)
 		{
 			hit = new RaycastHit();
@@ -458,7 +474,7 @@ namespace UnityEngine
 				foreach (Collider c in g.GetComponents<Collider>())
 				{
 					float d;
-					if (!c.enabled || !c.bounds.IntersectRay(ray, out d) || d > maxDistance || d >= best) continue;
+					if (!c.enabled || !c.bounds.IntersectRay(ray, out d) || c is MeshCollider && !((MeshCollider)c).Hit(ray, ref d) || d > maxDistance || d >= best) continue;
 					best = d;
 					hit = new RaycastHit { collider = c, distance = d, point = ray.GetPoint(d) };
 				}
