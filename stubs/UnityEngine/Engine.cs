@@ -36,6 +36,8 @@ namespace UnityEngine
 		static readonly List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
 		static readonly List<MonoBehaviour> pendingAwake = new List<MonoBehaviour>();
 		static readonly Dictionary<Collider, HashSet<Collider>> overlaps = new Dictionary<Collider, HashSet<Collider>>();
+		/// <summary>Every collider and camera, so triggers, rays and rendering need not walk the whole scene each frame.</summary>
+		static readonly List<Component> physical = new List<Component>();
 		static int loading;
 		static string pendingScene;
 		static AsyncOperation pendingOperation;
@@ -312,6 +314,7 @@ namespace UnityEngine
 
 		internal static void ComponentAdded(Component c)
 		{
+			if (c is Collider || c is Camera) physical.Add(c);
 			MonoBehaviour b = c as MonoBehaviour;
 			if (b == null) return;
 			behaviours.Add(b);
@@ -521,9 +524,15 @@ namespace UnityEngine
 
 		// ---- physics ----
 
+		/// <summary>The colliders or cameras of active scene objects, in creation order.</summary>
+		internal static IEnumerable<T> Live<T>() where T : Component
+		{
+			return physical.OfType<T>().Where(c => !c.destroyed && c.gameObject.activeInHierarchy);
+		}
+
 		static void CheckTriggers()
 		{
-			List<Collider> all = SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.Live.OfType<Collider>()).Where(c => c.enabled).ToList();
+			List<Collider> all = Live<Collider>().Where(c => c.enabled).ToList();
 			foreach (Collider trigger in all.Where(c => c.isTrigger))
 			{
 				HashSet<Collider> before;
@@ -552,6 +561,7 @@ namespace UnityEngine
 			time += deltaTime;
 			unscaledTime += step;
 			behaviours.RemoveAll(b => b.destroyed);
+			physical.RemoveAll(c => c.destroyed);
 
 			CheckTriggers();
 			foreach (MonoBehaviour b in behaviours.ToList())
@@ -561,14 +571,14 @@ namespace UnityEngine
 				object r = Call(b, "Start");
 				if (r is IEnumerator) StartCoroutine(b, (IEnumerator)r, null);
 			}
-			Message(behaviours.Where(b => b.started && b.isActiveAndEnabled), "Update");
+			Message(behaviours.Where(b => b.started && HasMethod(b, "Update") && b.isActiveAndEnabled), "Update");
 			RunInvokes();
 			RunCoroutines(false);
-			Message(behaviours.Where(b => b.started && b.isActiveAndEnabled), "LateUpdate");
-			foreach (Camera cam in SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.Live.OfType<Camera>()).Where(c => c.enabled).ToList())
+			Message(behaviours.Where(b => b.started && HasMethod(b, "LateUpdate") && b.isActiveAndEnabled), "LateUpdate");
+			foreach (Camera cam in Live<Camera>().Where(c => c.enabled).ToList())
 				cam.RenderEffects();
 			GUI.BeginFrame();
-			Message(behaviours.Where(b => b.started && b.isActiveAndEnabled), "OnGUI");
+			Message(behaviours.Where(b => b.started && HasMethod(b, "OnGUI") && b.isActiveAndEnabled), "OnGUI");
 			GUI.EndFrame();
 			RunCoroutines(true);
 
@@ -617,7 +627,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			foreach (GameObject r in roots.ToList()) DestroyNow(r);
-			roots.Clear(); behaviours.Clear(); coroutines.Clear(); invokes.Clear(); destroyQueue.Clear(); pendingAwake.Clear(); overlaps.Clear();
+			roots.Clear(); behaviours.Clear(); physical.Clear(); coroutines.Clear(); invokes.Clear(); destroyQueue.Clear(); pendingAwake.Clear(); overlaps.Clear();
 			pendingScene = null; pendingOperation = null; activeScene = ""; exceptions.Clear();
 			time = unscaledTime = deltaTime = unscaledDeltaTime = levelLoadTime = 0; timeScale = 1; frameCount = 0; quitRequested = false;
 			Time.captureFramerate = 0;

@@ -289,8 +289,7 @@ namespace UnityEngine
 		{
 			get
 			{
-				GameObject g = GameObject.FindGameObjectsWithTag("MainCamera").FirstOrDefault(o => o.GetComponent<Camera>() != null && o.GetComponent<Camera>().enabled);
-				return g == null ? null : g.GetComponent<Camera>();
+				return Engine.Live<Camera>().FirstOrDefault(c => c.enabled && c.CompareTag("MainCamera"));
 			}
 		}
 
@@ -468,16 +467,12 @@ namespace UnityEngine
 			hit = new RaycastHit();
 			Ray ray = new Ray(origin, direction);
 			float best = float.PositiveInfinity;
-			foreach (GameObject g in Engine.SceneObjects())
+			foreach (Collider c in Engine.Live<Collider>())
 			{
-				if ((layerMask & (1 << g.layer)) == 0 || !g.activeInHierarchy) continue;
-				foreach (Collider c in g.GetComponents<Collider>())
-				{
-					float d;
-					if (!c.enabled || !c.bounds.IntersectRay(ray, out d) || c is MeshCollider && !((MeshCollider)c).Hit(ray, ref d) || d > maxDistance || d >= best) continue;
-					best = d;
-					hit = new RaycastHit { collider = c, distance = d, point = ray.GetPoint(d) };
-				}
+				float d;
+				if ((layerMask & (1 << c.gameObject.layer)) == 0 || !c.enabled || !c.bounds.IntersectRay(ray, out d) || c is MeshCollider && !((MeshCollider)c).Hit(ray, ref d) || d > maxDistance || d >= best) continue;
+				best = d;
+				hit = new RaycastHit { collider = c, distance = d, point = ray.GetPoint(d) };
 			}
 			return hit.collider != null;
 		}
