@@ -3,8 +3,9 @@ using LanleLia.Controller;
 
 /// <summary>
 /// The game's actions on top of the pad (ControllerManager) and the keyboard: accelerate is Cross
-/// or Space, the selection is the left stick, the pad's arrows or the Up and Down keys, and the
-/// scenic camera is the mouse's left button and the right stick.
+/// or Space, the selection is the left stick, the pad's arrows or the Up and Down keys, steering
+/// the stick's other axis or the Left and Right keys, and the scenic camera is the mouse's left
+/// button and the right stick.
 /// </summary>
 public class WoAInput : MonoBehaviour
 {
@@ -40,6 +41,19 @@ public class WoAInput : MonoBehaviour
 		if (Input.GetKey(KeyCode.DownArrow) || Input.GetKey(KeyCode.S) || controllerManager.PressedDownArrow())
 			return -1f;
 		return controllerManager.LeftStick().y;
+	}
+
+	/// <summary>
+	/// Positive steers right, negative left: the Left and Right keys (or A and D), else the left
+	/// stick.
+	/// </summary>
+	public float GetSteering()
+	{
+		if (Input.GetKey(KeyCode.RightArrow) || Input.GetKey(KeyCode.D))
+			return 1f;
+		if (Input.GetKey(KeyCode.LeftArrow) || Input.GetKey(KeyCode.A))
+			return -1f;
+		return controllerManager.LeftStick().x;
 	}
 
 	public bool GetScenicModeButton()
