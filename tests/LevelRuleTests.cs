@@ -3,6 +3,8 @@ using System.Linq;
 using LanleLia.Save;
 using UnityEngine;
 using UnityStandardAssets.ImageEffects;
+using Camera = UnityEngine.Camera;
+using Input = UnityEngine.Input;
 using Xunit;
 
 namespace Tests
@@ -17,7 +19,7 @@ namespace Tests
 		readonly InProcess game;
 		public LevelRuleTests(InProcess game) { this.game = game; }
 
-		void StartLevel(int scene, bool blackWhite = false, bool year1978 = false)
+		void StartLevel(int scene, bool blackWhite = false, bool year1978 = false, bool scenic = false)
 		{
 			MissionManager.nextLevel = true;
 			MissionManager.selectedScene = scene;
@@ -25,6 +27,7 @@ namespace Tests
 			MissionManager.challenge = 1;
 			PaletteManager.blackWhiteMode = blackWhite;
 			PaletteManager._1978Mode = year1978;
+			GameClass.scenicMode = scenic;
 			game.Start("LEVEL");
 		}
 
@@ -79,7 +82,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void TheTutorialIsANightRoadAndTheMenuModesTurnTheCameraEffectsOn()
+		public void TheTutorialIsANightRoadAndTheMenuModesTurnTheCameraEffectsAndFreeLookOn()
 		{
 			StartLevel(7);
 			Assert.True(PaletteManager.isNightTime);
@@ -103,7 +106,14 @@ namespace Tests
 			gui = GameObject.Find("GUI Camera");
 			Assert.True(gui.GetComponent<Grayscale>().enabled);
 			Assert.Equal(new[] { true }, gui.GetComponents<postVHSPro>().Where(v => v.enabled).Select(v => v.fisheyeOn));
-			PaletteManager.blackWhiteMode = PaletteManager._1978Mode = false;
+
+			StartLevel(1, scenic: true);
+			Assert.Equal(60, Camera.main.farClipPlane);
+			Input.SetAxis("Mouse X", 20);
+			Input.SetAxis("Mouse Y", 5);
+			game.Host.Execute("hold Mouse0");
+			Assert.Equal(new Vector3(5, 350, 0), GameObject.Find("CameraPivot").transform.eulerAngles);
+			GameClass.scenicMode = false;
 		}
 
 		[Fact]
