@@ -169,7 +169,7 @@ namespace Player
 			List<string> lines = new List<string> { "scene: " + Engine.ActiveScene };
 			GameObject selected = Named("");
 			if (selected != null) lines.Add("selected: " + selected.name);
-			foreach (GameObject g in Engine.SceneObjects().Where(o => o.activeInHierarchy && Visible(o.transform)))
+			foreach (GameObject g in Engine.SceneObjects().Where(o => (o.GetComponent<TMP_Text>() != null || o.GetComponent<UnityEngine.UI.Text>() != null || o.GetComponent<TextMesh>() != null) && o.activeInHierarchy && Visible(o.transform)))
 			{
 				foreach (TMP_Text t in g.GetComponents<TMP_Text>())
 					if (t.enabled && t.color.a > 0.01f) AddText(lines, g, t.text);
