@@ -22,9 +22,12 @@ namespace Player
 		static MissionManager mm;
 		static PaletteManager pm;
 		static FOVscale hudScale;
+		/// <summary>The sea and ground meshes the road generator made, found once a level.</summary>
+		static List<GameObject> terrain;
 
 		public static void Build()
 		{
+			terrain = null;
 			mm = Kit.Obj("MISSION MANAGER").AddComponent<MissionManager>();
 			GameObject generators = Kit.Obj("ROAD GENERATOR");
 			RoadGenerator rg = generators.AddComponent<RoadGenerator>();
@@ -250,15 +253,17 @@ namespace Player
 			facts.Add("road: " + rg.mainRoadBlocks.Length + " blocks (" + string.Join(", ", rg.mainRoadBlocks.Where(b => b).GroupBy(b => b.name.Replace("(Clone)", "").Split('_')[0]).Select(g => g.Count() + " " + g.Key)) + ")"
 				+ (fork ? ", fork at " + fork.blockIndex + " to the " + (fork.transform.localScale.x > 0 ? "right" : "left") + ", branch " + rg.forkRoadBlocks.Length + " blocks" : ", no fork"));
 			facts.Add("stops: " + string.Join(", ", mm.stopBlocks.Where(b => b).Select(b => (b.stopTopic == "" ? "(done)" : b.stopTopic) + " at " + b.blockIndex + (b.isStop ? "" : " passed"))));
-			List<GameObject> objects = Engine.SceneObjects().ToList();
-			facts.Add("pieces: " + string.Join(", ", new[] { "rock", "sand", "bridge", "foam" }.Select(p => objects.Count(o => o.activeInHierarchy && o.name.StartsWith(p) && o.transform.parent && o.transform.parent.GetComponent<RoadBlock>()) + " " + p)));
-			foreach (GameObject t in objects.Where(o => o.transform.parent == null && (o.name == "SEA" || o.name.StartsWith("GROUND"))))
+			List<Transform> pieces = rg.mainRoadBlocks.Concat(rg.forkRoadBlocks).Where(b => b).SelectMany(b => b.transform.Cast<Transform>()).Where(t => t.gameObject.activeSelf).ToList();
+			facts.Add("pieces: " + string.Join(", ", new[] { "rock", "sand", "bridge", "foam" }.Select(p => pieces.Count(t => t.name.StartsWith(p)) + " " + p)));
+			if (terrain == null)
+				terrain = new[] { "SEA", "GROUND", "GROUND_LEFT", "GROUND_RIGHT" }.Select(GameObject.Find).Where(t => t).ToList();
+			foreach (GameObject t in terrain)
 			{
 				Mesh m = t.GetComponent<MeshFilter>().sharedMesh;
 				facts.Add("terrain " + t.name + ": " + m.vertexCount + " points, " + m.triangles.Length / 3 + " triangles, height " + F(t.transform.position.y));
 			}
-			facts.Add("decorations: " + string.Join(", ", objects.Where(o => o.GetComponent<Decoration>() && o.transform.parent && o.transform.parent.name == "DECORATIONS")
-				.GroupBy(o => pools[o.name.Replace("(Clone)", "")]).OrderBy(g => g.Key).Select(g => g.Count() + " " + g.Key)) + "; " + mm.pointsOfInterest.Count + " points of interest ahead");
+			facts.Add("decorations: " + string.Join(", ", dg.placedDecorations.Where(d => d).GroupBy(d => pools[d.name.Replace("(Clone)", "")]).OrderBy(g => g.Key).Select(g => g.Count() + " " + g.Key))
+				+ "; " + mm.pointsOfInterest.Count + " points of interest ahead");
 			Traffic[][] lanes = { rg.aiCars1a, rg.aiCars1b, rg.aiCars2a, rg.aiCars2b };
 			string[] laneNames = { "main right", "main left", "fork right", "fork left" };
 			facts.Add("traffic: " + string.Join(", ", lanes.Select((l, i) => l.Count(t => t) + " " + laneNames[i] + (l.Any(t => t && t.isActiveAndEnabled) ? " at " + F(l.Where(t => t && t.isActiveAndEnabled).Min(t => t.currentPathPercent)) + ".." + F(l.Where(t => t && t.isActiveAndEnabled).Max(t => t.currentPathPercent)) : ""))));
