@@ -266,7 +266,11 @@ namespace Player
 				+ "; " + mm.pointsOfInterest.Count + " points of interest ahead");
 			Traffic[][] lanes = { rg.aiCars1a, rg.aiCars1b, rg.aiCars2a, rg.aiCars2b };
 			string[] laneNames = { "main right", "main left", "fork right", "fork left" };
-			facts.Add("traffic: " + string.Join(", ", lanes.Select((l, i) => l.Count(t => t) + " " + laneNames[i] + (l.Any(t => t && t.isActiveAndEnabled) ? " at " + F(l.Where(t => t && t.isActiveAndEnabled).Min(t => t.currentPathPercent)) + ".." + F(l.Where(t => t && t.isActiveAndEnabled).Max(t => t.currentPathPercent)) : ""))));
+			facts.Add("traffic: " + string.Join(", ", lanes.Select((l, i) =>
+			{
+				List<float> at = l.Where(t => t && t.isActiveAndEnabled).Select(t => t.currentPathPercent).ToList();
+				return l.Count(t => t) + " " + laneNames[i] + (at.Count > 0 ? " at " + F(at.Min()) + ".." + F(at.Max()) : "");
+			})));
 			car c = rg.playerCar;
 			facts.Add("car: " + c.selectedCar + ", speed " + F(c.currentSpeed) + " (" + F(c.minSpeed) + ".." + F(c.topSpeed) + "), block " + c.currentRBIndex + (c.onBranch ? " on the branch" : " on the main road")
 				+ (c.stoppedAtBlock ? ", stopped at " + c.stoppedAtBlock.stopTopic : "") + ", collisions " + mm.collisionsCounter + (mm.endingDone ? ", leg over" : ""));
