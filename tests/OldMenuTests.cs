@@ -14,7 +14,7 @@ namespace Tests
 		[Fact]
 		public void AcceleratePicksTheCarTheStickPaintsItAndTheGameLoadsIntoLevel()
 		{
-			string output = play.Run("button Accelerate; key UpArrow; frames 2; key UpArrow; select MouseSensitivity; move right; key M; click DeleteSaves; button Accelerate; wait 3.2", "OLDMENU");
+			string output = play.Run("button Accelerate; key UpArrow; frames 2; key UpArrow; select MouseSensitivity; move right; key M; click DeleteSaves; button Accelerate; wait 2.5; wait 0.7", "OLDMENU");
 			Assert.Contains("text PressStart: PRESS ACCELERATE TO START", output);
 			Assert.Contains("text ChooseCar: CHOOSE YOUR CAR", output);
 			int[] colours = Regex.Matches(output, @"^car: \w+, colour (\d)", RegexOptions.Multiline).Select(m => int.Parse(m.Groups[1].Value)).ToArray();
@@ -27,7 +27,7 @@ namespace Tests
 			Assert.Contains("saved values: 1\n", output);
 			Assert.Contains("text Loading: LOADING...", output);
 			Assert.Contains("fade card: alpha 1.00, shown", output);
-			Assert.Matches("scene: LEVEL|Scene 'LEVEL' couldn't be loaded", output.Substring(output.IndexOf("> wait 3.2")));
+			Assert.Matches("scene: LEVEL|Scene 'LEVEL' couldn't be loaded", output.Substring(output.IndexOf("> wait 0.7")));
 		}
 
 		[Fact]

@@ -351,9 +351,9 @@ public partial class Wheelspedia : MonoBehaviour
 		currentLanguageIndex = Array.IndexOf (WheelspediaLang, currLang);
 		if (Database [index].definitions [currentLanguageIndex].title != string.Empty) {
 			if (TextManager.GetInstance().needSpecialFont ())
-				popupText.GetComponentInChildren<ChangeFont> ().ChangeFontToArial ();
+				popupText.GetComponentInChildren<ChangeFont> (true).ChangeFontToArial ();
 			else
-				popupText.GetComponentInChildren<ChangeFont> ().ChangeFontToNormal ();
+				popupText.GetComponentInChildren<ChangeFont> (true).ChangeFontToNormal ();
 			popupText.text = WWW.UnEscapeURL (Database [index].definitions [currentLanguageIndex].title);
 			popup.SetActive (true);
 			yield return new WaitForSeconds (5.0f);
