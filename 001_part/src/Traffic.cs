@@ -75,8 +75,9 @@ public class Traffic: MonoBehaviour{
     }
 
     public virtual void CheckDistance(){
-        // Only checks when the player is on the same road, matched by its length.
-        if(rg.playerCar.onBranch == (roadLength == rg.secondary_road_length)){
+        // Only checks when the player is on the same road, matched by its length; a display car
+        // that was never spawned has no road to check.
+        if(spawned && rg.playerCar.onBranch == (roadLength == rg.secondary_road_length)){
             if(spawned){
                 float distance = rg.GetTrafficPosition(true, roadLength);
                 // On the primary road the window is ±0.11; a longer road gives a narrower window.
