@@ -166,14 +166,16 @@ namespace UnityEngine
 		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
 	}
 
-	/// <summary>Kept in memory for the run, as the game only keeps a take counter here.</summary>
+	/// <summary>Kept in a file in the persistent data folder, so a value lasts from one run to the next as in Unity; the game keeps only a take counter here.</summary>
 	public static class PlayerPrefs
 	{
-		static readonly Dictionary<string, object> values = new Dictionary<string, object>();
+		static string FilePath { get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs"); } }
+		static Dictionary<string, int> Read() { return File.Exists(FilePath) ? File.ReadAllLines(FilePath).Select(l => l.Split('=')).ToDictionary(p => p[0], p => int.Parse(p[1])) : new Dictionary<string, int>(); }
+		static void Write(Dictionary<string, int> values) { File.WriteAllLines(FilePath, values.Select(p => p.Key + "=" + p.Value)); }
 		public static int GetInt(string key) { return GetInt(key, 0); }
-		public static int GetInt(string key, int defaultValue) { object v; return values.TryGetValue(key, out v) ? (int)v : defaultValue; }
-		public static void SetInt(string key, int value) { values[key] = value; }
-		public static void DeleteAll() { values.Clear(); }
+		public static int GetInt(string key, int defaultValue) { int v; return Read().TryGetValue(key, out v) ? v : defaultValue; }
+		public static void SetInt(string key, int value) { Dictionary<string, int> values = Read(); values[key] = value; Write(values); }
+		public static void DeleteAll() { Write(new Dictionary<string, int>()); }
 		public static void Save() { }
 	}
 
