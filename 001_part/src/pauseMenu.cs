@@ -186,8 +186,8 @@ public class pauseMenu : MonoBehaviour {
 		confirmExitText.text 	= TextManager.GetInstance().GetText( "SURE_QUIT" );
 		yesText.text 	= TextManager.GetInstance().GetText( "Yes").ToUpper();
 		noText.text 	= TextManager.GetInstance().GetText( "No" ).ToUpper();
-		resumeButton.GetComponentInChildren(typeof(TextMeshProUGUI)).GetComponent<TextMeshProUGUI>().text = TextManager.GetInstance().GetText("RESUME_GAME");
-		quitButton.GetComponentInChildren(typeof(TextMeshProUGUI)).GetComponent<TextMeshProUGUI>().text = TextManager.GetInstance().GetText("BACK_TO_MENU");
+		resumeButton.GetComponentInChildren(typeof(TextMeshProUGUI), true).GetComponent<TextMeshProUGUI>().text = TextManager.GetInstance().GetText("RESUME_GAME");
+		quitButton.GetComponentInChildren(typeof(TextMeshProUGUI), true).GetComponent<TextMeshProUGUI>().text = TextManager.GetInstance().GetText("BACK_TO_MENU");
 	
 		textSizeText 	.text = TextManager.GetInstance().GetText( "TXT_SIZE" );
 		textSizeValueText.text = textSizes[textSizeIndex];
