@@ -318,5 +318,6 @@ public class car : MonoBehaviour
 
 	public void StopAllSounds()
 	{
+		breaksSound.Stop();
 	}
 }
