@@ -36,12 +36,18 @@ namespace Player
 			Engine.sceneBuilder = Scenes.Build;
 		}
 
-		/// <summary>The start-up scene: persistent objects, the save, the language, then the first scene.</summary>
-		public void Start(string scene)
+		/// <summary>
+		/// The start-up scene: persistent objects, the save, the language, then the first scene.
+		/// Without the start-up the scene starts on its own, as Play on an open scene in Unity's editor.
+		/// </summary>
+		public void Start(string scene, bool startUp = true)
 		{
-			Engine.Build(StartUp.Create);
-			GameObject.Find("LanleLiaManager").GetComponent<SaveManager>().Load();
-			TextManager.GetInstance().FindLanguage();
+			if (startUp)
+			{
+				Engine.Build(StartUp.Create);
+				GameObject.Find("LanleLiaManager").GetComponent<SaveManager>().Load();
+				TextManager.GetInstance().FindLanguage();
+			}
 			Engine.LoadScene(scene);
 			Engine.Step();
 			output.WriteLine("started " + scene + (Engine.developmentBuild ? " (development build)" : ""));

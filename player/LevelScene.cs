@@ -115,6 +115,7 @@ namespace Player
 			mm.raceChallenge.raceEnd.AddComponent<CheckRaceEnd>();
 			mm.raceChallenge.raceStart = Inactive(Kit.Obj("RaceStart"));
 			Dialogue(hud.transform, player);
+			Pause(hud.transform, follow);
 			Kit.Placeholders(mm);
 		}
 
@@ -276,11 +277,12 @@ namespace Player
 				+ (c.stoppedAtBlock ? ", stopped at " + c.stoppedAtBlock.stopTopic : "") + ", collisions " + mm.collisionsCounter + (mm.endingDone ? ", leg over" : ""));
 			UnityEngine.Camera cam = UnityEngine.Camera.main;
 			if (cam)
-				facts.Add("camera: at " + F(cam.transform.position) + ", field of view " + F(cam.fieldOfView) + ", HUD scale " + F(hudScale.transform.localScale.x));
+				facts.Add("camera: at " + F(cam.transform.position) + ", field of view " + F(cam.fieldOfView) + ", HUD scale " + hudScale.transform.localScale.x.ToString("0.####", CultureInfo.InvariantCulture));
 			facts.Add("palette: " + string.Join(", ", pm.mainMaterials.Concat(pm.secondaryMaterials).Select(m => m.name + " " + F(m.color))) + "; background " + F(cam ? cam.backgroundColor : Color.clear));
 			facts.Add("modes: " + (PaletteManager.isNightTime ? "night" : "day") + (PaletteManager.blackWhiteMode ? ", black and white" : "") + (PaletteManager._1978Mode ? ", 1978" : "")
 				+ ", sun " + F(pm.sun.color) + " at " + F(pm.sun.transform.eulerAngles) + ", ambient " + F(RenderSettings.ambientLight) + ", bloom " + (pm.bloom.enabled ? "on" : "off")
 				+ ", grayscale " + (pm.guiCamera.GetComponent<Grayscale>().enabled ? "on" : "off") + ", VHS " + pm.guiCamera.GetComponents<postVHSPro>().Count(v => v.enabled));
+			facts.AddRange(PauseFacts());
 			return facts;
 		}
 	}

@@ -240,7 +240,7 @@ namespace Player
 			return hint;
 		}
 
-		static StudioEventEmitter Emitter(string path, Transform parent)
+		internal static StudioEventEmitter Emitter(string path, Transform parent)
 		{
 			StudioEventEmitter e = Kit.Obj("Sound_" + path.Substring(path.LastIndexOf('/') + 1), parent).AddComponent<StudioEventEmitter>();
 			e.Event = path;
@@ -282,7 +282,7 @@ namespace Player
 			return ", painted " + Array.IndexOf(p.carColors, shown.carCollider.GetComponent<Renderer>().materials[p.alternateMaterialIndex[0]].color);
 		}
 
-		static string Level(string bus)
+		internal static string Level(string bus)
 		{
 			FMOD.Studio.Bus b;
 			float v;

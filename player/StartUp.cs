@@ -15,6 +15,13 @@ namespace Player
 	{
 		public static void Create()
 		{
+			Manager();
+			CreateWheelspedia();
+		}
+
+		/// <summary>LanleLiaManager, also the prefab a development build's MBMDebug copies.</summary>
+		public static GameObject Manager()
+		{
 			GameObject manager = Kit.Obj("LanleLiaManager");
 			manager.AddComponent<DontDestroy>();
 			ControllerManager controllers = manager.AddComponent<ControllerManager>();
@@ -23,11 +30,11 @@ namespace Player
 			manager.AddComponent<WoAInput>();
 			manager.AddComponent<SaveManager>();
 			manager.AddComponent<TrophyManager>();
-
-			CreateWheelspedia();
+			return manager;
 		}
 
-		static void CreateWheelspedia()
+		/// <summary>The Wheelspedia with its popup (its popup field).</summary>
+		public static Wheelspedia CreateWheelspedia()
 		{
 			GameObject popup = Kit.UI("WheelspediaPopup");
 			popup.AddComponent<DontDestroy>();
@@ -56,6 +63,7 @@ namespace Player
 			Button prefab = Kit.Button("wheelspediaButton", null);
 			prefab.GetComponentInChildren<TextMeshProUGUI>().gameObject.AddComponent<ChangeFont>();
 			w.buttonPrefab = Kit.Prefab(prefab.gameObject);
+			return w;
 		}
 	}
 }

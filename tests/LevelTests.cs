@@ -104,7 +104,8 @@ namespace Tests
 			Assert.True(block >= 3, held);
 			Assert.InRange(z, -16f, -13f);
 			Assert.InRange(fov, 9f, 11f);
-			Assert.InRange(LevelFacts.Number(held, "camera:", "HUD scale"), 0.08f, 0.11f);
+			// The field of view times the pause menu's overscan factor (0.0006 at overscan 0).
+			Assert.InRange(LevelFacts.Number(held, "camera:", "HUD scale"), 0.0054f, 0.0066f);
 
 			Assert.InRange(LevelFacts.Number(output, "car:", "speed"), 10, 60);
 			Assert.True(LevelFacts.Number(output, "car:", "block") > block);

@@ -16,7 +16,8 @@ namespace Tests
 		/// <summary>More environment for the host process (e.g. HTTP_PROXY).</summary>
 		public readonly Dictionary<string, string> environment = new Dictionary<string, string>();
 
-		public Play() { Directory.CreateDirectory(dataDir); }
+		/// <summary>The folder, with the Desktop a user's home has (the game writes its screenshots there).</summary>
+		public Play() { Directory.CreateDirectory(Path.Combine(dataDir, "Desktop")); }
 
 		public string Run(string commands, params string[] args)
 		{
