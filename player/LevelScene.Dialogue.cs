@@ -58,8 +58,11 @@ namespace Player
 			faces.charactersExpressions = Enumerable.Range(0, 15).Select(i => new CHARACTERSEXPRESSIONS
 			{
 				character = (CHARACTERS)i,
-				expressions = new[] { new EXPRESSIONS { expressionName = "idle", expressionTexture = new Sprite { name = ((CHARACTERS)i) + "_idle" } } }
+				expressions = expressions.Select(e => new EXPRESSIONS { expressionName = e, expressionTexture = new Sprite { name = ((CHARACTERS)i) + "_" + e } }).ToArray()
 			}).ToArray();
+			faces.driverPortrait.sprite = faces.charactersExpressions[0].expressions[0].expressionTexture;
+			faces.driverPortrait.color = faces.passengerPortrait.color = Color.grey;
+			Sounds(player, ds);
 			Kit.Placeholders(ds);
 		}
 	}

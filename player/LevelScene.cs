@@ -281,6 +281,7 @@ namespace Player
 			facts.Add("modes: " + (PaletteManager.isNightTime ? "night" : "day") + (PaletteManager.blackWhiteMode ? ", black and white" : "") + (PaletteManager._1978Mode ? ", 1978" : "")
 				+ ", sun " + F(pm.sun.color) + " at " + F(pm.sun.transform.eulerAngles) + ", ambient " + F(RenderSettings.ambientLight) + ", bloom " + (pm.bloom.enabled ? "on" : "off")
 				+ ", grayscale " + (pm.guiCamera.GetComponent<Grayscale>().enabled ? "on" : "off") + ", VHS " + pm.guiCamera.GetComponents<postVHSPro>().Count(v => v.enabled));
+			facts.AddRange(StoryFacts());
 			return facts;
 		}
 	}

@@ -240,7 +240,7 @@ namespace Player
 			return hint;
 		}
 
-		static StudioEventEmitter Emitter(string path, Transform parent)
+		internal static StudioEventEmitter Emitter(string path, Transform parent)
 		{
 			StudioEventEmitter e = Kit.Obj("Sound_" + path.Substring(path.LastIndexOf('/') + 1), parent).AddComponent<StudioEventEmitter>();
 			e.Event = path;

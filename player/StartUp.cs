@@ -9,7 +9,7 @@ namespace Player
 {
 	/// <summary>
 	/// The start-up scene's persistent objects: LanleLiaManager with the input, save and trophy
-	/// managers, and the Wheelspedia with its UI and its popup.
+	/// managers and the SceneChange receiver, and the Wheelspedia with its UI and its popup.
 	/// </summary>
 	public static class StartUp
 	{
@@ -23,6 +23,7 @@ namespace Player
 			manager.AddComponent<WoAInput>();
 			manager.AddComponent<SaveManager>();
 			manager.AddComponent<TrophyManager>();
+			manager.AddComponent<DialogueSceneChange>();
 
 			CreateWheelspedia();
 		}

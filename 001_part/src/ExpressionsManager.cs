@@ -88,14 +88,33 @@ public class ExpressionsManager : MonoBehaviour
         passengerPortrait.sprite = GetSprite(characterIndex, expName);
     }
 
-    // Sets the portraits' expressions for the two lines just played; not written yet.
+    /// <summary>
+    /// An exchange starts with both portraits quiet. The driver takes the expression of her line;
+    /// a passenger line brings in its speaker (back in the car after SpriteExit, named in the
+    /// balloon) with the line's expression. A side with no line keeps its portrait.
+    /// </summary>
     public void UpdateCharacterExpressions(string leftLinecode, string rightLinecode)
     {
+        Talk(true, false);
+        Talk(false, false);
+        string expression = ds.linecodeManager.GetExpressionByLinecode(leftLinecode);
+        if (expression != null)
+            ChangeExpression(expression, false);
+        string character = ds.linecodeManager.GetCharacterByLinecode(rightLinecode);
+        if (character != null)
+        {
+            ds.passengerName = character;
+            StartCoroutine(SpriteEnter());
+            StartCoroutine(ChangeCharacter(character, ds.linecodeManager.GetExpressionByLinecode(rightLinecode)));
+        }
     }
 
-    // Shows the driver's or the passenger's portrait talking or not; not written yet.
+    /// <summary>
+    /// The portrait of whoever is talking is lit, a quiet one dimmed.
+    /// </summary>
     public void Talk(bool isDriver, bool talking)
     {
+        (isDriver ? driverPortrait : passengerPortrait).color = talking ? Color.white : Color.grey;
     }
 
     public Sprite GetSprite(int characterIndex, string expName)

@@ -1,9 +1,16 @@
+using System.Collections.Generic;
+
 /// <summary>
-/// Hears which linecodes the dialogue plays; not written yet.
+/// Hears which linecodes the dialogue plays and keeps them in order, the lines a recorded take
+/// (MovieCapture) shows; the empty side of a one-sided exchange plays nothing.
 /// </summary>
 public static class MovieEventHandlerClass
 {
+	public static readonly List<string> played = new List<string>();
+
 	public static void LineCodePlayed(string linecode)
 	{
+		if (!string.IsNullOrEmpty(linecode))
+			played.Add(linecode);
 	}
 }

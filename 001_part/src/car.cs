@@ -39,6 +39,7 @@ public class car : MonoBehaviour
 	public BoxCollider carCollider;
 	public ParticleSystem dust;
 	public FMODUnity.StudioEventEmitter breaksSound;
+	public FMODUnity.StudioEventEmitter doorSound;
 
 	public GameObject currentCar;
 
@@ -312,11 +313,20 @@ public class car : MonoBehaviour
 		dust.Stop();
 	}
 
+	/// <summary>
+	/// A door slams as the car stops at a leg's end.
+	/// </summary>
 	public void PlayDoorSound()
 	{
+		doorSound.Play();
 	}
 
+	/// <summary>
+	/// Every sound the car holds stops, before the scene changes.
+	/// </summary>
 	public void StopAllSounds()
 	{
+		foreach (FMODUnity.StudioEventEmitter sound in GetComponentsInChildren<FMODUnity.StudioEventEmitter>(true))
+			sound.Stop();
 	}
 }

@@ -532,7 +532,7 @@ public class dialogueSystem : MonoBehaviour
 		{
 			StopCoroutine("UpdateBothConversations");
 			sLeftSideLineCode = sLineCode;
-			sRightSideLineCode = null;
+			sRightSideLineCode = sLastCommentLineCode = linecodeManager.GetCommentLinecode(driverName, sLimitConversationToTopic);
 			bSkipOptions = false;
 			StartCoroutine("UpdateBothConversations");
 		}

@@ -75,9 +75,21 @@ public class LinecodeManager : MonoBehaviour
 	/// </summary>
 	public static bool bSkipLinecodeCheck;
 
-	// The scene a linecode changes to; none yet.
+	/// <summary>
+	/// A line carries a scene change when one of the topics it sets names another scene of the
+	/// table (e.g. "S0"); the dialogue hands that scene to the SceneChange receiver. Null for any
+	/// other line.
+	/// </summary>
 	public string GetSceneByLinecode( string sLinecode )
 	{
+		LineEntry rLine;
+		if ( GetLineEntryByLinecode( sLinecode, out rLine ) && rLine.aSetTopicList != null )
+		{
+			foreach ( string sTopic in rLine.aSetTopicList.Keys ) {
+				if ( sTopic != m_sCurrentScene && m_aLinecodesByScene.ContainsKey( sTopic ) )
+					return sTopic;
+			}
+		}
 		return null;
 	}
 
