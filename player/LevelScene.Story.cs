@@ -56,13 +56,13 @@ namespace Player
 			yield return "topics: " + string.Join(" ", mm.tm.SetTopics.Where(t => t != null));
 			List<string> played = MovieEventHandlerClass.played;
 			yield return "lines played: " + played.Count + (played.Count > 0 ? ", last " + played.Last() : "");
-			yield return "portraits: " + Portrait(ds.expressionsManager.driverPortrait) + ", " + Portrait(ds.expressionsManager.passengerPortrait);
+			yield return "portraits: " + Portrait(ds.expressionsManager.driverPortrait) + ", " + Portrait(ds.expressionsManager.passengerPortrait) + (ds.expressionsManager.spriteExited ? " out of the car" : "");
 			string[] details =
 			{
 				"", "", "collisions " + mm.collisionsCounter + " of " + mm.collisionsChallenge.maxCollisions, "rival at block " + mm.duelChallenge.rival.currentRBIndex,
 				"time " + F(mm.timeTrialChallenge.elapsedTime) + " of " + F(mm.timeTrialChallenge.maxTime), "terrorist " + (mm.tailCarChallenge.terroristLost ? "lost" : "at block " + mm.tailCarChallenge.terrorist.carSystem.currentRBIndex),
 				"", "police at block " + mm.policeChallenge.police.currentRBIndex + (mm.policeChallenge.arrested ? ", arrested" : ""),
-				mm.raceChallenge.raceLights.Count(l => l.activeSelf) + " lights on" + (mm.raceChallenge.checkRaceEnd && mm.raceChallenge.checkRaceEnd.raceFinished ? ", finished, " + (mm.raceChallenge.checkRaceEnd.playerWon ? "player first" : "player beaten") : ""),
+				"lights on " + string.Join(" ", Enumerable.Range(0, mm.raceChallenge.raceLights.Length).Where(i => mm.raceChallenge.raceLights[i].activeSelf)) + (mm.raceChallenge.checkRaceEnd && mm.raceChallenge.checkRaceEnd.raceFinished ? ", finished, " + (mm.raceChallenge.checkRaceEnd.playerWon ? "player first" : "player beaten") : ""),
 				"hospital " + (mm.ospitalChallenge.hospitalStop && mm.ospitalChallenge.hospitalStop.isStop ? "is a stop" : "no stop")
 			};
 			yield return "challenge " + MissionManager.challenge + ": " + (mm.challengeWin ? "winning" : "losing") + (details[MissionManager.challenge] != "" ? ", " + details[MissionManager.challenge] : "");
