@@ -67,6 +67,14 @@ namespace Player
 			};
 			yield return "challenge " + MissionManager.challenge + ": " + (mm.challengeWin ? "winning" : "losing") + (details[MissionManager.challenge] != "" ? ", " + details[MissionManager.challenge] : "");
 			yield return "sounds playing: " + string.Join(", ", Object.FindObjectsOfType<StudioEventEmitter>().Where(e => e.IsPlaying()).Select(e => e.Event).OrderBy(e => e));
+			yield return "buses: " + string.Join(", ", new[] { "MUSIC", "SFX", "SFX/WORLD" }.Select(b =>
+			{
+				float level;
+				FMOD.Studio.Bus bus;
+				RuntimeManager.StudioSystem.getBus("bus:/" + b, out bus);
+				bus.getFaderLevel(out level);
+				return b.ToLower() + " " + F(level);
+			}));
 			yield return "story: next car " + (CARS)SelectCar.selectedCar + ", ending " + (MissionManager.selectedEnding > 0 ? mm.GetCharForNumber(MissionManager.selectedEnding) : "none") + (Credits.showCredits ? ", credits" : "") + (TitleSequenceManager.showTitles ? ", titles" : "");
 		}
 	}

@@ -10,7 +10,7 @@ namespace Tests
 		public RadioTests(Play play) { this.play = play; }
 
 		[Fact]
-		public void AskingForAnotherStationPlaysTheChangeThenAnotherProgramAndTheLegsEndSlamsTheDoorOverTheCutsceneMusic()
+		public void AskingForAnotherStationPlaysTheChangeThenAnotherProgramAndTheLegsEndSlamsTheDoorOverTheCutsceneMusicAsTheWorldFades()
 		{
 			// The bottom option is Lella's "Let's find another station.", which the timer picks.
 			string output = play.Run("wait 9; key DownArrow; wait 6.4; show; wait 2; show; hold LeftShift; key B; release LeftShift; wait 1; show", "--development", "LEVEL");
@@ -23,6 +23,8 @@ namespace Tests
 			Assert.True(next.Success, shows[2]);
 			Assert.NotEqual(radio, next.Groups[1].Value);
 			Assert.Contains("sounds playing: event:/Car/door, event:/Music/cutscene", shows[3]);
+			// The world's sounds fade out under the cutscene.
+			Assert.Matches(@"buses: music 1, sfx 1, sfx/world 0\.\d+", shows[3]);
 		}
 	}
 }
