@@ -283,6 +283,7 @@ namespace Player
 				+ ", sun " + F(pm.sun.color) + " at " + F(pm.sun.transform.eulerAngles) + ", ambient " + F(RenderSettings.ambientLight) + ", bloom " + (pm.bloom.enabled ? "on" : "off")
 				+ ", grayscale " + (pm.guiCamera.GetComponent<Grayscale>().enabled ? "on" : "off") + ", VHS " + pm.guiCamera.GetComponents<postVHSPro>().Count(v => v.enabled));
 			facts.AddRange(PauseFacts());
+			facts.AddRange(StoryFacts());
 			return facts;
 		}
 	}
