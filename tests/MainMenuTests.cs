@@ -73,7 +73,7 @@ namespace Tests
 				Assert.Matches(@"car: Citroen2cv, colour (\d), painted \1", started);
 				Assert.Contains("mission: scene 1, from Civitavecchia False, from Bracciano True", started);
 				Assert.Contains("postcard: Postcard_Bracciano", started);
-				Assert.Contains("LEVEL", statics[2].Split("> wait")[1]);
+				Assert.Contains("scene: LEVEL", statics[2].Split("> wait")[1]);
 			}
 			using (Play play = new Play())
 			{

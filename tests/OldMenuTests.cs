@@ -27,7 +27,7 @@ namespace Tests
 			Assert.Contains("saved values: 1\n", output);
 			Assert.Contains("text Loading: LOADING...", output);
 			Assert.Contains("fade card: alpha 1.00, shown", output);
-			Assert.Matches("scene: LEVEL|Scene 'LEVEL' couldn't be loaded", output.Substring(output.IndexOf("> wait 0.7")));
+			Assert.Contains("scene: LEVEL", output.Substring(output.IndexOf("> wait 0.7")));
 		}
 
 		[Fact]

@@ -17,8 +17,7 @@ namespace Tests
 			foreach (string command in new[] { "button Accelerate", "click Tutorial", "button Accelerate", "wait 3.1" })
 				host.Execute(command);
 			Assert.Equal(7, MissionManager.selectedScene);
-			string output = game.Output.ToString();
-			Assert.True(Engine.ActiveScene == "LEVEL" || output.Contains("Scene 'LEVEL' couldn't be loaded"), output);
+			Assert.Equal("LEVEL", Engine.ActiveScene);
 			host.Execute("wait 3");
 			Assert.Equal(7, MissionManager.selectedScene);
 		}

@@ -26,7 +26,7 @@ namespace Tests
 			Assert.Contains("story: next car Datsun240z, ending A", shows[4]);
 			string pages = output.Substring(output.IndexOf("text epilogueText: Olga's baby"));
 			Assert.Contains("text epilogueText: After living with Olga for six years", pages);
-			Assert.Contains("CREDITS", pages.Substring(pages.IndexOf("> key Space")));
+			Assert.Contains("scene: CREDITS", pages.Substring(pages.IndexOf("> key Space")));
 		}
 	}
 
@@ -40,16 +40,15 @@ namespace Tests
 		public void TheTutorialStopsForTobaccoGoesOnWhenLellaAsksAndEndsAtTheDiscoWithTheTitles()
 		{
 			play.environment["LEVEL_SCENE"] = "Tutorial_s7";
-			string output = play.Run("hold Space; wait 52; show; key UpArrow; wait 10; show; wait 50", "--development", "LEVEL");
+			string output = play.Run("hold Space; wait 52; show; key UpArrow; wait 10; show; wait 42; wait 10", "--development", "LEVEL");
 			string[] shows = LevelFacts.Shows(output);
 			Assert.Contains("stopped at tobacco", shows[1]);
 			Assert.Contains("text DriverLine: Lella: Marlboro, please.", shows[2]);
 			Assert.DoesNotContain("stopped at", shows[2]);
-			string end = output.Substring(output.LastIndexOf("> wait 50"));
-			Assert.Contains("stopped at disco", end);
-			Assert.Contains("CREDITS", end);
-			// The titles are asked for along with the save of the tutorial played; LEVEL tells it while CREDITS is missing.
-			Assert.True(end.Contains("scene: CREDITS") || end.Contains(", titles"), end);
+			Assert.Contains("stopped at disco", output.Substring(output.LastIndexOf("> wait 42")));
+			string end = output.Substring(output.LastIndexOf("> wait 10"));
+			Assert.Contains("scene: CREDITS", end);
+			Assert.Contains("title 2/11", end);
 			Assert.Contains("\"tutorialPlayed\":true", File.ReadAllText(Path.Combine(play.dataDir, "save.json")));
 		}
 	}
