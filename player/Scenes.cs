@@ -33,12 +33,17 @@ namespace Player
 			return true;
 		}
 
-		/// <summary>What the scene's builder adds to the screen: facts the code computed that no text shows.</summary>
+		/// <summary>
+		/// What the scene's builder adds to the screen: facts the code computed that no text shows.
+		/// A fact the game's state cannot give (after an exception in its code) is told as such.
+		/// </summary>
 		public static IEnumerable<string> Facts(string name)
 		{
 			Type t = Builder(name);
 			MethodInfo m = t == null ? null : t.GetMethod("Facts");
-			return m == null ? Enumerable.Empty<string>() : (IEnumerable<string>)m.Invoke(null, null);
+			if (m == null) return Enumerable.Empty<string>();
+			try { return ((IEnumerable<string>)m.Invoke(null, null)).ToList(); }
+			catch (TargetInvocationException e) { return new[] { "facts unavailable: " + e.InnerException.GetType().Name }; }
 		}
 	}
 }

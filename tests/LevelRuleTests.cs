@@ -44,9 +44,11 @@ namespace Tests
 		[Fact]
 		public void TheCarStopsAtAStopUntilItsTopicLetsItGoAndSteeringAtTheForkTakesTheBranch()
 		{
+			car.notGameAchievement = true;
 			StartLevel(1);
 			game.Host.Execute("hold Space");
 			Until(() => Car.stoppedAtBlock != null, 200);
+			Assert.False(car.notGameAchievement);
 			Assert.Equal("hitch1", Car.stoppedAtBlock.stopTopic);
 			Assert.Equal(101, Car.currentRBIndex);
 			game.Host.Execute("wait 3");

@@ -9,7 +9,8 @@ using UnityEngine;
 public class car : MonoBehaviour
 {
 	/// <summary>
-	/// Set from the main menu and read by Credits for its trophy.
+	/// Set when a game starts from the main menu, cleared when the player accelerates; read by
+	/// Credits for its trophy.
 	/// </summary>
 	[System.NonSerialized]
 	public static bool notGameAchievement;
@@ -98,10 +99,17 @@ public class car : MonoBehaviour
 	/// </summary>
 	void Update()
 	{
+		// Traffic moves a traffic car along its lane; its block is where that puts it on its road,
+		// as RoadGenerator.GetTrafficPosition maps a block to a share of the road's length.
+		if (trafficCar && trafficScript != null && trafficScript.roadLength > 0)
+			currentRBIndex = Mathf.RoundToInt(trafficScript.currentPathPercent * trafficScript.roadLength);
 		if (trafficCar || route == null)
 			return;
 		bool player = rg.playerCar == this;
 		bool accelerating = aiCar || !disabledCarInput && input.PressedAccelerate();
+		// Letting the car go by itself the whole game earns NOT GAME; the player's own accelerate loses it.
+		if (player && accelerating && !aiCar)
+			notGameAchievement = false;
 		float wanted = !autostart ? 0 : accelerating ? topSpeed : minSpeed;
 		float change = acceleration;
 		RoadBlock stop = player ? Ahead(false) : null;
