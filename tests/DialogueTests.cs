@@ -61,5 +61,14 @@ namespace Tests
 			Assert.Contains("stops: (done) at 101 passed", shows[2]);
 			Assert.DoesNotContain("stopped at", shows[2]);
 		}
+
+		[Fact]
+		public void WhenLellaStaysSilentAtTheStopOlgaLetsTheHitchhikerInAndTheCarGoesOn()
+		{
+			string output = play.Run("hold Space; wait 120; wait 60; show", "LEVEL");
+			Assert.Contains("stopped at hitch1", output);
+			Assert.Contains("text PassengerLine: Olga: Come on, let's take them along.", output);
+			Assert.DoesNotContain("stopped at", LevelFacts.Shows(output)[1]);
+		}
 	}
 }
