@@ -6,6 +6,8 @@ public class LTSpline
 {
 	public Vector3[] pts;
 	readonly float[] lengths;
+	/// <summary>Where each segment ends, summed once, for a binary search.</summary>
+	readonly float[] ends;
 	public float distance;
 
 	public LTSpline(params Vector3[] pts)
@@ -13,6 +15,7 @@ public class LTSpline
 		this.pts = pts;
 		int segments = Mathf.Max(0, pts.Length - 3);
 		lengths = new float[segments];
+		ends = new float[segments];
 		for (int s = 0; s < segments; s++)
 		{
 			Vector3 prev = Segment(s, 0f);
@@ -23,6 +26,7 @@ public class LTSpline
 				prev = p;
 			}
 			distance += lengths[s];
+			ends[s] = distance;
 		}
 	}
 
@@ -38,13 +42,10 @@ public class LTSpline
 	{
 		if (lengths.Length == 0) return pts.Length > 0 ? pts[Mathf.Min(1, pts.Length - 1)] : Vector3.zero;
 		float want = Mathf.Clamp01(ratio) * distance;
-		for (int s = 0; s < lengths.Length; s++)
-		{
-			if (want <= lengths[s] || s == lengths.Length - 1)
-				return Segment(s, lengths[s] > 0 ? Mathf.Clamp01(want / lengths[s]) : 0f);
-			want -= lengths[s];
-		}
-		return pts[pts.Length - 2];
+		int s = System.Array.BinarySearch(ends, want);
+		if (s < 0) s = Mathf.Min(~s, ends.Length - 1);
+		if (s > 0) want -= ends[s - 1];
+		return Segment(s, lengths[s] > 0 ? Mathf.Clamp01(want / lengths[s]) : 0f);
 	}
 
 	public void place(Transform t, float ratio) { place(t, ratio, Vector3.up); }
