@@ -105,7 +105,11 @@ namespace Player
 			mm.timeTrialChallenge.maxTime = 240;
 			mm.tailCarChallenge.terrorist = ChallengeCar("Terrorist", 3, false).GetComponent<Traffic>();
 			mm.tailCarChallenge.terrorist.carSystem.trafficCar = true;
-			mm.tailCarChallenge.maxIndexDistance = 10;
+			// The tailed car drives at the road's pace from where MissionManager puts and paints it
+			// (not respawned as traffic); its lead grows while the car waits at the leg's hitchhiker.
+			mm.tailCarChallenge.terrorist.percentsPerSecond = rg.aiCar.percentsPerSecond;
+			mm.tailCarChallenge.terrorist.spawned = false;
+			mm.tailCarChallenge.maxIndexDistance = 45;
 			mm.tailCarChallenge.maxDistanceAbs = 15;
 			mm.policeChallenge.police = ChallengeCar("Police", -1.5f, true).GetComponent<car>();
 			mm.raceChallenge.racers = Enumerable.Range(0, 3).Select(i => ChallengeCar("Racer" + i, -0.6f * (i + 1), false).GetComponent<car>()).ToArray();

@@ -32,5 +32,22 @@ namespace Tests
 			Assert.Contains("story: next car LotusEsprit", shows[2]);
 			Assert.Contains("leg over", shows[2]);
 		}
+
+		/// <summary>Rome to Civitavecchia, then its fork to Siena: scene 3's tail challenge.</summary>
+		const string ToTheTail = "hold LeftShift; key B; release LeftShift; wait 12; hold LeftShift; key S; release LeftShift; ";
+
+		[Fact]
+		public void TheTailedCarIsLostByAPlayerWhoFallsBehindAndCaughtUpWithByOneWhoFollowsIt()
+		{
+			string output = play.Run(ToTheTail + "wait 40; show; hold LeftShift; key B; release LeftShift; wait 12", "--development", "LEVEL");
+			Assert.Contains("scene 3, challenge 5", LevelFacts.Shows(output)[1]);
+			Assert.Contains("challenge 5: losing, terrorist lost", LevelFacts.Shows(output)[1]);
+			Assert.DoesNotContain("CHALLENGE5COMPLETE", output);
+
+			// Full speed behind it, and the hitchhiker in as soon as Lella can ask.
+			output = play.Run(ToTheTail + "hold Space; wait 140; key UpArrow; wait 130; show", "--development", "LEVEL");
+			Assert.Contains("leg over", LevelFacts.Shows(output)[1]);
+			Assert.Contains("CHALLENGE5COMPLETE", LevelFacts.Shows(output)[1]);
+		}
 	}
 }
