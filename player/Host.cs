@@ -37,8 +37,9 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The start-up scene: persistent objects, the save, the language, then the first scene.
-		/// Without the start-up the scene starts on its own, as Play on an open scene in Unity's editor.
+		/// The start-up scene: persistent objects, the save with the settings and the unlocked
+		/// encyclopedia entries it holds, the language, then the first scene. Without the start-up
+		/// the scene starts on its own, as Play on an open scene in Unity's editor.
 		/// </summary>
 		public void Start(string scene, bool startUp = true)
 		{
@@ -46,6 +47,8 @@ namespace Player
 			{
 				Engine.Build(StartUp.Create);
 				GameObject.Find("LanleLiaManager").GetComponent<SaveManager>().Load();
+				GameClass.LoadParameters();
+				GameObject.Find("Wheelspedia").GetComponent<Wheelspedia>().LoadUnlockedEntries();
 				TextManager.GetInstance().FindLanguage();
 			}
 			Engine.LoadScene(scene);

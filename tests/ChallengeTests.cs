@@ -14,7 +14,7 @@ namespace Tests
 		[Fact]
 		public void RacersLeaveOnTheLightsAndTheFirstOverTheLineWinsAndThePoliceArrestADriverItOvertakes()
 		{
-			string output = play.Run(string.Format(ToAngelosLastLeg, "S") + "wait 5; show; wait 210; show", "--development", "LEVEL");
+			string output = play.Run(string.Format(ToAngelosLastLeg, "S") + "wait 5; show; wait 206; show; wait 4; show", "--development", "LEVEL");
 			string[] shows = LevelFacts.Shows(output);
 			Assert.Contains("level: Siena_l4 to Viareggio_l5 (fork to Viareggio_l5), scene 5, challenge 8", shows[1]);
 			Assert.Contains("challenge 8: winning, lights on 4", shows[2]);
@@ -22,7 +22,7 @@ namespace Tests
 			Assert.Contains("challenge 8: losing, lights on 4, finished, player beaten", shows[3]);
 			Assert.Contains("leg over", shows[3]);
 			Assert.DoesNotContain("CHALLENGE8COMPLETE", shows[3]);
-			Assert.Contains("text DriverLine: Lella: Promise me you'll be careful.", shows[3]);
+			Assert.Contains("text DriverLine: Lella: Promise me you'll be careful.", shows[4]);
 
 			output = play.Run(string.Format(ToAngelosLastLeg, "B") + "wait 8; show", "--development", "LEVEL");
 			shows = LevelFacts.Shows(output);

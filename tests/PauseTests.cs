@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -11,7 +12,7 @@ namespace Tests
 		[Fact]
 		public void L10_PauseFreezesTheGameItsRowsChangeAndSaveTheSettingsWheelspediaComesBackAndQuitLeadsToTheMenu()
 		{
-			using (Play play = MainMenuTests.With("{\"ints\":{\"MusicVolume\":3,\"SFXVolume\":2,\"Overscan\":4,\"TextSpeed\":2,\"bigText\":0,\"Vibration\":0},\"bools\":{\"tutorialPlayed\":true}}"))
+			using (Play play = MainMenuTests.With("{\"ints\":{\"MusicVolume\":3,\"SFXVolume\":2,\"Overscan\":4,\"TextSpeed\":2,\"bigText\":0,\"Vibration\":0},\"strings\":{\"Wheelspedia\":\"ROME\"},\"bools\":{\"tutorialPlayed\":true}}"))
 			{
 				string output = play.Run(ToLevel + "key P; show; move Down; move Right; select Pause_Overscan; move Right; move Right; select Pause_Vibration; move Left; "
 					+ "select Pause_TextSize; move Right; click Pause_Wheelspedia; click Pause_Resume; show; click back; show; button Pause; show; key Escape; click Pause_Quit; click Pause_Yes");
@@ -28,16 +29,19 @@ namespace Tests
 				Assert.Contains("saved: music 4, sfx 2, big text 1, text speed 2, overscan 5, vibration 1", shows[4]);
 				Assert.Contains("scene: MAINMENU", output.Split("> click Pause_Yes")[1]);
 				Assert.DoesNotContain("exception", output);
+				// Start-up and the menu both load the unlocked entries: each is there once.
+				Assert.Contains("\"Wheelspedia\":\"ROME|FIAT127\"", File.ReadAllText(Path.Combine(play.dataDir, "save.json")));
 			}
 		}
 
+		/// <summary>Started in LEVEL, so only the start-up has read the save.</summary>
 		[Fact]
 		public void SavedValuesOutOfRangeFallBackStepsStopAtTheEndsAndTextSizeFlips()
 		{
-			using (Play play = MainMenuTests.With("{\"ints\":{\"MusicVolume\":-2,\"SFXVolume\":9,\"Overscan\":6,\"TextSpeed\":7},\"bools\":{\"tutorialPlayed\":true}}"))
+			using (Play play = MainMenuTests.With("{\"ints\":{\"MusicVolume\":-2,\"SFXVolume\":9,\"Overscan\":6,\"TextSpeed\":7},\"strings\":{\"Wheelspedia\":\"ROME\"}}"))
 			{
-				string output = play.Run(ToLevel + "key P; show; move Down; move Right; select Pause_SFX; " + string.Concat(Enumerable.Repeat("move Left; ", 6))
-					+ "select Pause_TextSpeed; move Right; select Pause_TextSize; move Left; move Left; move Left; show; key P; show");
+				string output = play.Run("key P; show; move Down; move Right; select Pause_SFX; " + string.Concat(Enumerable.Repeat("move Left; ", 6))
+					+ "select Pause_TextSpeed; move Right; select Pause_TextSize; move Left; move Left; move Left; show; key P; show", "LEVEL");
 				string[] shows = LevelFacts.Shows(output);
 				Assert.Contains("text Pause_MusicValue: 5", shows[1]);
 				Assert.Contains("text Pause_SFXValue: 5", shows[1]);
@@ -50,6 +54,7 @@ namespace Tests
 				Assert.Contains("text Pause_TextSizeValue: Small", shows[2]);
 				Assert.Contains("buses music 1, sfx 0,", shows[3]);
 				Assert.Contains("saved: music 5, sfx 0, big text 0, text speed 5, overscan 0, vibration 0", shows[3]);
+				Assert.Contains("\"Wheelspedia\":\"ROME|FIAT127\"", File.ReadAllText(Path.Combine(play.dataDir, "save.json")));
 			}
 		}
 
