@@ -85,8 +85,11 @@ namespace Player
 			mm.levelsSeeds = new[] { 1978, 1979, 1980, 1981, 1982, 1983 };
 			mm.tutorialSeed = 1977;
 			string scene = Environment.GetEnvironmentVariable("LEVEL_SCENE");
-			if (!string.IsNullOrEmpty(scene))
-				mm.scene = (SCENES)Enum.Parse(typeof(SCENES), scene);
+			SCENES named;
+			if (Enum.TryParse(scene, out named))
+				mm.scene = named;
+			else if (!string.IsNullOrEmpty(scene))
+				Debug.LogError("LEVEL_SCENE " + scene + " is no scene name; the inspector's scene stays");
 			mm.blackFade = Fade("BlackFade", follow.transform, 1.5f);
 			mm.backgroundFade = Fade("BackgroundFade", follow.transform, 0.3f);
 			mm.fadeTotal = Fade("FadeTotal", follow.transform, 0.5f);
