@@ -93,12 +93,13 @@ namespace Player
 					Frames(1);
 					Input.Release(k);
 					return true;
-				case "hold": Input.Press(Key(arg)); Frames(1); return true;
-				case "release": Input.Release(Key(arg)); Frames(1); return true;
+				case "hold": Hold(arg, true); Frames(1); return true;
+				case "release": Hold(arg, false); Frames(1); return true;
 				case "button":
 					Rewired.ReInput.players.GetPlayer(0).Press(arg);
 					Input.PressButton(arg);
 					Frames(1);
+					Rewired.ReInput.players.GetPlayer(0).Release(arg);
 					return true;
 				case "axis":
 					string[] a = arg.Split(' ');
@@ -134,6 +135,16 @@ namespace Player
 		}
 
 		static KeyCode Key(string name) { return (KeyCode)Enum.Parse(typeof(KeyCode), name, true); }
+
+		/// <summary>A key by its KeyCode name, else the pad's action of that name, goes down or up.</summary>
+		static void Hold(string name, bool down)
+		{
+			KeyCode k;
+			Rewired.Player pad = Rewired.ReInput.players.GetPlayer(0);
+			if (!Enum.TryParse(name, true, out k)) { if (down) pad.Press(name); else pad.Release(name); }
+			else if (down) Input.Press(k);
+			else Input.Release(k);
+		}
 
 		/// <summary>An active object by name or path, the selected one when the name is empty.</summary>
 		static GameObject Named(string name)

@@ -10,10 +10,15 @@ namespace Tests
 		[Fact]
 		public void PadButtonsSticksAndTriggersReachTheGameActionsAndARumbleRunsDown()
 		{
-			string output = play.Run("button Cross; hold Space; release Space; axis LeftStickVertical 0.5; axis RightStickHorizontal -1; axis RightTrigger 0.7; button RightStick; click Vibrate; wait 0.2; wait 0.4", "INPUT");
-			Assert.Contains("pad: connected True, any button True, held: Cross", output);
-			Assert.Contains("actions: accelerate held (pressed now), selection 0.00", output);
-			Assert.Contains("actions: accelerate held (released now), selection 0.00", output);
+			string output = play.Run("hold Cross; frames 2; release Cross; hold Space; release Space; axis LeftStickVertical 0.5; axis RightStickHorizontal -1; axis RightTrigger 0.7; button RightStick; click Vibrate; wait 0.2; wait 0.4", "INPUT");
+			string[] steps = output.Split("\n> ");
+			Assert.Contains("pad: connected True, any button True, held: Cross", steps[1]);
+			Assert.Contains("actions: accelerate held (pressed now), selection 0.00", steps[1]);
+			// Held on the pad, accelerate stays pressed until the release; then the keyboard's Space.
+			Assert.Contains("actions: accelerate held, selection 0.00", steps[2]);
+			Assert.Contains("actions: accelerate up (released now), selection 0.00", steps[3]);
+			Assert.Contains("actions: accelerate held, selection 0.00", steps[4]);
+			Assert.Contains("actions: accelerate up, selection 0.00", steps[5]);
 			Assert.Contains("sticks: left (0.00, 0.50), right (-1.00, 0.00), triggers 0.00 0.70", output);
 			Assert.Contains("held: RightStick", output);
 			Assert.Contains("actions: accelerate up, selection 0.50, scenic True (-1.00, 0.00)", output);

@@ -1,6 +1,6 @@
 // Stand-in for the Rewired input plug-in (Rewired): players, actions, axes, controllers and joystick
-// vibration, all fed by the host. A press lasts one frame: GetButtonDown and GetButton are true in
-// that frame, GetButtonUp in the next.
+// vibration, all fed by the host. An action is held from its press to its release: GetButtonDown is
+// true on the press's frame, GetButton until the release, GetButtonUp on the release's frame.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -30,16 +30,25 @@ namespace Rewired
 		public readonly int id;
 		public bool isPlaying = true;
 		public readonly ControllerHelper controllers = new ControllerHelper();
-		readonly Dictionary<string, int> pressFrame = new Dictionary<string, int>();
+		readonly Dictionary<string, int> pressFrame = new Dictionary<string, int>(), releaseFrame = new Dictionary<string, int>();
 		readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 
 		public Player(int id) { this.id = id; }
 
-		/// <summary>Host: the action is pressed in the next frame, on the pad.</summary>
+		/// <summary>Host: the action is pressed in the next frame, on the pad, and held until released.</summary>
 		public void Press(string action)
 		{
 			pressFrame[action] = Time.frameCount + 1;
 			controllers.Use(controllers.Joysticks[0], Time.frameCount + 1);
+		}
+
+		/// <summary>Host: a held action is released in the next frame.</summary>
+		public void Release(string action) { releaseFrame[action] = Time.frameCount + 1; }
+
+		bool Held(string action, int frame)
+		{
+			int p, r;
+			return pressFrame.TryGetValue(action, out p) && p <= frame && !(releaseFrame.TryGetValue(action, out r) && r > p && r <= frame);
 		}
 
 		/// <summary>Host: an axis value from the pad, kept until set again.</summary>
@@ -50,8 +59,8 @@ namespace Rewired
 		}
 
 		public bool GetButtonDown(string action) { int f; return pressFrame.TryGetValue(action, out f) && f == Time.frameCount; }
-		public bool GetButton(string action) { return GetButtonDown(action); }
-		public bool GetButtonUp(string action) { int f; return pressFrame.TryGetValue(action, out f) && f == Time.frameCount - 1; }
+		public bool GetButton(string action) { return Held(action, Time.frameCount); }
+		public bool GetButtonUp(string action) { return Held(action, Time.frameCount - 1) && !Held(action, Time.frameCount); }
 		public float GetAxis(string action) { float v; return axes.TryGetValue(action, out v) ? v : 0f; }
 		public Vector2 GetAxis2D(string x, string y) { return new Vector2(GetAxis(x), GetAxis(y)); }
 
