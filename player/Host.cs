@@ -102,10 +102,12 @@ namespace Player
 					Rewired.ReInput.players.GetPlayer(0).Release(arg);
 					return true;
 				case "axis":
-					string[] a = arg.Split(' ');
-					float v = float.Parse(a[1], CultureInfo.InvariantCulture);
-					Rewired.ReInput.players.GetPlayer(0).SetAxis(a[0], v);
-					Input.SetAxis(a[0], v);
+					// The value follows the last space: an axis name may hold spaces ("Mouse X").
+					int cut = arg.LastIndexOf(' ');
+					string axis = arg.Substring(0, cut);
+					float v = float.Parse(arg.Substring(cut + 1), CultureInfo.InvariantCulture);
+					Rewired.ReInput.players.GetPlayer(0).SetAxis(axis, v);
+					Input.SetAxis(axis, v);
 					Frames(1);
 					return true;
 				case "click": Click(arg); Frames(1); return true;

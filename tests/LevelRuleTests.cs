@@ -4,7 +4,6 @@ using LanleLia.Save;
 using UnityEngine;
 using UnityStandardAssets.ImageEffects;
 using Camera = UnityEngine.Camera;
-using Input = UnityEngine.Input;
 using Xunit;
 
 namespace Tests
@@ -111,8 +110,8 @@ namespace Tests
 
 			StartLevel(1, scenic: true);
 			Assert.Equal(60, Camera.main.farClipPlane);
-			Input.SetAxis("Mouse X", 20);
-			Input.SetAxis("Mouse Y", 5);
+			game.Host.Execute("axis Mouse X 20");
+			game.Host.Execute("axis Mouse Y 5");
 			game.Host.Execute("hold Mouse0");
 			Assert.Equal(new Vector3(5, 350, 0), GameObject.Find("CameraPivot").transform.eulerAngles);
 			GameClass.scenicMode = false;
