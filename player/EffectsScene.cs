@@ -64,7 +64,8 @@ namespace Player
 				+ ", BlackWhite " + (m.IsKeywordEnabled("BlackWhite") ? "on" : "off") + " (_BlackWhite " + m.GetFloat("_BlackWhite").ToString("0.00") + ")");
 			m = Own(blur);
 			yield return Head(blur, m) + (m == null ? "" : "_Coverage " + Pair(m.GetVector("_Coverage")) + ", _Fade " + Pair(m.GetVector("_Fade")));
-			yield return Head(kuwahara, kuwahara.Material) + "_PSize " + Pair(kuwahara.Material.GetVector("_PSize"));
+			Vector4 size = kuwahara.Material.GetVector("_PSize");
+			yield return Head(kuwahara, kuwahara.Material) + "_PSize (1/" + Mathf.Round(1 / size.x) + ", 1/" + Mathf.Round(1 / size.y) + ")";
 			yield return "blits: " + (Graphics.blits - blitsAtLoad) + " in " + (Time.frameCount - frameAtLoad) + " frames";
 		}
 	}

@@ -12,7 +12,7 @@ namespace Tests
 		{
 			string output = play.Run("frames 9; select Coverage; move left; select Contrast; move right", "EFFECTS");
 			Assert.Contains("DOFBlur on: _Coverage (0.000, 0.000), _Fade (0.600, 1.700)", output);
-			Assert.Contains("KuwaharaFixed on: _PSize (0.125, 0.125)", output);
+			Assert.Contains("KuwaharaFixed on: _PSize (1/1280, 1/720)", output);
 			Assert.Contains("blits: 40 in 10 frames", output);
 			Assert.Contains("DOFBlur on: _Coverage (0.100, 0.200), _Fade (0.600, 1.700)", output);
 			Assert.Contains("SuperFilter on: _Contrast 1.20, _Brightness 0.00", output);

@@ -58,13 +58,16 @@ namespace UnityEngine
 
 	public class Texture : Object
 	{
-		internal Color32[] pixels = new Color32[0];
+		Color32[] data;
 		internal int w, h;
+		/// <summary>The pixels, blank until first used (a frame no one reads costs nothing).</summary>
+		internal Color32[] pixels { get { return data ?? (data = new Color32[w * h]); } }
+		internal bool Blank { get { return data == null; } }
 		public FilterMode filterMode;
 		public TextureWrapMode wrapMode;
 		public virtual int width { get { return w; } set { Resize(value, h); } }
 		public virtual int height { get { return h; } set { Resize(w, value); } }
-		internal void Resize(int nw, int nh) { w = Math.Max(0, nw); h = Math.Max(0, nh); pixels = new Color32[w * h]; }
+		internal void Resize(int nw, int nh) { w = Math.Max(0, nw); h = Math.Max(0, nh); data = null; }
 	}
 
 	public class Texture2D : Texture
@@ -180,8 +183,8 @@ namespace UnityEngine
 		{
 			blits++;
 			if (dest == null || source == null) return;
-			if (dest.w != source.w || dest.h != source.h) dest.Resize(source.w, source.h);
-			Array.Copy(source.pixels, dest.pixels, source.pixels.Length);
+			if (dest.w != source.w || dest.h != source.h || source.Blank) dest.Resize(source.w, source.h);
+			if (!source.Blank) Array.Copy(source.pixels, dest.pixels, source.pixels.Length);
 		}
 		/// <summary>How many blits were made since the start: the host reads it back.</summary>
 		public static int blits;
@@ -310,15 +313,15 @@ namespace UnityEngine
 			for (int i = 0; i < target.pixels.Length; i++) target.pixels[i] = bg;
 		}
 
-		/// <summary>The frame's image effects: each component's OnRenderImage in turn, from a blank frame to the screen.</summary>
+		/// <summary>The frame's image effects: each component's OnRenderImage in turn, from a blank frame of the camera's size to the screen.</summary>
 		internal void RenderEffects()
 		{
 			List<MonoBehaviour> effects = gameObject.GetComponents<MonoBehaviour>().Where(b => b.isActiveAndEnabled && Engine.HasMethod(b, "OnRenderImage")).ToList();
 			if (effects.Count == 0) return;
-			RenderTexture source = new RenderTexture(8, 8, 0);
+			RenderTexture source = new RenderTexture(pixelWidth, pixelHeight, 0);
 			for (int i = 0; i < effects.Count; i++)
 			{
-				RenderTexture dest = i == effects.Count - 1 ? targetTexture : new RenderTexture(8, 8, 0);
+				RenderTexture dest = i == effects.Count - 1 ? targetTexture : new RenderTexture(pixelWidth, pixelHeight, 0);
 				Engine.Call(effects[i], "OnRenderImage", source, dest);
 				source = dest;
 			}
