@@ -41,6 +41,9 @@ namespace Player
 			ds.typeNPCSound = MainMenuScene.Emitter("event:/Dialogue/typeNPC", sounds);
 			player.breaksSound.Event = "event:/Car/breaks";
 			player.doorSound.Event = "event:/Car/door";
+			// The FMOD project's routing: the songs and the music through the music bus, the level's other sounds through world SFX.
+			foreach (string e in lengths.Keys.Concat(sounds.GetComponentsInChildren<StudioEventEmitter>().Select(s => s.Event)))
+				RuntimeManager.eventBuses[e] = e.StartsWith("event:/Radio/radio_0") || e.StartsWith("event:/Music") ? "bus:/MUSIC" : "bus:/SFX/WORLD";
 		}
 
 		static string Portrait(UnityEngine.UI.Image portrait)

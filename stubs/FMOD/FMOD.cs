@@ -1,6 +1,7 @@
 // Stand-in for FMOD Studio and its Unity integration (FMOD, FMOD.Studio, FMODUnity): the audio
 // device is not rebuilt. Emitters and buses keep their playing, paused, level and timeline state,
-// and an event plays for the length the host gives it (RuntimeManager.eventLengths), then stops.
+// and an event plays for the length the host gives it (RuntimeManager.eventLengths), then stops,
+// through the bus the host routes it to (RuntimeManager.eventBuses).
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -40,11 +41,11 @@ namespace FMOD.Studio
 			return buses.TryGetValue(path, out bus) ? FMOD.RESULT.OK : FMOD.RESULT.ERR_EVENT_NOTFOUND;
 		}
 
-		/// <summary>The bus an event path plays through: music for the radio and themes, else world SFX.</summary>
+		/// <summary>The bus an event path plays through: the one it is routed to, else the master bus.</summary>
 		internal Bus BusFor(string eventPath)
 		{
-			string p = eventPath ?? "";
-			return buses[p.StartsWith("event:/Radio/radio_0") || p.StartsWith("event:/Music") ? "bus:/MUSIC" : "bus:/SFX/WORLD"];
+			string bus;
+			return buses[eventPath != null && FMODUnity.RuntimeManager.eventBuses.TryGetValue(eventPath, out bus) ? bus : "bus:/"];
 		}
 	}
 }
@@ -57,6 +58,8 @@ namespace FMODUnity
 		public static FMOD.Studio.StudioSystem StudioSystem { get { return system; } }
 		/// <summary>Seconds each event lasts; an event not listed plays on until it is stopped.</summary>
 		public static readonly Dictionary<string, float> eventLengths = new Dictionary<string, float>();
+		/// <summary>The bus each event is routed to, as the FMOD project holds it.</summary>
+		public static readonly Dictionary<string, string> eventBuses = new Dictionary<string, string>();
 		/// <summary>Fresh buses, for a new start.</summary>
 		public static void Reset() { system = new FMOD.Studio.StudioSystem(); }
 	}
