@@ -244,6 +244,11 @@ namespace Player
 			pm.nightSunColor = new Color(0.2f, 0.2f, 0.45f);
 		}
 
+		static string Foamed(List<GameObject> inWater)
+		{
+			return inWater.Count(d => d.GetComponentsInChildren<Transform>().Any(t => t.name == "foam")) + " of " + inWater.Count + " in the water foamed";
+		}
+
 		static string F(float f) { return f.ToString("0.##", CultureInfo.InvariantCulture); }
 		static string F(Vector3 v) { return "(" + F(v.x) + ", " + F(v.y) + ", " + F(v.z) + ")"; }
 		static string F(Color c) { return "(" + F(c.r) + ", " + F(c.g) + ", " + F(c.b) + ")"; }
@@ -271,7 +276,7 @@ namespace Player
 				facts.Add("terrain " + t.name + ": " + m.vertexCount + " points, " + m.triangles.Length / 3 + " triangles, height " + F(t.transform.position.y));
 			}
 			facts.Add("decorations: " + string.Join(", ", dg.placedDecorations.Where(d => d).GroupBy(d => pools[d.name.Replace("(Clone)", "")]).OrderBy(g => g.Key).Select(g => g.Count() + " " + g.Key))
-				+ "; " + mm.pointsOfInterest.Count + " points of interest ahead");
+				+ "; " + mm.pointsOfInterest.Count + " points of interest ahead; " + Foamed(dg.placedDecorations.Where(d => d && d.GetComponent<Decoration>().terrainType == TERRAINTYPES.isWater).ToList()));
 			Traffic[][] lanes = { rg.aiCars1a, rg.aiCars1b, rg.aiCars2a, rg.aiCars2b };
 			string[] laneNames = { "main right", "main left", "fork right", "fork left" };
 			facts.Add("traffic: " + string.Join(", ", lanes.Select((l, i) =>

@@ -50,7 +50,7 @@ namespace Tests
 			Assert.Contains("stops: hitch1 at 101", rome);
 			Assert.Contains("terrain SEA: 202 points, 200 triangles, height -0.31", rome);
 			Assert.Contains("terrain GROUND: 202 points, 200 triangles, height -0.02", rome);
-			Assert.Matches(@"decorations: \d+ All ground, \d+ All sea, \d+ Bracciano ground, \d+ Bracciano sea, \d+ Civitavecchia ground, \d+ Civitavecchia sea, \d+ Rome ground, \d+ Rome sea; 4 points of interest", rome);
+			Assert.Matches(@"decorations: \d+ All ground, \d+ All sea, \d+ Bracciano ground, \d+ Bracciano sea, \d+ Civitavecchia ground, \d+ Civitavecchia sea, \d+ Rome ground, \d+ Rome sea; 4 points of interest ahead; (\d+) of \1 in the water foamed", rome);
 
 			string bracciano = legs[1];
 			Assert.Contains("level: Bracciano_l2 to Siena_l4 (fork to Piombino_l3), scene 2, challenge 3", bracciano);

@@ -8,6 +8,11 @@ public class FoamGenerator : MonoBehaviour
 {
 	public float waterHeight;
 	public Material foamMaterial;
+	/// <summary>
+	/// How far a mesh may stand off the water and still meet it: decorations placed on the water
+	/// come out a few thousandths above or below it.
+	/// </summary>
+	const float tolerance = 0.01f;
 
 	/// <summary>
 	/// Lays the block's foam strip (a mesh in the block's own space, so it follows a mirrored
@@ -30,7 +35,7 @@ public class FoamGenerator : MonoBehaviour
 		for (int i = 0; i < renderers.Length; i++)
 		{
 			Bounds bounds = renderers[i].bounds;
-			if (bounds.min.y > waterHeight || bounds.max.y < waterHeight)
+			if (bounds.min.y > waterHeight + tolerance || bounds.max.y < waterHeight - tolerance)
 				continue;
 			float x = bounds.extents.x * 1.3f;
 			float z = bounds.extents.z * 1.3f;
