@@ -27,6 +27,8 @@ namespace Tests
 			string pages = output.Substring(output.IndexOf("text epilogueText: Olga's baby"));
 			Assert.Contains("text epilogueText: After living with Olga for six years", pages);
 			Assert.Contains("scene: CREDITS", pages.Substring(pages.IndexOf("> key Space")));
+			// After each leg's closing exchange Lella still has lines to offer.
+			Assert.DoesNotContain("No valid responses", output);
 		}
 	}
 
