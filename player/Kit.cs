@@ -30,8 +30,6 @@ namespace Player
 			return g;
 		}
 
-		public static T Add<T>(GameObject g) where T : Component { return g.AddComponent<T>(); }
-
 		public static TextMeshProUGUI Text(string name, Transform parent, string text = "")
 		{
 			TextMeshProUGUI t = UI(name, parent).AddComponent<TextMeshProUGUI>();

@@ -1,5 +1,6 @@
 using System;
 using LanleLia.Save;
+using LanleLia.Text;
 using Xunit;
 
 namespace Tests
@@ -106,7 +107,7 @@ namespace Tests
 
 			screen = Load(false, 16, earlier: Endings(1, 15));
 			Assert.Contains("text EndingText: Ending P [16/16]", screen);
-			Assert.Contains("text Achievement21Text: WHEELS OF AURELIA", screen);
+			Assert.Contains("text Achievement21Text: " + TextManager.GetInstance().GetText("ACH_TIT_21"), screen);
 		}
 
 		[Fact]

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Hears which linecodes the dialogue plays and keeps them in order, the lines a recorded take
-/// (MovieCapture) shows; the empty side of a one-sided exchange plays nothing.
+/// Hears which linecodes the dialogue plays and keeps them in the order they were played; the
+/// empty side of a one-sided exchange plays nothing.
 /// </summary>
 public static class MovieEventHandlerClass
 {

@@ -42,8 +42,6 @@ public class car : MonoBehaviour
 	public FMODUnity.StudioEventEmitter breaksSound;
 	public FMODUnity.StudioEventEmitter doorSound;
 
-	public GameObject currentCar;
-
 	/// <summary>
 	/// World units a second for one unit of speed: at 100 the car covers a straight block a second.
 	/// </summary>
@@ -268,10 +266,7 @@ public class car : MonoBehaviour
 			if (System.Enum.IsDefined(typeof(CARS), model.name))
 				model.gameObject.SetActive(isSelected);
 			if (isSelected)
-			{
-				currentCar = model.gameObject;
 				carCollider = model.GetComponent<BoxCollider>();
-			}
 		}
 
 		if (randomTraffic)
