@@ -6,13 +6,11 @@ namespace UnityStandardAssets.ImageEffects
 {
 	public class Grayscale : MonoBehaviour
 	{
-		public float rampOffset;
 		void OnRenderImage(RenderTexture source, RenderTexture destination) { Graphics.Blit(source, destination); }
 	}
 
 	public class FastBloom : MonoBehaviour
 	{
-		public float threshold = 0.25f, intensity = 0.75f, blurSize = 1f;
 		void OnRenderImage(RenderTexture source, RenderTexture destination) { Graphics.Blit(source, destination); }
 	}
 }
@@ -28,5 +26,4 @@ public class postVHSPro : MonoBehaviour
 public class MirrorReflection : MonoBehaviour
 {
 	public LayerMask m_ReflectLayers = -1;
-	public int m_TextureSize = 256;
 }

@@ -72,8 +72,6 @@ namespace Rewired
 			public IList<Joystick> Joysticks { get { return joysticks; } }
 			public Controller GetLastActiveController() { return lastActive; }
 			internal void Use(Controller c, int frame) { lastActive = c; c.lastButtonFrame = frame; }
-			/// <summary>Host: the keyboard was the last device used.</summary>
-			public void UseKeyboard() { lastActive = new Controller(ControllerType.Keyboard); }
 		}
 	}
 

@@ -53,9 +53,6 @@ namespace SimpleJSON
 		public int Count { get { return children.Count; } }
 		public string Value { get { return value ?? ""; } }
 		public int AsInt { get { int i; double d; return int.TryParse(Value, out i) ? i : double.TryParse(Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d) ? (int)d : 0; } }
-		public float AsFloat { get { float f; return float.TryParse(Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out f) ? f : 0f; } }
-		public bool AsBool { get { bool b; return bool.TryParse(Value, out b) ? b : AsInt != 0; } }
-		public IEnumerable<JSONNode> Childs { get { return children.Select(c => c.Value); } }
 
 		public static implicit operator string(JSONNode n) { return n == null ? null : n.Value; }
 

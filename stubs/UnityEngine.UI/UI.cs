@@ -16,9 +16,6 @@ namespace UnityEngine.Events
 	{
 		readonly List<UnityAction> listeners = new List<UnityAction>();
 		public void AddListener(UnityAction a) { listeners.Add(a); }
-		public void RemoveListener(UnityAction a) { listeners.Remove(a); }
-		public void RemoveAllListeners() { listeners.Clear(); }
-		public int ListenerCount { get { return listeners.Count; } }
 		public void Invoke() { foreach (UnityAction a in listeners.ToList()) a(); }
 	}
 
@@ -27,8 +24,6 @@ namespace UnityEngine.Events
 	{
 		readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
 		public void AddListener(UnityAction<T0> a) { listeners.Add(a); }
-		public void RemoveListener(UnityAction<T0> a) { listeners.Remove(a); }
-		public void RemoveAllListeners() { listeners.Clear(); }
 		public void Invoke(T0 v) { foreach (UnityAction<T0> a in listeners.ToList()) a(v); }
 	}
 }
@@ -39,7 +34,6 @@ namespace UnityEngine.EventSystems
 
 	public class UIBehaviour : MonoBehaviour
 	{
-		public bool IsActive() { return isActiveAndEnabled; }
 	}
 
 	public class BaseEventData
@@ -54,31 +48,19 @@ namespace UnityEngine.EventSystems
 	public class AxisEventData : BaseEventData
 	{
 		public MoveDirection moveDir = MoveDirection.None;
-		public Vector2 moveVector;
 		public AxisEventData(EventSystem eventSystem) : base(eventSystem) { }
-	}
-
-	public class PointerEventData : BaseEventData
-	{
-		public Vector2 position;
-		public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
 	}
 
 	public interface IEventSystemHandler { }
 	public interface ICancelHandler : IEventSystemHandler { void OnCancel(BaseEventData eventData); }
-	public interface ISubmitHandler : IEventSystemHandler { void OnSubmit(BaseEventData eventData); }
 	public interface ISelectHandler : IEventSystemHandler { void OnSelect(BaseEventData eventData); }
 	public interface IDeselectHandler : IEventSystemHandler { void OnDeselect(BaseEventData eventData); }
-	public interface IMoveHandler : IEventSystemHandler { void OnMove(AxisEventData eventData); }
-	public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
-	public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
 
 	/// <summary>Holds the selected UI object and tells objects when they are selected or left.</summary>
 	public class EventSystem : UIBehaviour
 	{
 		public static EventSystem current;
 		public GameObject firstSelectedGameObject;
-		public bool sendNavigationEvents = true;
 		GameObject selected;
 
 		public GameObject currentSelectedGameObject { get { return selected != null ? selected : null; } }
@@ -104,8 +86,6 @@ namespace UnityEngine.EventSystems
 	{
 		protected EventSystem eventSystem { get { return GetComponent<EventSystem>(); } }
 	}
-
-	public class StandaloneInputModule : BaseInputModule { }
 }
 
 namespace UnityEngine.UI
@@ -114,7 +94,6 @@ namespace UnityEngine.UI
 	{
 		[SerializeField] protected Color m_Color = Color.white;
 		public Material material;
-		public bool raycastTarget = true;
 
 		public virtual Color color { get { return m_Color; } set { m_Color = value; } }
 		public RectTransform rectTransform { get { return transform as RectTransform; } }
@@ -129,34 +108,25 @@ namespace UnityEngine.UI
 			}
 		}
 
-		public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { canvasRenderer.SetAlpha(alpha); }
 		public void CrossFadeColor(Color c, float duration, bool ignoreTimeScale, bool useAlpha) { canvasRenderer.SetColor(c); }
-		public virtual void SetAllDirty() { }
 	}
 
 	public abstract class MaskableGraphic : Graphic { }
 
 	public class Image : MaskableGraphic
 	{
-		public Sprite sprite, overrideSprite;
-		public float fillAmount = 1f;
-		public bool preserveAspect;
+		public Sprite sprite;
 	}
 
 	public class RawImage : MaskableGraphic
 	{
 		public Texture texture;
-		public Rect uvRect = new Rect(0, 0, 1, 1);
 	}
-
-	public class Font : Object { }
 
 	public class Text : MaskableGraphic
 	{
 		public string text = "";
 		public int fontSize = 14;
-		public Font font;
-		public TextAnchor alignment;
 	}
 
 	public enum Transition { None, ColorTint, SpriteSwap, Animation }
@@ -262,14 +232,6 @@ namespace UnityEngine.UI
 		}
 
 		public IEnumerable<Toggle> ActiveToggles() { return Toggles().Where(t => t.isOn); }
-		public bool AnyTogglesOn() { return ActiveToggles().Any(); }
-		public void SetAllTogglesOff()
-		{
-			bool keep = allowSwitchOff;
-			allowSwitchOff = true;
-			foreach (Toggle t in Toggles().ToList()) t.isOn = false;
-			allowSwitchOff = keep;
-		}
 	}
 
 	public class Slider : Selectable
@@ -277,7 +239,6 @@ namespace UnityEngine.UI
 		[Serializable] public class SliderEvent : UnityEvent<float> { }
 		public SliderEvent onValueChanged = new SliderEvent();
 		public float minValue, maxValue = 1f;
-		public bool wholeNumbers;
 		[SerializeField] float m_Value;
 
 		public float value
@@ -285,7 +246,7 @@ namespace UnityEngine.UI
 			get { return m_Value; }
 			set
 			{
-				float v = Mathf.Clamp(wholeNumbers ? Mathf.Round(value) : value, minValue, maxValue);
+				float v = Mathf.Clamp(value, minValue, maxValue);
 				if (v == m_Value) return;
 				m_Value = v;
 				onValueChanged.Invoke(v);
@@ -298,15 +259,12 @@ namespace UnityEngine.UI
 		public RectTransform content;
 		public Vector2 normalizedPosition = new Vector2(0, 1);
 		public float verticalNormalizedPosition { get { return normalizedPosition.y; } set { normalizedPosition.y = Mathf.Clamp01(value); } }
-		public float horizontalNormalizedPosition { get { return normalizedPosition.x; } set { normalizedPosition.x = Mathf.Clamp01(value); } }
 	}
 
 	public class LayoutGroup : UIBehaviour
 	{
-		public float spacing;
 		public RectOffset padding = new RectOffset();
 	}
 
 	public class HorizontalLayoutGroup : LayoutGroup { }
-	public class VerticalLayoutGroup : LayoutGroup { }
 }

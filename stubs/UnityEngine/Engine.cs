@@ -22,8 +22,6 @@ namespace UnityEngine
 		public static List<string> sceneNames = new List<string>();
 		/// <summary>Where Debug.Log and its kin go: kind ("log", "warning", "error", "exception") and text.</summary>
 		public static Action<string, string> log = (k, m) => Console.Error.WriteLine(k + ": " + m);
-		/// <summary>Exceptions thrown by game code that the loop caught and logged, as Unity does.</summary>
-		public static readonly List<Exception> exceptions = new List<Exception>();
 
 		internal static string activeScene = "";
 		internal static float time, unscaledTime, deltaTime, unscaledDeltaTime, levelLoadTime, timeScale = 1f;
@@ -300,7 +298,6 @@ namespace UnityEngine
 
 		internal static void LogException(Exception e)
 		{
-			exceptions.Add(e);
 			log("exception", e.GetType().Name + ": " + e.Message + " " + e.StackTrace?.Split('\n').FirstOrDefault()?.Trim());
 		}
 
@@ -629,7 +626,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject r in roots.ToList()) DestroyNow(r);
 			roots.Clear(); behaviours.Clear(); physical.Clear(); coroutines.Clear(); invokes.Clear(); destroyQueue.Clear(); pendingAwake.Clear(); overlaps.Clear();
-			pendingScene = null; pendingOperation = null; activeScene = ""; exceptions.Clear();
+			pendingScene = null; pendingOperation = null; activeScene = "";
 			time = unscaledTime = deltaTime = unscaledDeltaTime = levelLoadTime = 0; timeScale = 1; frameCount = 0; quitRequested = false;
 			Time.captureFramerate = 0;
 			Input.ResetAll();

@@ -6,12 +6,6 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-	public class GUIStyle
-	{
-		public int fontSize;
-		public Color normalTextColor = Color.white;
-	}
-
 	/// <summary>
 	/// OnGUI's controls. Nothing is drawn: the host presses a button by its label and types into the
 	/// text fields, and reads back the labels and buttons drawn in the last frame.
@@ -49,8 +43,6 @@ namespace UnityEngine
 		}
 
 		public static void Label(Rect r, string text) { drawn.Add("label: " + text); }
-		public static void Label(Rect r, string text, GUIStyle style) { Label(r, text); }
-		public static void Box(Rect r, string text) { drawn.Add("box: " + text); }
 
 		public static string TextField(Rect r, string text)
 		{
@@ -102,7 +94,6 @@ namespace UnityEngine
 		public float progress { get { return isDone ? 1f : 0f; } }
 		public void Dispose() { }
 
-		public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
 		public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s.Replace('+', ' ')); }
 	}
 }

@@ -13,7 +13,6 @@ namespace UnityEngine
 	{
 		public Shader(string name) { this.name = name; }
 		public static Shader Find(string name) { return new Shader(name); }
-		public bool isSupported { get { return true; } }
 	}
 
 	public class Material : Object
@@ -33,8 +32,6 @@ namespace UnityEngine
 
 		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
 		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
-		public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
-		public bool HasProperty(string key) { return values.ContainsKey(key); }
 		public void SetFloat(string key, float v) { values[key] = v; }
 		public float GetFloat(string key) { return Get(key, 0f); }
 		public void SetInt(string key, int v) { values[key] = (float)v; }
@@ -45,7 +42,6 @@ namespace UnityEngine
 		public void SetTexture(string key, Texture v) { values[key] = v; }
 		public Texture GetTexture(string key) { return Get<Texture>(key, null); }
 		public void SetTextureOffset(string key, Vector2 v) { values[key + "_ST"] = v; }
-		public Vector2 GetTextureOffset(string key) { return Get(key + "_ST", Vector2.zero); }
 		public void EnableKeyword(string k) { values["keyword:" + k] = true; }
 		public void DisableKeyword(string k) { values.Remove("keyword:" + k); }
 		public bool IsKeywordEnabled(string k) { return values.ContainsKey("keyword:" + k); }
@@ -54,7 +50,6 @@ namespace UnityEngine
 	public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
 	public enum RenderTextureFormat { ARGB32 = 0, Depth = 1, ARGBHalf = 2, Default = 7 }
 	public enum FilterMode { Point, Bilinear, Trilinear }
-	public enum TextureWrapMode { Repeat, Clamp }
 
 	public class Texture : Object
 	{
@@ -64,7 +59,6 @@ namespace UnityEngine
 		internal Color32[] pixels { get { return data ?? (data = new Color32[w * h]); } }
 		internal bool Blank { get { return data == null; } }
 		public FilterMode filterMode;
-		public TextureWrapMode wrapMode;
 		public virtual int width { get { return w; } set { Resize(value, h); } }
 		public virtual int height { get { return h; } set { Resize(w, value); } }
 		internal void Resize(int nw, int nh) { w = Math.Max(0, nw); h = Math.Max(0, nh); data = null; }
@@ -75,10 +69,6 @@ namespace UnityEngine
 		public Texture2D(int width, int height) { Resize(width, height); }
 		public Texture2D(int width, int height, TextureFormat format, bool mipmap) { Resize(width, height); }
 
-		public Color GetPixel(int x, int y) { return x >= 0 && y >= 0 && x < w && y < h ? (Color)pixels[y * w + x] : Color.clear; }
-		public void SetPixel(int x, int y, Color c) { if (x >= 0 && y >= 0 && x < w && y < h) pixels[y * w + x] = c; }
-		public Color[] GetPixels() { return pixels.Select(p => (Color)p).ToArray(); }
-		public void SetPixels(Color[] colors) { for (int i = 0; i < pixels.Length && i < colors.Length; i++) pixels[i] = colors[i]; }
 		public void Apply() { }
 
 		/// <summary>Copies the active render texture's pixels in.</summary>
@@ -195,7 +185,6 @@ namespace UnityEngine
 		Vector3[] verts = new Vector3[0];
 		public int[] triangles = new int[0];
 		public Vector2[] uv = new Vector2[0];
-		public Vector3[] normals = new Vector3[0];
 		public Color[] colors = new Color[0];
 		public Bounds bounds;
 		public Vector3[] vertices { get { return (Vector3[])verts.Clone(); } set { verts = (Vector3[])value.Clone(); } }
@@ -208,7 +197,7 @@ namespace UnityEngine
 			bounds = b;
 		}
 		public void SetTriangles(int[] indices, int submesh) { triangles = (int[])indices.Clone(); }
-		public void RecalculateNormals() { normals = verts.Select(v => Vector3.up).ToArray(); }
+		public void RecalculateNormals() { }
 		public void Clear() { verts = new Vector3[0]; triangles = new int[0]; uv = new Vector2[0]; }
 	}
 
@@ -224,8 +213,6 @@ namespace UnityEngine
 		bool instanced;
 		public bool enabled = true;
 		public Rendering.ShadowCastingMode shadowCastingMode = Rendering.ShadowCastingMode.On;
-		public bool receiveShadows = true;
-		public int sortingOrder;
 
 		public Material sharedMaterial
 		{
@@ -263,32 +250,22 @@ namespace UnityEngine
 				return Collider.WorldBounds(transform, local);
 			}
 		}
-		public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
 	}
 
 	public class MeshRenderer : Renderer { }
-	public class SkinnedMeshRenderer : Renderer { }
 
-	public enum LightType { Spot, Directional, Point }
 	public enum LightShadows { None, Hard, Soft }
 
 	public class Light : Behaviour
 	{
 		public Color color = Color.white;
-		public float intensity = 1f, range = 10f, shadowStrength = 1f;
-		public LightType type = LightType.Directional;
 		public LightShadows shadows = LightShadows.Soft;
 	}
 
-	public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
-
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60f, nearClipPlane = 0.3f, farClipPlane = 1000f, depth, orthographicSize = 5f, aspect = 16f / 9f;
-		public bool orthographic;
+		public float fieldOfView = 60f, farClipPlane = 1000f, depth, aspect = 16f / 9f;
 		public Color backgroundColor = Color.black;
-		public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
-		public int cullingMask = -1;
 		public RenderTexture targetTexture;
 		public Rect rect = new Rect(0, 0, 1, 1);
 
@@ -327,20 +304,13 @@ namespace UnityEngine
 			}
 		}
 
-		public Ray ScreenPointToRay(Vector3 p)
-		{
-			return new Ray(transform.position, transform.rotation * new Vector3((p.x / pixelWidth - 0.5f) * aspect, p.y / pixelHeight - 0.5f, 1f));
-		}
 	}
 
 	public class ParticleSystem : Component
 	{
 		public bool isPlaying { get; private set; }
-		public float emissionRate = 10f;
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
-		public void Emit(int count) { emitted += count; }
-		public int emitted;
 	}
 
 	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
@@ -351,7 +321,6 @@ namespace UnityEngine
 		public string text = "";
 		public TextAnchor anchor;
 		public Color color = Color.white;
-		public float characterSize = 1f;
 		public int fontSize;
 	}
 
@@ -367,13 +336,12 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1f, pitch = 1f;
-		public bool loop, mute, playOnAwake = true;
+		public float volume = 1f;
+		public bool loop, mute;
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
 		public void Pause() { isPlaying = false; }
-		public void PlayOneShot(AudioClip c) { }
 	}
 
 	public class Collider : Component
@@ -407,13 +375,6 @@ namespace UnityEngine
 		protected override Bounds LocalBounds { get { return new Bounds(center, size); } }
 	}
 
-	public class SphereCollider : Collider
-	{
-		public Vector3 center;
-		public float radius = 0.5f;
-		protected override Bounds LocalBounds { get { return new Bounds(center, Vector3.one * radius * 2f); } }
-	}
-
 	public class MeshCollider : Collider
 	{
 		public Mesh sharedMesh;
@@ -442,12 +403,6 @@ namespace UnityEngine
 			distance = best;
 			return true;
 		}
-	}
-
-	public class Rigidbody : Component
-	{
-		public bool isKinematic, useGravity = true;
-		public Vector3 velocity;
 	}
 
 	public struct RaycastHit
@@ -491,13 +446,8 @@ namespace UnityEngine
 		}
 	}
 
-	public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
-
 	public class Canvas : Behaviour
 	{
-		public RenderMode renderMode;
-		public int sortingOrder;
-		public Camera worldCamera;
 		public float scaleFactor = 1f;
 	}
 

@@ -12,9 +12,7 @@ namespace UnityEngine
 		public static float deltaTime { get { return Engine.deltaTime; } }
 		public static float unscaledTime { get { return Engine.unscaledTime; } }
 		public static float unscaledDeltaTime { get { return Engine.unscaledDeltaTime; } }
-		public static float realtimeSinceStartup { get { return Engine.unscaledTime; } }
 		public static float timeSinceLevelLoad { get { return Engine.time - Engine.levelLoadTime; } }
-		public static float fixedDeltaTime = 0.02f;
 		public static int frameCount { get { return Engine.frameCount; } }
 		public static int captureFramerate;
 		public static float timeScale
@@ -41,7 +39,6 @@ namespace UnityEngine
 		public static void PressButton(string name) { buttonsDown.Add(name); }
 		/// <summary>Host: a legacy axis value, kept until set again.</summary>
 		public static void SetAxis(string name, float value) { axes[name] = value; }
-		public static IEnumerable<KeyCode> HeldKeys { get { return held; } }
 
 		internal static void EndFrame() { down.Clear(); up.Clear(); buttonsDown.Clear(); }
 		internal static void ResetAll() { held.Clear(); EndFrame(); axes.Clear(); mousePosition = Vector3.zero; }
@@ -70,7 +67,6 @@ namespace UnityEngine
 		public static bool GetMouseButtonUp(int b) { return GetKeyUp(KeyCode.Mouse0 + b); }
 		public static bool GetButtonDown(string name) { return buttonsDown.Contains(name); }
 		public static bool GetButton(string name) { return buttonsDown.Contains(name); }
-		public static bool anyKey { get { return held.Count > 0; } }
 		public static bool anyKeyDown { get { return down.Count > 0; } }
 
 		/// <summary>An axis the host set, else the keys the default input manager binds to it.</summary>
@@ -82,7 +78,6 @@ namespace UnityEngine
 			if (name == "Vertical") return (GetKey(KeyCode.UpArrow) || GetKey(KeyCode.W) ? 1 : 0) - (GetKey(KeyCode.DownArrow) || GetKey(KeyCode.S) ? 1 : 0);
 			return 0;
 		}
-		public static float GetAxisRaw(string name) { return GetAxis(name); }
 	}
 
 	public enum KeyCode
@@ -106,15 +101,11 @@ namespace UnityEngine
 		Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian, Faroese, Finnish, French, German, Greek, Hebrew, Hungarian, Icelandic, Indonesian, Italian, Japanese, Korean, Latvian, Lithuanian, Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian, Spanish, Swedish, Thai, Turkish, Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Unknown
 	}
 
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, LinuxPlayer = 13, LinuxEditor = 16 }
-
 	public static class Application
 	{
 		public static bool isEditor { get { return false; } }
 		public static bool isPlaying { get { return true; } }
-		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
 		public static SystemLanguage systemLanguage = SystemLanguage.English;
-		public static int targetFrameRate = -1;
 		public static string version = "1.0";
 
 		/// <summary>The folder named by GAME_DATA_DIR, else one under the user's home.</summary>
@@ -130,10 +121,7 @@ namespace UnityEngine
 		}
 
 		public static string streamingAssetsPath { get { return Path.Combine(AppContext.BaseDirectory, "StreamingAssets"); } }
-		public static string dataPath { get { return AppContext.BaseDirectory; } }
 
-		public static string loadedLevelName { get { return Engine.activeScene; } }
-		public static int loadedLevel { get { return Engine.sceneNames.IndexOf(Engine.activeScene); } }
 		public static void LoadLevel(string name) { SceneManagement.SceneManager.LoadScene(name); }
 		public static void LoadLevel(int index) { SceneManagement.SceneManager.LoadScene(index); }
 
@@ -156,8 +144,6 @@ namespace UnityEngine
 		public static bool isDebugBuild { get { return Engine.developmentBuild; } }
 		public static void Log(object message) { Engine.log("log", message + ""); }
 		public static void Log(object message, Object context) { Log(message); }
-		public static void LogWarning(object message) { Engine.log("warning", message + ""); }
-		public static void LogWarning(object message, Object context) { LogWarning(message); }
 		public static void LogError(object message) { Engine.log("error", message + ""); }
 		public static void LogError(object message, Object context) { LogError(message); }
 		public static void LogException(Exception e) { Engine.LogException(e); }
@@ -182,7 +168,6 @@ namespace UnityEngine
 	public static class SystemInfo
 	{
 		public static string graphicsDeviceVendor { get { return "Stand-in"; } }
-		public static string deviceUniqueIdentifier { get { return "stand-in"; } }
 	}
 
 	public static class Screen
@@ -221,15 +206,11 @@ namespace UnityEngine
 		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { level = Mathf.Clamp(index, 0, names.Length - 1); }
 	}
 
-	public enum FogMode { Linear = 1, Exponential, ExponentialSquared }
-
 	public static class RenderSettings
 	{
 		public static Color ambientLight = Color.grey;
 		public static bool fog;
 		public static Color fogColor = Color.grey;
-		public static float fogDensity = 0.01f, fogStartDistance, fogEndDistance = 300f;
-		public static FogMode fogMode = FogMode.ExponentialSquared;
 	}
 
 	/// <summary>A text file of the project, handed to a component by reference.</summary>
@@ -241,11 +222,6 @@ namespace UnityEngine
 		public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(content); } }
 		public override string ToString() { return content; }
 	}
-
-	public class ScriptableObject : Object
-	{
-		public static T CreateInstance<T>() where T : ScriptableObject { return (T)Activator.CreateInstance(typeof(T)); }
-	}
 }
 
 namespace UnityEngine.SceneManagement
@@ -255,17 +231,13 @@ namespace UnityEngine.SceneManagement
 		internal string sceneName;
 		public string name { get { return sceneName; } }
 		public int buildIndex { get { return Engine.sceneNames.IndexOf(sceneName); } }
-		public bool IsValid() { return sceneName != null; }
 	}
-
-	public enum LoadSceneMode { Single, Additive }
 
 	public static class SceneManager
 	{
 		public static Scene GetActiveScene() { return new Scene { sceneName = Engine.activeScene }; }
 		public static void LoadScene(string name) { Engine.RequestLoad(name, null); }
 		public static void LoadScene(int index) { LoadScene(Engine.sceneNames[index]); }
-		public static void LoadScene(string name, LoadSceneMode mode) { LoadScene(name); }
 		public static AsyncOperation LoadSceneAsync(string name)
 		{
 			AsyncOperation op = new AsyncOperation();
@@ -273,6 +245,5 @@ namespace UnityEngine.SceneManagement
 			return op;
 		}
 		public static AsyncOperation LoadSceneAsync(int index) { return LoadSceneAsync(Engine.sceneNames[index]); }
-		public static AsyncOperation LoadSceneAsync(string name, LoadSceneMode mode) { return LoadSceneAsync(name); }
 	}
 }
