@@ -1,6 +1,10 @@
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using LanleLia.Save;
+using LanleLia.Text;
+using Player;
+using UnityEngine;
 using Xunit;
 
 namespace Tests
@@ -242,6 +246,40 @@ namespace Tests
 				Assert.Equal(new[] { "Citroen2cv", "Datsun240z", "Fiat127", "FordCapri" }, cars.Select(m => m.Groups[1].Value).Distinct().OrderBy(c => c));
 				Assert.All(cars, m => Assert.Equal(m.Groups[2].Value, m.Groups[3].Value));
 			}
+		}
+	}
+
+	/// <summary>The menu in this process, where a test can set what the start-up left behind.</summary>
+	[Collection("engine")]
+	public class MainMenuInProcessTests : IClassFixture<InProcess>
+	{
+		readonly InProcess game;
+		public MainMenuInProcessTests(InProcess game) { this.game = game; }
+
+		/// <summary>M1: TextManager still in the system's language, as before any start-up reads the save.</summary>
+		[Fact]
+		public void TheMenuComesInTheSavedLanguageWhateverTextManagerHeld()
+		{
+			Host host = game.Start("EDITCONTROLS");
+			TextManager.GetInstance().currLang = "en";
+			SaveMap.SetString("currLang", "it");
+			host.Execute("load MAINMENU");
+			Assert.Contains("text MainMenu_NewGameText: NUOVA PARTITA", game.Output.ToString());
+			Assert.Equal("it", SaveMap.GetString("currLang"));
+		}
+
+		/// <summary>M7: an entry unlocked by its second topic, as TopicManager sends it during a level.</summary>
+		[Fact]
+		public void TheWheelspediaOpensOnAnEntryUnlockedByItsSecondTopicAndEscapeClosesOnlyAnOpenOne()
+		{
+			Host host = game.Start();
+			GameObject.Find("Wheelspedia").SendMessage("AddTopic", "EDOAURELIA");
+			foreach (string command in new[] { "click MainMenu_Extra", "click Extra_Wheelspedia", "key Escape", "cancel", "key Escape" })
+				host.Execute(command);
+			string[] steps = game.Output.ToString().Split("> ");
+			Assert.Contains("text definition: A friend met on the road, who knows where the Aurelia leads.", steps[2]);
+			Assert.Contains("selected: MainMenu_NewGame", steps[4]);
+			Assert.DoesNotContain("selected", steps[5]);
 		}
 	}
 }

@@ -411,8 +411,8 @@ public class MainMenuManager : MonoBehaviour
 		GameClass.LoadParameters();
 		wheelspedia.LoadUnlockedEntries();
 		supportedLanguages = textManager.GetSupportedLanguages();
-		langIndex = textManager.GetCurrentLanguageIndex();
 		ApplyOptions();
+		langIndex = textManager.GetCurrentLanguageIndex();
 		updateTexts();
 		changeFontComponents = ((Component)this).GetComponentsInChildren<ChangeFont>(true);
 		if (textManager.needSpecialFont())

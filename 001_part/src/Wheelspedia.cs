@@ -235,7 +235,7 @@ public partial class Wheelspedia : MonoBehaviour
 				if ((type == "All" || data.type.ToString () == type) && (unlockAll || Unlocked.Contains (data.topic [i])) && ((data.definitions [currentLanguageIndex].title != string.Empty) && (data.definitions [currentLanguageIndex].definition != string.Empty))) {
 					// This reselects the title the player just unlocked, so opening the
 					// encyclopedia lands on it.
-					if (lastTopic == data.topic [i]) {
+					if (Array.IndexOf (data.topic, lastTopic) >= 0) {
 						EventSystem.current.SetSelectedGameObject (button.gameObject);
 					}
 					button.gameObject.SetActive (true);
@@ -267,7 +267,7 @@ public partial class Wheelspedia : MonoBehaviour
 				AddTopic(string.Empty);
 		}
 
-		if (Input.GetKey (KeyCode.Escape))
+		if (Input.GetKeyDown (KeyCode.Escape) && content.gameObject.activeSelf)
 			BackToMenu ();
 
 		UpdateScroll ();
@@ -335,7 +335,7 @@ public partial class Wheelspedia : MonoBehaviour
 			lastTopic = newTopic;
 			// Restarting the coroutine cancels a popup still waiting, so a newer unlock replaces
 			// it. The old one's SetActive(false) never runs, and the new one hides the popup after
-			// its own 5 seconds.
+			// its own 5 seconds, or at once when its title is empty.
 			Instance.StopCoroutine ("ShowPopup");
 			Instance.StartCoroutine ("ShowPopup", index);
 			Save ();
@@ -359,6 +359,8 @@ public partial class Wheelspedia : MonoBehaviour
 			yield return new WaitForSeconds (5.0f);
 			popup.SetActive (false);
 		}
+		else
+			popup.SetActive (false);
     }
 
 	public virtual void Save ()
