@@ -14,7 +14,7 @@ namespace Tests
 		[Fact]
 		public void RacersLeaveOnTheLightsAndTheFirstOverTheLineWinsAndThePoliceArrestADriverItOvertakes()
 		{
-			string output = play.Run(string.Format(ToAngelosLastLeg, "S") + "wait 5; show; wait 206; show; wait 4; show", "--development", "LEVEL");
+			string output = play.Run(string.Format(ToAngelosLastLeg, "S") + "wait 5; show; wait 206; show; wait 6; show", "--development", "LEVEL");
 			string[] shows = LevelFacts.Shows(output);
 			Assert.Contains("level: Siena_l4 to Viareggio_l5 (fork to Viareggio_l5), scene 5, challenge 8", shows[1]);
 			Assert.Contains("challenge 8: winning, lights on 4", shows[2]);

@@ -7,7 +7,7 @@ namespace Tests
 	public class DialogueRun : Play
 	{
 		public readonly string[] shows;
-		public DialogueRun() { shows = LevelFacts.Shows(Run("wait 9; show; key UpArrow; wait 1; show; wait 7; show; wait 5; show; wait 15; show", "LEVEL")); }
+		public DialogueRun() { shows = LevelFacts.Shows(Run("wait 9; show; key UpArrow; wait 1; show; wait 5.5; show; wait 1.5; show; wait 5; show; wait 15; show", "LEVEL")); }
 	}
 
 	public class DialogueTests : IClassFixture<DialogueRun>
@@ -22,14 +22,16 @@ namespace Tests
 			Assert.Contains("text OptionDEFText: ...", run.shows[1]);
 			Assert.Contains("text OptionTOPText: So, where to, Olga?", run.shows[2]);
 			Assert.DoesNotContain("OptionDEFText", run.shows[2]);
-			Assert.Contains("text DriverLine: Lella: So, where to, Olga?", run.shows[3]);
-			Assert.Contains("text PassengerLine: Olga: North. Away from Rome.", run.shows[3]);
-			Assert.Contains("lines played: 2, last S1_OLGA_OLGATRIP", run.shows[3]);
-			Assert.Contains("portraits: Lella_idle talking, Olga_sad talking", run.shows[3]);
-			Assert.Contains("topics: FIAT127 CHALLENGE1 OLGATRIP ROME OLGATRIPREPLY", run.shows[3]);
-			Assert.Contains("text OptionDEFText: ...", run.shows[4]);
-			Assert.Matches("topics: .*IDLE.*SILENCE", run.shows[5]);
-			Assert.Contains("lines played: 2,", run.shows[5]);
+			// The lines are typed a character at a time.
+			Assert.Matches("text DriverLine: Lella: So, wh[^\n?]*\n", run.shows[3]);
+			Assert.Contains("text DriverLine: Lella: So, where to, Olga?", run.shows[4]);
+			Assert.Contains("text PassengerLine: Olga: North. Away from Rome.", run.shows[4]);
+			Assert.Contains("lines played: 2, last S1_OLGA_OLGATRIP", run.shows[4]);
+			Assert.Contains("portraits: Lella_idle quiet, Olga_sad quiet", run.shows[4]);
+			Assert.Contains("topics: FIAT127 CHALLENGE1 OLGATRIP ROME OLGATRIPREPLY", run.shows[4]);
+			Assert.Contains("text OptionDEFText: ...", run.shows[5]);
+			Assert.Matches("topics: .*IDLE.*SILENCE", run.shows[6]);
+			Assert.Contains("lines played: 2,", run.shows[6]);
 		}
 
 		/// <summary>L11</summary>
@@ -37,8 +39,8 @@ namespace Tests
 		public void ATopicTheDialogueSetsUnlocksItsWheelspediaEntryShowsItAndSavesIt()
 		{
 			Assert.Contains("text popupText: Fiat 127", run.shows[0]);
-			Assert.Contains("text popupText: Rome", run.shows[3]);
-			Assert.DoesNotContain("popupText", run.shows[4]);
+			Assert.Contains("text popupText: Rome", run.shows[4]);
+			Assert.DoesNotContain("popupText", run.shows[5]);
 			Assert.Contains("\"Wheelspedia\":\"FIAT127|ROME\"", File.ReadAllText(Path.Combine(run.dataDir, "save.json")));
 		}
 	}

@@ -18,7 +18,7 @@ namespace Tests
 			string radio = Regex.Match(shows[0], @"sounds playing: event:/Ambience/romeDay, (event:/Radio/radio_0\d)$", RegexOptions.Multiline).Groups[1].Value;
 			Assert.NotEqual("", radio);
 			Assert.Contains("text DriverLine: Lella: Let's find another station.", shows[1] + shows[2]);
-			Assert.Contains("sounds playing: event:/Ambience/romeDay, event:/Radio/radio_change_station", shows[1]);
+			Assert.Contains("sounds playing: event:/Ambience/romeDay, event:/Dialogue/typePlayer, event:/Radio/radio_change_station", shows[1]);
 			Match next = Regex.Match(shows[2], @"sounds playing: event:/Ambience/romeDay, (event:/Radio/radio_(news_)?0\d)$", RegexOptions.Multiline);
 			Assert.True(next.Success, shows[2]);
 			Assert.NotEqual(radio, next.Groups[1].Value);

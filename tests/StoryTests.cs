@@ -14,7 +14,7 @@ namespace Tests
 		{
 			// Shift+B ends the leg at the main road's town; the timer picks each cutscene's default line.
 			string leg = "hold LeftShift; key B; release LeftShift; wait 12; show; ";
-			string output = play.Run(leg + leg + leg.Replace("wait 12", "wait 5; show; wait 7") + "wait 28; key Space; wait 4", "--development", "LEVEL");
+			string output = play.Run(leg + leg + leg.Replace("wait 12", "wait 5; show; wait 8") + "wait 27; key Space; wait 4", "--development", "LEVEL");
 			string[] shows = LevelFacts.Shows(output);
 			Assert.Contains("level: Civitavecchia_l1 to Piombino_l3 (fork to Siena_l4), scene 2, challenge 2", shows[1]);
 			Assert.Contains("car: Citroen2cv,", shows[1]);

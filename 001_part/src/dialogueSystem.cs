@@ -566,7 +566,7 @@ public class dialogueSystem : MonoBehaviour
 	
 	public virtual IEnumerator UpdateBothConversations ()
 	{
-		int waitSeconds = 0;
+		float waitSeconds = 0;
 		
 		// Set before any wait so that IsStillPrinting reports busy and AutoSelect and
 		// TrySetCurrentScene hold off until the lines finish.
@@ -659,27 +659,24 @@ public class dialogueSystem : MonoBehaviour
 				
 				if (!tempLeft.Equals(' '))
 				{
-					// Casting the sub-second delay to int gives 0, so no wait happens while
-					// characters are typed; the pause below runs only if a delay reaches 1 second
-					// or more.
-					waitSeconds = (int) maxTypeDelay;
+					waitSeconds = maxTypeDelay;
 					typePlayerSound.Stop();
 					typePlayerSound.Play();
 					expressionsManager.Talk(true, true);
 				} 
 				else if (!tempRight.Equals(' '))
 				{
-					waitSeconds = (int) maxTypeDelay;
+					waitSeconds = maxTypeDelay;
 					typeNPCSound.Stop();
 					typeNPCSound.Play();
 					expressionsManager.Talk(false, true);
 				}
 				else
 				{
-					waitSeconds = (int) typeDelay;
+					waitSeconds = typeDelay;
 				}
-				// With waitSeconds at 0 this keeps maxType at 0, so the sound and talk branch runs
-				// again for every character.
+				// A wait below one second keeps maxType below typeDelay, so the sound and talk
+				// branch runs again for every character.
 				maxType = typeDelay * waitSeconds;
 			}
 			if (waitSeconds > 0)
