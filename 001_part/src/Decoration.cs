@@ -58,7 +58,7 @@ public class Decoration : MonoBehaviour
             // 2D decorations draw on mesh 0 and billboards on mesh 1, so decorationMeshes needs
             // both for a billboard.
             Renderer component = decorationMeshes[0].GetComponent<Renderer>();
-            component.sharedMaterial = MaterialPool.getMaterial(sharedMaterial, component.material, false);
+            component.sharedMaterial = MaterialPool.getMaterial(sharedMaterial, component.sharedMaterial, false);
         }
         if (decorationType == DECORATIONTYPES.isBillboard)
 
@@ -74,7 +74,7 @@ public class Decoration : MonoBehaviour
             }
             Renderer component = decorationMeshes[1].GetComponent<Renderer>();
             // The last getMaterial argument is true only for billboards in scenic mode by day.
-            component.sharedMaterial = MaterialPool.getMaterial(sharedMaterial, component.material, GameClass.scenicMode && !PaletteManager.isNightTime);
+            component.sharedMaterial = MaterialPool.getMaterial(sharedMaterial, component.sharedMaterial, GameClass.scenicMode && !PaletteManager.isNightTime);
             billTransform = decorationMeshes[1].transform.parent;
             // The billboard is turned to face the camera once here; Update keeps it facing only in
             // scenic mode.

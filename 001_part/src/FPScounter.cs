@@ -12,13 +12,12 @@ public class FPScounter : MonoBehaviour {
 	{
 		frameCount++;
 		dt += Time.deltaTime;
-		// Averages over windows of about 0.25 s. Subtracting the window length instead of zeroing
-		// carries leftover time forward.
+		// Averages over windows of about 0.25 s; each window starts from zero.
 		if (dt > 1.0f/updateRate)
 		{
 			fps = frameCount / dt ;
 			frameCount = 0;
-			dt -= 1.0f/updateRate;
+			dt = 0.0f;
 		}
 		fpsText.text = fps.ToString("00.00");
 	}

@@ -157,7 +157,7 @@ public class MainMenu : MonoBehaviour
 		{
 			// Idle in car selection counts only while every listed axis is at rest; any movement
 			// resets the 30 second timer back to the leaderboards.
-			if ((double)Input.GetAxis("Vertical") == 0.0 && (double)Input.GetAxis("Horizontal") == 0.0 && (double)linkToControllerManager.LeftStick().y == 0.0 && ((double)linkToControllerManager.LeftStick().y == 0.0 && Input.GetAxis("Mouse X") == 0f))
+			if ((double)Input.GetAxis("Vertical") == 0.0 && (double)Input.GetAxis("Horizontal") == 0.0 && (double)linkToControllerManager.LeftStick().y == 0.0 && ((double)linkToControllerManager.LeftStick().x == 0.0 && Input.GetAxis("Mouse X") == 0f))
 			{
 				waitState1 += Time.deltaTime;
 				if ((double)waitState1 > 30.0)

@@ -112,6 +112,7 @@ public class MovieCapture : MonoBehaviour {
     // last camera's read ends up in the file; an empty array leaves screenShot null.
     for (var c = 0; c < cameras.Length; c++){
       cameras[c].targetTexture=rt;
+      if (screenShot != null) Destroy(screenShot);
       screenShot = new Texture2D(resWidth, resHeight, TextureFormat.RGB24, false);
       cameras[c].Render();
       screenShot.ReadPixels(new Rect(0, 0, resWidth, resHeight), 0, 0);
@@ -128,6 +129,7 @@ public class MovieCapture : MonoBehaviour {
     // Write to a file on the desktop
     string filename = ScreenShotName(resWidth, resHeight);
     File.WriteAllBytes(filename, bytes);
+    Destroy(screenShot);
     
     Debug.Log(string.Format("Took screenshot to: {0}", filename));   
   }

@@ -119,9 +119,7 @@ public class NewCameraFollow : MonoBehaviour {
 			if (linkToWoaInput.GetScenicModeButton()){
 				var MouseY = Input.GetAxis("Mouse Y");
 				var MouseX = Input.GetAxis("Mouse X");
-				// Both axes must be non-zero, so a purely horizontal or vertical drag still counts
-				// as a click.
-				if (MouseX!=0 && MouseY!=0)
+				if (MouseX!=0 || MouseY!=0)
 					mouseMoved = true;
 	            rotX = rotX + MouseY;
 	            rotY = rotY + MouseX;
