@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Threading.Tasks;
 
 namespace Tests
 {
@@ -33,9 +34,10 @@ namespace Tests
 				p.BeginErrorReadLine();
 				p.StandardInput.Write(commands.Replace("; ", "\n") + "\nquit\n");
 				p.StandardInput.Close();
-				string output = p.StandardOutput.ReadToEnd();
-				if (!p.WaitForExit(120000)) { p.Kill(); throw new TimeoutException(output); }
-				return output;
+				// Read aside, so a host that hangs is ended after the wait instead of blocking the read.
+				Task<string> output = p.StandardOutput.ReadToEndAsync();
+				if (!p.WaitForExit(120000)) { p.Kill(); throw new TimeoutException(output.Result); }
+				return output.Result;
 			}
 		}
 

@@ -36,5 +36,12 @@ namespace Tests
 			Assert.EndsWith("Searching for \"Roma\" in it locale : /  / Roma è la capitale d'Italia e del Lazio, sulle due rive del Tevere. / Per secoli fu il centro di un impero; oggi ospita il governo e, entro le sue mura, la Città del Vaticano.", log);
 			Assert.Equal("gui label:", Log(output));
 		}
+
+		[Fact]
+		public void AGreaterThanSignInTheTextStaysAndTheTagsAfterItGo()
+		{
+			string log = Log(play.Run("field Via_Aurelia; gui load data", "WIKI"));
+			Assert.EndsWith("Its modern course, the state road SS1, passes Civitavecchia, Grosseto and Livorno on its way to France (Roma > Ventimiglia, 698 km).", log);
+		}
 	}
 }

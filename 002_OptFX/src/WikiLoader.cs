@@ -166,11 +166,14 @@ public class WikiLoader : MonoBehaviour {
         string text1;
         string text2;
 
-        // Removes text from each '<' through the first '>', repeating until no '<' is left.
+        // Removes text from each '<' through the first '>' after it, repeating until no '<' is
+        // left or the first one left has no '>' after it; that '<' stays, with what follows it.
         int start = result.IndexOf("<");
         while (start >= 0)
         {
-            int end = result.IndexOf(">");
+            int end = result.IndexOf(">", start);
+            if (end < 0)
+                break;
             text1 = result.Substring(0, start);
             text2 = result.Substring(end + 1, result.Length - end - 1);
             result = text1 + text2;
