@@ -12,9 +12,9 @@ public class DOFBlur : MonoBehaviour
 	public Vector2 mFade = new Vector2(0.6f,1.7f);
 	
 	// Use this for initialization
-	void Start () 
+	void OnEnable () 
 	{
-		// The material is built only once and is hidden from the scene and from saving, so
+		// The material is built on each enable and is hidden from the scene and from saving, so
 		// OnDisable is what destroys it.
 		if(mMaterial == null)
 		{

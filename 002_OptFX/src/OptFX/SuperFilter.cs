@@ -15,7 +15,7 @@ public class SuperFilter : MonoBehaviour
 	public float mBlackWhite = 0;
 	
 	// Use this for initialization
-	void Start () 
+	void OnEnable () 
 	{
 		if(mMaterial == null)
 		{
