@@ -10,7 +10,8 @@ namespace Player
 	/// <summary>
 	/// The pad: LanleLiaManager's ControllerManager over the Rewired stand-in and WoAInput on top
 	/// of it, shown as the buttons held, sticks, triggers, the game's actions and the motor levels.
-	/// Buttons start and stop a rumble and flip the Vibration setting, as the pause menu does.
+	/// Buttons start and stop a rumble and flip the Vibration setting, as the pause menu does, and
+	/// unplug the pad.
 	/// </summary>
 	[Scene("INPUT", 14)]
 	public static class InputScene
@@ -29,6 +30,7 @@ namespace Player
 			Kit.Button("Vibrate", canvas, () => pad.DoVibrate(rumble, 0.5f, 0.1f));
 			Kit.Button("StopVibration", canvas, pad.StopVibration);
 			Kit.Button("Vibration", canvas, () => SaveMap.SetInt("Vibration", 1 - SaveMap.GetInt("Vibration")));
+			Kit.Button("Unplug", canvas, () => pad.player.controllers.Joysticks.Clear());
 		}
 
 		static string Pair(Vector2 v) { return "(" + v.x.ToString("0.00") + ", " + v.y.ToString("0.00") + ")"; }
@@ -47,8 +49,8 @@ namespace Player
 			yield return "sticks: left " + Pair(pad.LeftStick()) + ", right " + Pair(pad.RightStick()) + ", triggers " + pad.LeftTrigger().ToString("0.00") + " " + pad.RightTrigger().ToString("0.00");
 			yield return "actions: accelerate " + (input.PressedAccelerate() ? "held" : "up") + (input.TriggeredAccelerate() ? " (pressed now)" : "") + (input.ReleasedAccelerate() ? " (released now)" : "")
 				+ ", selection " + input.GetSelection().ToString("0.00") + ", scenic " + input.GetScenicModeButton() + " " + Pair(new Vector2(input.GetScenicModeXAxis(), input.GetScenicModeYAxis()));
-			Rewired.Joystick j = pad.player.controllers.Joysticks[0];
-			yield return "vibration: " + (SaveMap.GetInt("Vibration") == 0 ? "on" : "off") + ", motors " + j.leftMotor.ToString("0.00") + " " + j.rightMotor.ToString("0.00");
+			foreach (Rewired.Joystick j in pad.player.controllers.Joysticks)
+				yield return "vibration: " + (SaveMap.GetInt("Vibration") == 0 ? "on" : "off") + ", motors " + j.leftMotor.ToString("0.00") + " " + j.rightMotor.ToString("0.00");
 		}
 	}
 }

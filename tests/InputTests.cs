@@ -40,5 +40,13 @@ namespace Tests
 			Assert.DoesNotContain("motors", steps[6]);
 			Assert.Contains("vibration: on, motors 0.00 0.00", steps[7]);
 		}
+
+		[Fact]
+		public void AnUnpluggedPadIsNotConnected()
+		{
+			string[] steps = play.Run("click Unplug", "INPUT").Split("\n> ");
+			Assert.Contains("pad: connected True", steps[0]);
+			Assert.Contains("pad: connected False, any button False", steps[1]);
+		}
 	}
 }

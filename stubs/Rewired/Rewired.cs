@@ -28,7 +28,6 @@ namespace Rewired
 	public class Player
 	{
 		public readonly int id;
-		public bool isPlaying = true;
 		public readonly ControllerHelper controllers = new ControllerHelper();
 		readonly Dictionary<string, int> pressFrame = new Dictionary<string, int>(), releaseFrame = new Dictionary<string, int>();
 		readonly Dictionary<string, float> axes = new Dictionary<string, float>();
@@ -70,6 +69,7 @@ namespace Rewired
 			Controller lastActive;
 
 			public IList<Joystick> Joysticks { get { return joysticks; } }
+			public int joystickCount { get { return joysticks.Count; } }
 			public Controller GetLastActiveController() { return lastActive; }
 			internal void Use(Controller c, int frame) { lastActive = c; c.lastButtonFrame = frame; }
 		}

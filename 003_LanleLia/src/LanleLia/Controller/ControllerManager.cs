@@ -54,8 +54,8 @@ namespace LanleLia.Controller
 		//Is the Pad Connected
 		public bool PadIsConnected() {
 			bool isPadConnected = false;
-			// This is Rewired's isPlaying flag for the player; no joystick count is checked here.
-			isPadConnected = player.isPlaying;
+			// A pad counts as connected while a joystick is assigned to the player.
+			isPadConnected = player.controllers.joystickCount > 0;
 
 			return isPadConnected;
 		}
