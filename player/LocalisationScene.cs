@@ -10,12 +10,12 @@ namespace Player
 	/// <summary>
 	/// Localisation: a button for each of TextManager's languages (by its display word) and
 	/// StringManager with its lang.csv and its NextLanguage switch; the menu and pause texts both
-	/// give are shown in the current language.
+	/// give, and TextManager's steering controls, are shown in the current language.
 	/// </summary>
 	[Scene("LOCALISATION", 13)]
 	public static class LocalisationScene
 	{
-		static readonly string[] keys = { "StartGame", "Options", "Extra", "Credits", "Exit", "PAUSE", "RESUME_GAME", "BACK_TO_MENU" };
+		static readonly string[] keys = { "StartGame", "Options", "Extra", "Credits", "Exit", "PAUSE", "RESUME_GAME", "BACK_TO_MENU", "STEER_LEFT", "STEER_RIGHT" };
 		static readonly StringManager.StringEnum[] strings = { StringManager.StringEnum.PAUSE, StringManager.StringEnum.RESUME_GAME, StringManager.StringEnum.BACK_TO_MENU };
 
 		public static void Build()

@@ -26,6 +26,14 @@ namespace Tests
 		}
 
 		[Fact]
+		public void InItalianSteerLeftAndSteerRightKeepTheirSides()
+		{
+			string output = play.Run("click Italiano", "LOCALISATION");
+			Assert.Contains("| BACK TO MENU | Steer Left | Steer Right\n", output);
+			Assert.Contains("| TORNA AL MENU | Sterza a Sinistra | Sterza a Destra\n", output);
+		}
+
+		[Fact]
 		public void ASavedLanguageStringManagerDoesNotCarryReadsTheDefaultColumnAsEnglish()
 		{
 			string save = Path.Combine(play.dataDir, "save.json");

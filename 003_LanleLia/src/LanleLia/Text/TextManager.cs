@@ -586,14 +586,14 @@ namespace LanleLia.Text {
 			textTable.Add("ru_SELECT_DIALOGUE_DOWN", "Выбор реплики: вниз");
 			
 			textTable.Add("en_STEER_LEFT", "Steer Left");
-			textTable.Add("it_STEER_LEFT", "Sterza a Destra");
+			textTable.Add("it_STEER_LEFT", "Sterza a Sinistra");
 			textTable.Add("fr_STEER_LEFT", "Braque à gauche");
 			textTable.Add("sp_STEER_LEFT", "Girar a la Izquierda");
 			textTable.Add("ge_STEER_LEFT", "Links Lenken");
 			textTable.Add("ru_STEER_LEFT", "Руль влево");
 			
 			textTable.Add("en_STEER_RIGHT", "Steer Right");
-			textTable.Add("it_STEER_RIGHT", "Sterza a Sinistra");
+			textTable.Add("it_STEER_RIGHT", "Sterza a Destra");
 			textTable.Add("fr_STEER_RIGHT", "Braque à droite");
 			textTable.Add("sp_STEER_RIGHT", "Girar a la derecha");
 			textTable.Add("ge_STEER_RIGHT", "Rechts Lenken");
