@@ -71,6 +71,7 @@ public class FMODIntegration : MonoBehaviour
 			volume -= Time.deltaTime / time;
 			yield return null;
 		}
+		worldSfxBus.setFaderLevel(0.0f);
 	}
 
 	public static void PauseAudio(bool paused)
