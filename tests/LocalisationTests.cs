@@ -34,7 +34,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void ASavedLanguageStringManagerDoesNotCarryReadsTheDefaultColumnAsEnglish()
+		public void ASavedLanguageStringManagerDoesNotCarryReadsAsEnglish()
 		{
 			string save = Path.Combine(play.dataDir, "save.json");
 			File.WriteAllText(save, "{\"ints\":{\"Language\":15}}");

@@ -149,10 +149,9 @@ public class StringManager : MonoBehaviour
             case SystemLanguage.Unknown:
                 transOffset = 0;
                 break;
-            // Any other language is stored as English but keeps offset 0, so it reads the first
-            // parsed column rather than the English one.
+            // Any other language is stored and read as English.
             default:
-                transOffset = 0;
+                transOffset = 1;
                 newLanguage = SystemLanguage.English;
                 break;
         }
