@@ -17,11 +17,14 @@ public class MaterialPool : MonoBehaviour {
 		if (cachedMaterials.ContainsKey(texture.name)) {
 			// found, then return
 			Material debug = cachedMaterials[texture.name];
-			// Scenic mode never turns emission back on for a cached material, so a non-scenic call
-			// leaves it switched off for everyone sharing it.
+			// A non-scenic call switches emission off for everyone sharing it, and a scenic call
+			// gives it back the emission of currentMaterial, as a new material would have.
 			if (!scenicMode) {
 				debug.SetColor("_EmissionColor", Color.black);
 				debug.DisableKeyword("_EMISSION");
+			} else {
+				debug.SetColor("_EmissionColor", currentMaterial.GetColor("_EmissionColor"));
+				debug.EnableKeyword("_EMISSION");
 			}
 			return debug;
 		}
