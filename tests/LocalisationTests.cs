@@ -14,6 +14,9 @@ namespace Tests
 			string output = play.Run("click Italiano; click Français; click Español; click Deutsch; click Русский; click NextLanguage; click NextLanguage; click NextLanguage; click NextLanguage", "LOCALISATION");
 			Assert.Contains("TextManager en: START GAME | OPTIONS | EXTRAS | CREDITS | EXIT | PAUSE | RESUME GAME | BACK TO MENU", output);
 			Assert.Contains("TextManager it: INIZIA GIOCO | OPZIONI | EXTRA | CREDITS | ESCI | PAUSA | RIPRENDI LA PARTITA | TORNA AL MENU", output);
+			// The steering controls keep their sides in every language.
+			Assert.Contains("| BACK TO MENU | Steer Left | Steer Right\n", output);
+			Assert.Contains("| TORNA AL MENU | Sterza a Sinistra | Sterza a Destra\n", output);
 			Assert.Contains("TextManager fr: COMMENCER LA PARTIE | OPTIONS | EXTRAS | CRÉDITS | QUITTER | PAUSE | REPRENDRE LA PARTIE | RETOUR AU MENU", output);
 			Assert.Contains("TextManager sp: COMIENZA LA PARTIDA | OPCIONES | EXTRAS | CRÉDITOS | SALIR | PAUSA | REINICIAR PARTIDA | VOLVER AL MENÚ", output);
 			Assert.Contains("TextManager ge: SPIEL STARTEN | OPTIONEN | EXTRAS | CREDITS | ENDE | PAUSE | SPIEL FORTSETZEN | ZURÜCK ZUM MENÜ", output);
@@ -23,14 +26,6 @@ namespace Tests
 			Assert.Contains("StringManager Spanish: PAUSA | REINICIAR PARTIDA | VOLVER AL MENÚ", output);
 			Assert.Contains("StringManager French: PAUSE | REPRENDRE LA PARTIE | RETOUR AU MENU", output);
 			Assert.Contains("StringManager English: PAUSE | RESUME GAME | BACK TO MENU\nsaved: currLang ru, Language 10\n> quit", output);
-		}
-
-		[Fact]
-		public void InItalianSteerLeftAndSteerRightKeepTheirSides()
-		{
-			string output = play.Run("click Italiano", "LOCALISATION");
-			Assert.Contains("| BACK TO MENU | Steer Left | Steer Right\n", output);
-			Assert.Contains("| TORNA AL MENU | Sterza a Sinistra | Sterza a Destra\n", output);
 		}
 
 		[Fact]
