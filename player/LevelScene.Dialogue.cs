@@ -1,5 +1,4 @@
 using System.Linq;
-using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -46,7 +45,7 @@ namespace Player
 			ds.optionTOP = choices[0];
 			ds.optionDEF = choices[1];
 			ds.optionBOT = choices[2];
-			ds.dialogueOptions = choices.Select(o => (TextMeshProUGUI)o.textObject).ToArray();
+			ds.dialogueOptions = choices.Select(o => o.textObject).ToArray();
 			ds.dialogueOptionsBG = choices.Select(o => o.backgroundObject).ToArray();
 			ds.selectionGFX = (RectTransform)Picture("Selection", options).transform;
 			ds.dialogueLeftBG = new[] { Picture("DriverBalloon", ui) };
