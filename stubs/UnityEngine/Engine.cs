@@ -211,8 +211,8 @@ namespace UnityEngine
 			foreach (Transform child in source.transform.children.ToArray())
 			{
 				if (child.destroyed) continue;
-				GameObject cc = CopyTree(child.gameObject, map);
-				cc.transform.SetParent(copy.transform, false);
+				GameObject childCopy = CopyTree(child.gameObject, map);
+				childCopy.transform.SetParent(copy.transform, false);
 			}
 			return copy;
 		}
@@ -455,10 +455,10 @@ namespace UnityEngine
 				catch (Exception e) { LogException(e); Finish(c); return; }
 				if (c.done) return;
 				if (!more) { c.stack.Pop(); continue; }
-				object y = top.Current;
-				if (y is IEnumerator) { c.stack.Push((IEnumerator)y); continue; }
-				c.waitingOn = y;
-				if (y is WaitForSeconds) c.resumeTime = time + ((WaitForSeconds)y).seconds;
+				object yielded = top.Current;
+				if (yielded is IEnumerator) { c.stack.Push((IEnumerator)yielded); continue; }
+				c.waitingOn = yielded;
+				if (yielded is WaitForSeconds) c.resumeTime = time + ((WaitForSeconds)yielded).seconds;
 				return;
 			}
 		}
