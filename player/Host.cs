@@ -112,9 +112,9 @@ namespace Player
 					return true;
 				case "click": Click(arg); Frames(1); return true;
 				case "select":
-					GameObject s = Named(arg);
-					if (s == null || EventSystem.current == null) { output.WriteLine("nothing to select named " + arg); return false; }
-					EventSystem.current.SetSelectedGameObject(s);
+					GameObject target = Named(arg);
+					if (target == null || EventSystem.current == null) { output.WriteLine("nothing to select named " + arg); return false; }
+					EventSystem.current.SetSelectedGameObject(target);
 					Frames(1);
 					return true;
 				case "move": Move(arg); Frames(1); return true;
