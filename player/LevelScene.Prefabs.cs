@@ -80,8 +80,8 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The fork: a straight main block whose "branch" leaves to the right at 30 degrees and
-		/// ends 1.5 to the side, heading on, where the fork's road starts; the signs name the two
+		/// The fork: a straight main block whose "branch" leaves to the right at 40 degrees and
+		/// ends 2.5 to the side, heading on, where the fork's road starts; the signs name the two
 		/// towns.
 		/// </summary>
 		static GameObject Fork()

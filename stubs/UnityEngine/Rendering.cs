@@ -281,7 +281,7 @@ namespace UnityEngine
 		public int pixelWidth { get { return targetTexture != null ? targetTexture.width : Screen.width; } }
 		public int pixelHeight { get { return targetTexture != null ? targetTexture.height : Screen.height; } }
 
-		/// <summary>Fills the target with the background colour, then runs the image effects on it.</summary>
+		/// <summary>Fills the target with the background colour; the image effects run in RenderEffects.</summary>
 		public void Render()
 		{
 			RenderTexture target = targetTexture;
