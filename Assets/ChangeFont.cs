@@ -18,8 +18,7 @@ public class ChangeFont : MonoBehaviour
 
 	public virtual void Start()
 	{
-		ChangeFont self_ = this;
-		self_.Initialize();
+		Initialize();
 	}
 
 	private void Initialize()
@@ -37,15 +36,13 @@ public class ChangeFont : MonoBehaviour
 	/// </summary>
 	public virtual void ChangeFontToArial()
 	{
-		ChangeFont self_ = this;
-		self_.Initialize();
+		Initialize();
 		text.font = fontArial;
 	}
 
 	public virtual void ChangeFontToNormal()
 	{
-		ChangeFont self_ = this;
-		self_.Initialize();
+		Initialize();
 		text.font = fontNormal;
 	}
 
