@@ -35,7 +35,7 @@ public class AnimText : MonoBehaviour
 	{
 		// Integer Random.Range excludes the max, so the index stays in range; spritesSR needs at
 		// least one sprite.
-		logo.sprite = spritesSR[UnityEngine.Random.Range(0, ((System.Array)spritesSR).Length)];
+		logo.sprite = spritesSR[UnityEngine.Random.Range(0, spritesSR.Length)];
 	}
 
 	public virtual void Main()
