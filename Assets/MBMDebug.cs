@@ -17,15 +17,15 @@ public class MBMDebug : MonoBehaviour {
 			if(GameObject.Find("LanleLiaManager") == null)
 			{
 				// The name is needed because other code finds this manager by name.
-				newMBM = (GameObject)Instantiate(MBM, Vector3.zero, Quaternion.identity);
+				newMBM = Instantiate(MBM, Vector3.zero, Quaternion.identity);
 				newMBM.name = "LanleLiaManager";
 			}
 			if (GameObject.Find("Wheelspedia") == null)
 			{
-				GameObject w = (GameObject)Instantiate(whelspedia, Vector3.zero, Quaternion.identity);
-				w.name = "Wheelspedia";
-				GameObject wp = (GameObject)Instantiate(whelspediaPopup, Vector3.zero, Quaternion.identity);
-				wp.name = "WheelspediaPopup";
+				GameObject newWheelspedia = Instantiate(whelspedia, Vector3.zero, Quaternion.identity);
+				newWheelspedia.name = "Wheelspedia";
+				GameObject newWheelspediaPopup = Instantiate(whelspediaPopup, Vector3.zero, Quaternion.identity);
+				newWheelspediaPopup.name = "WheelspediaPopup";
 			}
 		}
 	}
