@@ -56,7 +56,7 @@ public class SelectCar: MonoBehaviour{
         for (int i = 0; i < 13; i++)
         {
             if(SaveMap.GetString(System.Enum.GetName(typeof(CARS), i), "locked") == "unlocked"){
-                car thiscar = (car)Instantiate(defaultCar, Vector3.zero, Quaternion.identity);
+                car thiscar = Instantiate(defaultCar, Vector3.zero, Quaternion.identity);
                 unlockedCars.Add(thiscar);
                 thiscar.transform.parent = transform;
                 Vector3 carPosition = thiscar.transform.localPosition;
@@ -233,9 +233,9 @@ public class SelectCar: MonoBehaviour{
             // t runs from 1 to 0, and Lerp clamps t, so the last frame lands exactly on
             // -newSelection.
             float newPosition = Mathf.Lerp(-newSelection, -currentSelection, animTime / maxAnimTime);
-            Vector3 side = transform.localPosition;
-            side.x= newPosition;
-            transform.localPosition = side;
+            Vector3 position = transform.localPosition;
+            position.x= newPosition;
+            transform.localPosition = position;
             yield return null;
         }
         // Updated only at the end, so the old car keeps spinning during the slide.
