@@ -77,26 +77,26 @@ public partial class Wheelspedia : MonoBehaviour
 		LoadEntries ();
         
 		// Back to menu.
-		((TMP_Text)backButton).transform.parent.GetComponent<Button>().onClick.AddListener(new UnityEngine.Events.UnityAction(BackToMenu));
+		backButton.transform.parent.GetComponent<Button>().onClick.AddListener(new UnityEngine.Events.UnityAction(BackToMenu));
 		// Instantiate buttons.
-		GameObject t = null;
+		GameObject button = null;
 		// One button per enum value from All up to, but not including, Count. The button name is
 		// the enum name, which CategoryPressed passes to FilterBy and UpdateLabels uses as a text
 		// key.
 		for(WheelspediaEntryType type = WheelspediaEntryType.All; type<WheelspediaEntryType.Count; type++){
-			t = Instantiate(buttonPrefab, Vector3.zero, Quaternion.identity) as GameObject;
-			t.transform.SetParent(categoriesParent, false);
-			t.name = type.ToString();
-			t.GetComponent<Button>().onClick.AddListener(() => CategoryPressed());
+			button = Instantiate(buttonPrefab, Vector3.zero, Quaternion.identity);
+			button.transform.SetParent(categoriesParent, false);
+			button.name = type.ToString();
+			button.GetComponent<Button>().onClick.AddListener(() => CategoryPressed());
 		}
         for (int i = 0; i < Database.Count; i++)
 		{
-			t = Instantiate(buttonPrefab, Vector3.zero, Quaternion.identity) as GameObject;
-			t.transform.SetParent(titleScrollView.content, false);
+			button = Instantiate(buttonPrefab, Vector3.zero, Quaternion.identity);
+			button.transform.SetParent(titleScrollView.content, false);
 			// The button name is the Database index as a string. UpdateLabels, FilterBy and
 			// TitlePressed parse it back with int.Parse, so these names must stay numeric.
-			t.name = string.Empty + i;
-			t.GetComponent<Button>().onClick.AddListener(() => TitlePressed());
+			button.name = string.Empty + i;
+			button.GetComponent<Button>().onClick.AddListener(() => TitlePressed());
 		}
 	}
 	public virtual void OnEnable(){
