@@ -70,7 +70,7 @@ public class PaletteManager : MonoBehaviour {
 	public void Awake()
 	{
 		// Only fisheye VHS components whose fisheyeOn is true get enabled in the 1978 modes.
-		var backwards = true;
+		var fisheye = true;
 		if (GameClass.scenicMode)
 			RenderSettings.fog = true;
 		if (blackWhiteMode && !_1978Mode)
@@ -85,8 +85,8 @@ public class PaletteManager : MonoBehaviour {
 				else 
 					continue;
 			}
-			var g = (Grayscale)guiCamera.GetComponent(typeof(Grayscale));
-			g.enabled = true;
+			var grayscale = (Grayscale)guiCamera.GetComponent(typeof(Grayscale));
+			grayscale.enabled = true;
 		}
 
 		if (_1978Mode && !blackWhiteMode)
@@ -95,7 +95,7 @@ public class PaletteManager : MonoBehaviour {
 			for (int i=0; i<vhss.Length;++i)
 			{
 				var vhs = (postVHSPro)vhss[i];
-				if (vhs.fisheyeOn == backwards)
+				if (vhs.fisheyeOn == fisheye)
 					vhs.enabled = true;
 				else 
 					continue;
@@ -107,13 +107,13 @@ public class PaletteManager : MonoBehaviour {
 			for (int i=0; i<vhss.Length;++i)
 			{
 				var vhs = (postVHSPro)vhss[i];
-				if (vhs.fisheyeOn == backwards)
+				if (vhs.fisheyeOn == fisheye)
 					vhs.enabled = true;
 				else 
 					continue;
 			}
-			var g = (Grayscale)guiCamera.GetComponent(typeof(Grayscale));
-			g.enabled = true;
+			var grayscale = (Grayscale)guiCamera.GetComponent(typeof(Grayscale));
+			grayscale.enabled = true;
 		}
 
 		if (isNightTime)
