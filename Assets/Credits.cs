@@ -105,14 +105,14 @@ public class Credits : MonoBehaviour
     }
     public void ShowAchievements()
     {
-        int num = 0;
+        int unlockedAchievements = 0;
         // Reads exactly 25 achievement flags, so achievementsObj must hold at least 25 entries or
         // this throws.
         for (int i = 0; i < 25; i++)
         {
             if (SaveMap.GetBool(("achievement" + (i))) == true)
             {
-                num++;
+                unlockedAchievements++;
                 achievementsObj[i].SetActive(true);
             }
             else
@@ -160,9 +160,9 @@ public class Credits : MonoBehaviour
             score = debugTime;
         }
         // Splits whole seconds into minutes and seconds, e.g. 754 gives "12" and "34".
-        string text = Mathf.Floor(score / 60f).ToString("00");
-        string text2 = (score % 60f).ToString("00");
-        Debug.Log("COMPLETION TIME " + text + ":" + text2);
+        string minutes = Mathf.Floor(score / 60f).ToString("00");
+        string seconds = (score % 60f).ToString("00");
+        Debug.Log("COMPLETION TIME " + minutes + ":" + seconds);
         int endingIndex = 0;
         if (debugEnding < 0)
         {
@@ -243,12 +243,12 @@ public class Credits : MonoBehaviour
         // quits during the credits.
         lanleLiaManager.GetComponent<SaveManager>().Save();
         creditsText.text = textmanager.GetCredits();
-        int num = 0;
+        int hitchCount = 0;
         for (int l = 0; l < 6; l++)
         {
             if (SaveMap.GetBool(("hitch" + (l + 1)), false))
             {
-                num++;
+                hitchCount++;
             }
         }
         ShowAchievements();
@@ -267,20 +267,20 @@ public class Credits : MonoBehaviour
     }
     public void UpdateHint()
     {
-        string text = string.Empty;
+        string interactControl = string.Empty;
         if (platformName == "KEYBOARD")
         {
-            text = "Enter";
+            interactControl = "Enter";
         }
         else if (platformName == "WIIU")
         {
-            text = "<sprite name=\"" + platformName + "_Circle\">";
+            interactControl = "<sprite name=\"" + platformName + "_Circle\">";
         }
         else
         {
-            text = "<sprite name=\"" + platformName + "_Cross\">";
+            interactControl = "<sprite name=\"" + platformName + "_Cross\">";
         }
-        Background_hintLabel.text = textmanager.GetText("ACCELERATE_X_INTERACT").Replace("[xxx]", text);
+        Background_hintLabel.text = textmanager.GetText("ACCELERATE_X_INTERACT").Replace("[xxx]", interactControl);
     }
     public IEnumerator ScrollCredits()
     {
@@ -341,13 +341,13 @@ public class Credits : MonoBehaviour
     {
         float frequencyT = 18f;
         // Starting at 12 makes the first card appear after 6 seconds instead of 18.
-        float num = 12f;
+        float elapsed = 12f;
         while (true)
         {
-            num += Time.deltaTime;
-            if (num > frequencyT)
+            elapsed += Time.deltaTime;
+            if (elapsed > frequencyT)
             {
-                num = 0f;
+                elapsed = 0f;
                 // A new card starts every 18 seconds and each lasts 15, so two fades never
                 // overlap.
                 StartCoroutine(FadeBG());
@@ -380,7 +380,7 @@ public class Credits : MonoBehaviour
         {
             BGgfx.transform.localScale = new Vector3(scaleX, BGgfx.transform.localScale.y, BGgfx.transform.localScale.z);
         }
-        BGgfx.material.SetTexture("_DetailAlbedoMap", (Texture)cards[index]);
+        BGgfx.material.SetTexture("_DetailAlbedoMap", cards[index]);
         Color mainColor = new Color(UnityEngine.Random.Range(0.5f, 1f), UnityEngine.Random.Range(0.5f, 1f), UnityEngine.Random.Range(0.5f, 1f));
         mainColor.a = 0f;
         while (t < totalTime_sec)
