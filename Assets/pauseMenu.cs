@@ -106,8 +106,8 @@ public class pauseMenu : MonoBehaviour {
 		
 		if(TextManager.GetInstance().needSpecialFont())
 		{
-			ChangeFont[] tmp = GetComponentsInChildren<ChangeFont>(true);
-			foreach(ChangeFont cf in tmp)
+			ChangeFont[] changeFonts = GetComponentsInChildren<ChangeFont>(true);
+			foreach(ChangeFont cf in changeFonts)
 				cf.ChangeFontToArial();
 		}
 
