@@ -41,7 +41,7 @@ public class MainMenu : MonoBehaviour
 
 	private int state;
 
-	private int j;
+	private int endingIndex;
 
 	private bool updatingScores;
 
@@ -72,7 +72,7 @@ public class MainMenu : MonoBehaviour
 		Cursor.visible = true;
 		AudioListener.pause = false;
 		InitializeStaticVars();
-		// The menu always opens in attract mode, with the leaderboard index j at 0.
+		// The menu always opens in attract mode, with the leaderboard index endingIndex at 0.
 		state = 1;
 		ChangeState(state);
 	}
@@ -113,12 +113,12 @@ public class MainMenu : MonoBehaviour
 			// updatingScores guard keeps two table fills from interleaving in boardS.
 			if (!updatingScores && state == 0)
 			{
-				j++;
-				if (j > ending.Length - 1)
+				endingIndex++;
+				if (endingIndex > ending.Length - 1)
 				{
-					j = 1;
+					endingIndex = 1;
 				}
-				StartCoroutine(UpdateScores(j));
+				StartCoroutine(UpdateScores(endingIndex));
 				// A zero wait makes a manually chosen table appear at once; releasing the stick
 				// restores the 0.1 second per-row reveal.
 				scoreWait = 0f;
@@ -233,33 +233,33 @@ public class MainMenu : MonoBehaviour
 	{
 		if (state == 0 && !updatingScores)
 		{
-			j++;
+			endingIndex++;
 			// Unlike manual cycling, running past the last ending returns to attract mode before
 			// the index restarts at 1.
-			if (j > ending.Length - 1)
+			if (endingIndex > ending.Length - 1)
 			{
 				state = 1;
 				ChangeState(state);
-				j = 1;
+				endingIndex = 1;
 			}
-			StartCoroutine(UpdateScores(j));
+			StartCoroutine(UpdateScores(endingIndex));
 		}
 	}
 
-	public virtual IEnumerator UpdateScores(int j)
+	public virtual IEnumerator UpdateScores(int endingIndex)
 	{
 		updatingScores = true;
 		leaderboard.text = string.Empty;
 		highScores = new int[9];
 		boardS = string.Empty;
-		boardS = RuntimeServices.op_Addition(boardS, RuntimeServices.op_Addition(RuntimeServices.op_Addition("ENDING ", ending[j]), "\n"));
+		boardS = RuntimeServices.op_Addition(boardS, RuntimeServices.op_Addition(RuntimeServices.op_Addition("ENDING ", ending[endingIndex]), "\n"));
 		yield return new WaitForSeconds(scoreWait);
 		int i = 0;
 		while (i < highScores.Length)
 		{
 			// Keys look like "Ending3HS1" to "Ending3HS9"; the name is stored under the same key
 			// plus "Name".
-			string key = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Ending", (object)j), "HS"), (i + 1).ToString());
+			string key = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Ending", (object)endingIndex), "HS"), (i + 1).ToString());
 			// An unsaved slot reads as 5999 seconds, shown as 99:59 with name AAA.
 			int thisScore = SaveMap.GetInt(key, 5999);
 			string thisName = SaveMap.GetString(RuntimeServices.op_Addition(key, "Name"), "AAA");
