@@ -107,7 +107,7 @@ public class MainMenu : MonoBehaviour
 				}
 			}
 		}
-		if ((double)Input.GetAxis("Vertical") != 0.0 || (double)linkToControllerManager.LeftStick().y != 0.0)
+		if (Input.GetAxis("Vertical") != 0f || linkToControllerManager.LeftStick().y != 0f)
 		{
 			// Index 0 ("DEBUG") is skipped: manual cycling wraps from 10 back to 1. The
 			// updatingScores guard keeps two table fills from interleaving in boardS.
@@ -146,7 +146,7 @@ public class MainMenu : MonoBehaviour
 		if (state == 1)
 		{
 			waitState1 += Time.deltaTime;
-			if ((double)waitState1 > 30.0)
+			if (waitState1 > 30f)
 			{
 				state = 0;
 				ChangeState(state);
@@ -157,10 +157,10 @@ public class MainMenu : MonoBehaviour
 		{
 			// Idle in car selection counts only while every listed axis is at rest; any movement
 			// resets the 30 second timer back to the leaderboards.
-			if ((double)Input.GetAxis("Vertical") == 0.0 && (double)Input.GetAxis("Horizontal") == 0.0 && (double)linkToControllerManager.LeftStick().y == 0.0 && ((double)linkToControllerManager.LeftStick().x == 0.0 && Input.GetAxis("Mouse X") == 0f))
+			if (Input.GetAxis("Vertical") == 0f && Input.GetAxis("Horizontal") == 0f && linkToControllerManager.LeftStick().y == 0f && (linkToControllerManager.LeftStick().x == 0f && Input.GetAxis("Mouse X") == 0f))
 			{
 				waitState1 += Time.deltaTime;
-				if ((double)waitState1 > 30.0)
+				if (waitState1 > 30f)
 				{
 					state = 0;
 					ChangeState(state);
@@ -180,11 +180,10 @@ public class MainMenu : MonoBehaviour
 	{
 		dialogueTutorial.text = string.Empty;
 		int index = 0;
-		char[] array = tutorialLines[line].ToCharArray();
-		int num = array.Length;
-		while (index < num)
+		char[] characters = tutorialLines[line].ToCharArray();
+		while (index < characters.Length)
 		{
-			dialogueTutorial.text = RuntimeServices.op_Addition(dialogueTutorial.text, (object)array[index]);
+			dialogueTutorial.text = RuntimeServices.op_Addition(dialogueTutorial.text, (object)characters[index]);
 			// Reveals one character every 0.02 seconds, so a 38 character line takes about 0.76
 			// seconds.
 			yield return new WaitForSeconds(0.02f);
@@ -220,12 +219,9 @@ public class MainMenu : MonoBehaviour
 
 	public virtual void ActivationState(GameObject[] objs, bool setActive)
 	{
-		GameObject[] array = objs;
-		int num = array.Length;
-		for (int i = 0; i < num; i++)
+		for (int i = 0; i < objs.Length; i++)
 		{
-			GameObject val = array[i];
-			val.SetActive(setActive);
+			objs[i].SetActive(setActive);
 		}
 	}
 
@@ -285,7 +281,7 @@ public class MainMenu : MonoBehaviour
 		options.SetOptions();
 		fadeCard.fadeDir = 1;
 		loadingText.text = "LOADING...";
-		((Component)((Component)dialogueTutorial).transform.parent).gameObject.SetActive(false);
+		dialogueTutorial.transform.parent.gameObject.SetActive(false);
 		// The 3 second wait lets the fade card finish before the scene switches.
 		yield return new WaitForSeconds(3f);
 		// Scene 7 is the tutorial; LoadGame uses 1 for the main game, both inside the "LEVEL"
@@ -314,7 +310,7 @@ public class MainMenu : MonoBehaviour
 		options.SetOptions();
 		fadeCard.fadeDir = 1;
 		loadingText.text = "LOADING...";
-		((Component)((Component)dialogueTutorial).transform.parent).gameObject.SetActive(false);
+		dialogueTutorial.transform.parent.gameObject.SetActive(false);
 		yield return new WaitForSeconds(3f);
 		MissionManager.selectedScene = 1;
 		SceneManager.LoadSceneAsync("LEVEL");
