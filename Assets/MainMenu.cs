@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using LanleLia.Controller;
 using LanleLia.Save;
 using UnityEngine;
@@ -183,7 +182,7 @@ public class MainMenu : MonoBehaviour
 		char[] characters = tutorialLines[line].ToCharArray();
 		while (index < characters.Length)
 		{
-			dialogueTutorial.text = RuntimeServices.op_Addition(dialogueTutorial.text, (object)characters[index]);
+			dialogueTutorial.text += characters[index];
 			// Reveals one character every 0.02 seconds, so a 38 character line takes about 0.76
 			// seconds.
 			yield return new WaitForSeconds(0.02f);
@@ -248,21 +247,21 @@ public class MainMenu : MonoBehaviour
 		leaderboard.text = string.Empty;
 		highScores = new int[9];
 		boardS = string.Empty;
-		boardS = RuntimeServices.op_Addition(boardS, RuntimeServices.op_Addition(RuntimeServices.op_Addition("ENDING ", ending[endingIndex]), "\n"));
+		boardS += "ENDING " + ending[endingIndex] + "\n";
 		yield return new WaitForSeconds(scoreWait);
 		int i = 0;
 		while (i < highScores.Length)
 		{
 			// Keys look like "Ending3HS1" to "Ending3HS9"; the name is stored under the same key
 			// plus "Name".
-			string key = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Ending", (object)endingIndex), "HS"), (i + 1).ToString());
+			string key = "Ending" + endingIndex + "HS" + (i + 1).ToString();
 			// An unsaved slot reads as 5999 seconds, shown as 99:59 with name AAA.
 			int thisScore = SaveMap.GetInt(key, 5999);
-			string thisName = SaveMap.GetString(RuntimeServices.op_Addition(key, "Name"), "AAA");
+			string thisName = SaveMap.GetString(key + "Name", "AAA");
 			// Seconds become mm:ss, e.g. 125 gives "02" and "05".
 			string minutes = Mathf.Floor(thisScore / 60).ToString("00");
 			string seconds = (thisScore % 60).ToString("00");
-			boardS = RuntimeServices.op_Addition(boardS, RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(thisName, " "), minutes), ":"), seconds), "\n"));
+			boardS += thisName + " " + minutes + ":" + seconds + "\n";
 			yield return new WaitForSeconds(scoreWait);
 			i++;
 		}
