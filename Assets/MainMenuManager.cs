@@ -352,10 +352,10 @@ public class MainMenuManager : MonoBehaviour
 		// Requires an object named "Wheelspedia" in the scene.
 		wheelspedia = (Wheelspedia)GameObject.Find("Wheelspedia").GetComponent(typeof(Wheelspedia));
 		wheelspedia.OnEnable();
-		multiplatformInputModule = ((MultiplatformInputModule)((Component)this.eventSys).GetComponent(typeof(MultiplatformInputModule)));
+		multiplatformInputModule = (MultiplatformInputModule)this.eventSys.GetComponent(typeof(MultiplatformInputModule));
 		CheckStartFrom();
 		CheckExtras();
-		this.eventSys.SetSelectedGameObject(((Component)((TMP_Text)this.MainMenu_newGameButtonText).transform.parent).gameObject);
+		this.eventSys.SetSelectedGameObject(this.MainMenu_newGameButtonText.transform.parent.gameObject);
 		InitializeStaticVars();
 		if (Application.isEditor)
 		if (testConsoleLayout == TestConsole.PS4)
@@ -414,12 +414,12 @@ public class MainMenuManager : MonoBehaviour
 		ApplyOptions();
 		langIndex = textManager.GetCurrentLanguageIndex();
 		updateTexts();
-		changeFontComponents = ((Component)this).GetComponentsInChildren<ChangeFont>(true);
+		changeFontComponents = this.GetComponentsInChildren<ChangeFont>(true);
 		if (textManager.needSpecialFont())
 		{
 			int i = 0;
 			ChangeFont[] array = changeFontComponents;
-			int i_2 = ((System.Array)array).Length;
+			int i_2 = array.Length;
 			while (i < i_2)
 			{
 				(array[i]).ChangeFontToArial();
@@ -427,9 +427,9 @@ public class MainMenuManager : MonoBehaviour
 			}
 		}
 		this.StartGame_selectCar.SetSelecterCar(GameClass.lastUsedCar);
-		MenuBackgroundPosition bgPos = ((Component)this.MainMenu_canvasGroup).GetComponent<MenuBackgroundPosition>();
-		((Component)this.Background_image).transform.localPosition = bgPos.Map_Pos;
-		((Component)this.Background_image).transform.localScale = bgPos.Map_Scale;
+		MenuBackgroundPosition bgPos = this.MainMenu_canvasGroup.GetComponent<MenuBackgroundPosition>();
+		this.Background_image.transform.localPosition = bgPos.Map_Pos;
+		this.Background_image.transform.localScale = bgPos.Map_Scale;
 		Sound_backgroundMusic.Play();
 		// The music starts at the Sound_musicStartsAt timeline position, in milliseconds, rather
 		// than at 0.
@@ -444,11 +444,11 @@ public class MainMenuManager : MonoBehaviour
 	{
 		int endingsCompleted = SaveMap.GetInt("completedEndings");
 		if (endingsCompleted < 3)
-		((Selectable)((Component)((TMP_Text)this.Extra_1978ButtonText).transform.parent).GetComponent<Selectable>()).interactable = false;
+		this.Extra_1978ButtonText.transform.parent.GetComponent<Selectable>().interactable = false;
 		if (endingsCompleted < 4)
-		((Selectable)((Component)((TMP_Text)this.Extra_MapButtonText).transform.parent).GetComponent<Selectable>()).interactable = false;
+		this.Extra_MapButtonText.transform.parent.GetComponent<Selectable>().interactable = false;
 		if (endingsCompleted < 5)
-		((Selectable)((Component)((TMP_Text)this.Extra_ScenicModeButtonText).transform.parent).GetComponent<Selectable>()).interactable = false;
+		this.Extra_ScenicModeButtonText.transform.parent.GetComponent<Selectable>().interactable = false;
 	}
 
 	/// <summary>
@@ -471,18 +471,18 @@ public class MainMenuManager : MonoBehaviour
 		// Until the tutorial has been played, Intro is forced and the Roma toggle is hidden.
 		if (!SaveMap.GetBool("tutorialPlayed"))
 		{
-			((Component)this.StartGame_StartFromRomaToggle).gameObject.SetActive(false);
+			this.StartGame_StartFromRomaToggle.gameObject.SetActive(false);
 			startFrom = StartFrom.Intro;
 		}
 		if (!SaveMap.GetBool("reachedCivitavecchia"))
 		{
-			((Component)this.StartGame_StartFromCivToggle).gameObject.SetActive(false);
+			this.StartGame_StartFromCivToggle.gameObject.SetActive(false);
 			if (startFrom == StartFrom.Civitavecchia)
 			startFrom = StartFrom.Roma;
 		}
 		if (!SaveMap.GetBool("reachedBracciano"))
 		{
-			((Component)this.StartGame_StartFromBraccianoToggle).gameObject.SetActive(false);
+			this.StartGame_StartFromBraccianoToggle.gameObject.SetActive(false);
 			if (startFrom == StartFrom.Bracciano)
 			startFrom = StartFrom.Roma;
 		}
@@ -523,22 +523,22 @@ public class MainMenuManager : MonoBehaviour
 	{
 		float t = 0;
 		float curveValue = Background_mapCurve.Evaluate(t);
-		((Component)this.Background_image).transform.localPosition = startPos;
-		((Component)this.Background_image).transform.localScale = startScale;
+		this.Background_image.transform.localPosition = startPos;
+		this.Background_image.transform.localScale = startScale;
 		// t moves at twice real time, so the transition lasts about 0.5 s. LerpUnclamped lets the
 		// curve overshoot past the end values.
-		while ((double)t < 1)
+		while (t < 1)
 		{
-			((Component)this.Background_image).transform.localPosition = Vector3.LerpUnclamped(startPos, endPos, curveValue);
-			((Component)this.Background_image).transform.localScale = Vector3.LerpUnclamped(startScale, endScale, curveValue);
+			this.Background_image.transform.localPosition = Vector3.LerpUnclamped(startPos, endPos, curveValue);
+			this.Background_image.transform.localScale = Vector3.LerpUnclamped(startScale, endScale, curveValue);
 			t += Time.deltaTime*2;
 			curveValue = Background_mapCurve.Evaluate(t);
 			// The last step is snapped to the exact end values after the loop, because the curve
 			// can end away from 1.
 			yield return null;
 		}
-		((Component)this.Background_image).transform.localPosition = endPos;
-		((Component)this.Background_image).transform.localScale = endScale;
+		this.Background_image.transform.localPosition = endPos;
+		this.Background_image.transform.localScale = endScale;
 	}
 
 	public virtual void Update()
@@ -546,10 +546,10 @@ public class MainMenuManager : MonoBehaviour
 		MainMenuManager self_ = this;
 		if (this.mapMode)
 		{
-			Vector3 localPosition = ((Component)this.Background_image).transform.localPosition;
+			Vector3 localPosition = this.Background_image.transform.localPosition;
 			// After a zoom step, input is locked for waitTime (0.5 s) so the zoom lerp can finish
 			// before the next step.
-			if ((double)this.waitTime <= 0)
+			if (this.waitTime <= 0)
 			{
 				// Pressing the right mouse button clears wasMoving. Releasing it then counts as a
 				// zoom click only if the drag moved the map by 1 unit or less.
@@ -561,12 +561,12 @@ public class MainMenuManager : MonoBehaviour
 					this.Extra_currentZoomValue++;
 					// Zoom cycles through Extra_zoomValues. Wrapping back to the first level also
 					// re-centres the map at zero.
-					if (this.Extra_currentZoomValue == ((System.Array)this.Extra_zoomValues).Length)
+					if (this.Extra_currentZoomValue == this.Extra_zoomValues.Length)
 					{
 						this.Extra_currentZoomValue = 0;
 						newPos = Vector3.zero;
 					}
-					StartCoroutine_Auto(MapLerpTo(localPosition, ((Component)this.Background_image).transform.localScale, newPos, this.Extra_zoomValues[this.Extra_currentZoomValue]));
+					StartCoroutine_Auto(MapLerpTo(localPosition, this.Background_image.transform.localScale, newPos, this.Extra_zoomValues[this.Extra_currentZoomValue]));
 					this.waitTime = 0.5f;
 				}
 				// The x component of the zoom scale sets the pan speed: 300 / z units per second,
@@ -608,9 +608,9 @@ public class MainMenuManager : MonoBehaviour
 					// Extra_zoomPositionBounds must have the same length as Extra_zoomValues.
 					localPosition.x = Mathf.Clamp(localPosition.x, -this.Extra_zoomPositionBounds[this.Extra_currentZoomValue].x, this.Extra_zoomPositionBounds[this.Extra_currentZoomValue].x);
 					localPosition.y = Mathf.Clamp(localPosition.y, -this.Extra_zoomPositionBounds[this.Extra_currentZoomValue].y, this.Extra_zoomPositionBounds[this.Extra_currentZoomValue].y);
-					if ((localPosition - ((Component)this.Background_image).transform.localPosition).magnitude > 1)
+					if ((localPosition - this.Background_image.transform.localPosition).magnitude > 1)
 					this.wasMoving = true;
-					((Component)this.Background_image).transform.localPosition = localPosition;
+					this.Background_image.transform.localPosition = localPosition;
 				}
 			}
 			else
@@ -626,9 +626,9 @@ public class MainMenuManager : MonoBehaviour
 		}
 		// The tutorial font size follows textSize every frame: 11 for small text, 18 for big text.
 		if (GameClass.textSize == 0)
-		((TMP_Text)this.StartGame_dialogueTutorial).fontSize = 11;
+		this.StartGame_dialogueTutorial.fontSize = 11;
 		else
-		((TMP_Text)this.StartGame_dialogueTutorial).fontSize = 18;
+		this.StartGame_dialogueTutorial.fontSize = 18;
 		if (this.m_menuStatus == MenuStatus.credits)
 		{
 			// The credits scroll down by 0.01 of normalised height per second, which takes about
@@ -710,10 +710,10 @@ public class MainMenuManager : MonoBehaviour
 		ACCELERATE = "Enter";
 		else
 		if (platformName == "WIIU")
-		ACCELERATE = (string)("<sprite name=\""+platformName+"_Circle\">");
+		ACCELERATE = "<sprite name=\""+platformName+"_Circle\">";
 		else
-		ACCELERATE = "<sprite name=\""+(string)platformName+"_Cross\">";
-		((TMP_Text)this.Background_hintLabel).text = this.textManager.GetText("ACCELERATE_X_CONFIRM").Replace("[xxx]", ACCELERATE);
+		ACCELERATE = "<sprite name=\""+platformName+"_Cross\">";
+		this.Background_hintLabel.text = this.textManager.GetText("ACCELERATE_X_CONFIRM").Replace("[xxx]", ACCELERATE);
 	}
 
 	/// <summary>
@@ -723,43 +723,43 @@ public class MainMenuManager : MonoBehaviour
 	{
 		textManager.setLanguageByDisplayWord(supportedLanguages[langIndex]);
 		GameClass.language = textManager.currLang;
-		((TMP_Text)this.MainMenu_newGameButtonText).text = textManager.GetText("New game");
-		((TMP_Text)this.MainMenu_howToPlayButtonText).text = textManager.GetText("HOW_TO_PLAY");
-		((TMP_Text)this.MainMenu_creditsButtonText).text = textManager.GetText("Credits");
-		((TMP_Text)this.MainMenu_optionsButtonText).text = textManager.GetText("Options");
-		((TMP_Text)this.MainMenu_extraButtonText).text = textManager.GetText("Extra");
+		this.MainMenu_newGameButtonText.text = textManager.GetText("New game");
+		this.MainMenu_howToPlayButtonText.text = textManager.GetText("HOW_TO_PLAY");
+		this.MainMenu_creditsButtonText.text = textManager.GetText("Credits");
+		this.MainMenu_optionsButtonText.text = textManager.GetText("Options");
+		this.MainMenu_extraButtonText.text = textManager.GetText("Extra");
 		UpdateHint();
-		((TMP_Text)this.StartGame_chooseCarButtonText).text = ((string)textManager.GetText("ChooseYourCar")).ToUpper();
-		((TMP_Text)this.StartGame_startGameButtonText).text = textManager.GetText("StartGame");
-		((TMP_Text)this.StartGame_StartFromButtonText).text = ((string)textManager.GetText("StartFrom")).ToUpper()+" ";
-		((TMP_Text)this.StartGame_mainMenuButtonText).text = textManager.GetText("Mainmenu");
-		((TMP_Text)this.StartGame_chooseCarConfirmText).text = textManager.GetText("CONFIRM");
-		((TMP_Text)this.HowToPlay_mainMenuButtonText).text = textManager.GetText("Mainmenu");
-		((TMP_Text)this.HowToPlay_pageButtonText).text = (string)textManager.GetText("HOW_TO_PLAY_X_3").Replace("[xxx]", RuntimeServices.op_Addition(string.Empty, howToPlayNumberPage));
-		((TMP_Text)this.Credits_mainMenuButtonText).text = textManager.GetText("Mainmenu");
-		((TMP_Text)this.Credits_creditsText).text = (string)("\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n"+(string)textManager.GetCredits());
-		((TMP_Text)this.Credits_versionText).text = version;
-		((TMP_Text)this.Options_applyButtonText).text = textManager.GetText("Apply");
-		((TMP_Text)this.Options_deleteSavesButtonText).text = textManager.GetText("Erase");
-		((TMP_Text)this.Options_mainMenuButtonText).text = textManager.GetText("Mainmenu");
-		((TMP_Text)this.Extra_blackWhiteButtonText).text = (string)(textManager.GetText("ModeBlackWhite")+": "+(!PaletteManager.blackWhiteMode ? textManager.GetText("No") : textManager.GetText("Yes")));
-		((TMP_Text)this.Extra_1978ButtonText).text = (string)(textManager.GetText("Mode1978")+": "+(!PaletteManager._1978Mode ? textManager.GetText("No") : textManager.GetText("Yes")));
-		((TMP_Text)this.Extra_MapButtonText).text = textManager.GetText("Map");
-		((TMP_Text)this.Extra_ScenicModeButtonText).text = (string)(textManager.GetText("ModeScenic")+": "+(!GameClass.scenicMode ? textManager.GetText("No") : textManager.GetText("Yes")));
-		((TMP_Text)this.Extra_mainMenuButtonText).text = textManager.GetText("Mainmenu");
-		((TMP_Text)this.ConfirmErase_noButtonText).text = (string)((string)textManager.GetText("No")).ToUpper();
-		((TMP_Text)this.ConfirmErase_yesButtonText).text = (string)((string)textManager.GetText("Yes")).ToUpper();
-		((TMP_Text)this.ConfirmErase_explanationText).text = textManager.GetText("QuestionErase");
-		((TMP_Text)this.ConfirmExit_noButtonText).text = (string)((string)textManager.GetText("No")).ToUpper();
-		((TMP_Text)this.ConfirmExit_yesButtonText).text = (string)((string)textManager.GetText("Yes")).ToUpper();
-		((TMP_Text)this.ConfirmExit_explanationText).text = textManager.GetText("ConfirmExit");
+		this.StartGame_chooseCarButtonText.text = textManager.GetText("ChooseYourCar").ToUpper();
+		this.StartGame_startGameButtonText.text = textManager.GetText("StartGame");
+		this.StartGame_StartFromButtonText.text = textManager.GetText("StartFrom").ToUpper()+" ";
+		this.StartGame_mainMenuButtonText.text = textManager.GetText("Mainmenu");
+		this.StartGame_chooseCarConfirmText.text = textManager.GetText("CONFIRM");
+		this.HowToPlay_mainMenuButtonText.text = textManager.GetText("Mainmenu");
+		this.HowToPlay_pageButtonText.text = textManager.GetText("HOW_TO_PLAY_X_3").Replace("[xxx]", RuntimeServices.op_Addition(string.Empty, howToPlayNumberPage));
+		this.Credits_mainMenuButtonText.text = textManager.GetText("Mainmenu");
+		this.Credits_creditsText.text = "\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n"+textManager.GetCredits();
+		this.Credits_versionText.text = version;
+		this.Options_applyButtonText.text = textManager.GetText("Apply");
+		this.Options_deleteSavesButtonText.text = textManager.GetText("Erase");
+		this.Options_mainMenuButtonText.text = textManager.GetText("Mainmenu");
+		this.Extra_blackWhiteButtonText.text = textManager.GetText("ModeBlackWhite")+": "+(!PaletteManager.blackWhiteMode ? textManager.GetText("No") : textManager.GetText("Yes"));
+		this.Extra_1978ButtonText.text = textManager.GetText("Mode1978")+": "+(!PaletteManager._1978Mode ? textManager.GetText("No") : textManager.GetText("Yes"));
+		this.Extra_MapButtonText.text = textManager.GetText("Map");
+		this.Extra_ScenicModeButtonText.text = textManager.GetText("ModeScenic")+": "+(!GameClass.scenicMode ? textManager.GetText("No") : textManager.GetText("Yes"));
+		this.Extra_mainMenuButtonText.text = textManager.GetText("Mainmenu");
+		this.ConfirmErase_noButtonText.text = textManager.GetText("No").ToUpper();
+		this.ConfirmErase_yesButtonText.text = textManager.GetText("Yes").ToUpper();
+		this.ConfirmErase_explanationText.text = textManager.GetText("QuestionErase");
+		this.ConfirmExit_noButtonText.text = textManager.GetText("No").ToUpper();
+		this.ConfirmExit_yesButtonText.text = textManager.GetText("Yes").ToUpper();
+		this.ConfirmExit_explanationText.text = textManager.GetText("ConfirmExit");
 		// The exit and edit-control labels are set only outside the editor or with no test
 		// console.
 		if (!Application.isEditor || testConsoleLayout == TestConsole.None)
 		{
-			((Component)((TMP_Text)this.MainMenu_exitButtonText).transform.parent).gameObject.SetActive(true);
-			((TMP_Text)this.MainMenu_exitButtonText).text = textManager.GetText("Exit");
-			((TMP_Text)this.Options_editControlsButtonText).text = textManager.GetText("EditControl");
+			this.MainMenu_exitButtonText.transform.parent.gameObject.SetActive(true);
+			this.MainMenu_exitButtonText.text = textManager.GetText("Exit");
+			this.Options_editControlsButtonText.text = textManager.GetText("EditControl");
 		}
 		UpdateOptionsText();
 	}
@@ -772,9 +772,9 @@ public class MainMenuManager : MonoBehaviour
 	public virtual void UpdateOptionsText()
 	{
 		langIndex = textManager.GetCurrentLanguageIndex();
-		((TMP_Text)this.Options_languageButtonText).text = textManager.GetText("Language");
-		((TMP_Text)this.Options_languageValueButtonText).text = supportedLanguages[langIndex];
-		((TMP_Text)this.Options_sfxVolumeButtonText).text = textManager.GetText("SFX Volume");
+		this.Options_languageButtonText.text = textManager.GetText("Language");
+		this.Options_languageValueButtonText.text = supportedLanguages[langIndex];
+		this.Options_sfxVolumeButtonText.text = textManager.GetText("SFX Volume");
 		sfxVolumes = new string[SFX_VOLUMES];
 		sfxVolumes[0] = "0";
 		sfxVolumes[1] = "1";
@@ -789,8 +789,8 @@ public class MainMenuManager : MonoBehaviour
 			sfxIndex = 5;
 			GameClass.sfxVolume = 5;
 		}
-		((TMP_Text)this.Options_sfxVolumeValueButtonText).text = sfxVolumes[sfxIndex];
-		((TMP_Text)this.Options_musicVolumeButtonText).text = textManager.GetText("Music Volume");
+		this.Options_sfxVolumeValueButtonText.text = sfxVolumes[sfxIndex];
+		this.Options_musicVolumeButtonText.text = textManager.GetText("Music Volume");
 		musicVolumes = new string[MUSIC_VOLUMES];
 		musicVolumes[0] = "0";
 		musicVolumes[1] = "1";
@@ -805,8 +805,8 @@ public class MainMenuManager : MonoBehaviour
 			musicIndex = 5;
 			GameClass.musicVolume = 5;
 		}
-		((TMP_Text)this.Options_musicVolumeValueButtonText).text = musicVolumes[musicIndex];
-		((TMP_Text)this.Options_textSizeButtonText).text = textManager.GetText("TXT_SIZE");
+		this.Options_musicVolumeValueButtonText.text = musicVolumes[musicIndex];
+		this.Options_textSizeButtonText.text = textManager.GetText("TXT_SIZE");
 		textSizes = new string[2];
 		textSizes[0] = textManager.GetText("TXT_SMALL");
 		textSizes[1] = textManager.GetText("TXT_BIG");
@@ -814,8 +814,8 @@ public class MainMenuManager : MonoBehaviour
 		textSizeIndex = 0;
 		else
 		textSizeIndex = 1;
-		((TMP_Text)this.Options_textSizeValueButtonText).text = textSizes[textSizeIndex];
-		((TMP_Text)this.Options_textSpeedButtonText).text = textManager.GetText("TXT_SPEED");
+		this.Options_textSizeValueButtonText.text = textSizes[textSizeIndex];
+		this.Options_textSpeedButtonText.text = textManager.GetText("TXT_SPEED");
 		textSpeeds = new string[TEXT_SPEEDS];
 		textSpeeds[0] = "50%";
 		textSpeeds[1] = "60%";
@@ -830,30 +830,30 @@ public class MainMenuManager : MonoBehaviour
 			textSpeedIndex = TEXT_SPEEDS - 1;
 			GameClass.textSpeed = TEXT_SPEEDS - 1;
 		}
-		((TMP_Text)this.Options_textSpeedValueButtonText).text = textSpeeds[textSpeedIndex];
+		this.Options_textSpeedValueButtonText.text = textSpeeds[textSpeedIndex];
 		if (!Application.isEditor || testConsoleLayout == TestConsole.None)
 		{
-			((TMP_Text)this.Options_resolutionButtonText).text = textManager.GetText("Resolution");
+			this.Options_resolutionButtonText.text = textManager.GetText("Resolution");
 			if (Debug.isDebugBuild)
 			{
 				string text = "RESOLUTIONS\n";
 				// This only logs in development builds.
-				for (int i = 0; i < ((System.Array)Screen.resolutions).Length; i++)
+				for (int i = 0; i < Screen.resolutions.Length; i++)
 				{
-					text = RuntimeServices.op_Addition(text, (RuntimeServices.op_Addition((object)((Resolution)Screen.resolutions[i]), "\n")));
+					text = RuntimeServices.op_Addition(text, (RuntimeServices.op_Addition((object)Screen.resolutions[i], "\n")));
 				}
-				Debug.Log((object)text);
-				Debug.Log((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Screen.currentResolution ", (object)Screen.width), "x"), (object)Screen.height));
+				Debug.Log(text);
+				Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Screen.currentResolution ", (object)Screen.width), "x"), (object)Screen.height));
 			}
-			Resolution[] resolutions2 = (Resolution[])Screen.resolutions;
-			resolutions = new string[((System.Array)resolutions2).Length];
+			Resolution[] resolutions2 = Screen.resolutions;
+			resolutions = new string[resolutions2.Length];
 			int i_2 = 0;
 			resIndex = -1;
 			// A width and height of 0x0 means nothing has been saved. In that case the current
 			// screen size is used and stored if it is in the list.
 			if (GameClass.resolution.width == 0 && GameClass.resolution.height == 0)
 			{
-				for (; i_2 < ((System.Array)resolutions2).Length; i_2++)
+				for (; i_2 < resolutions2.Length; i_2++)
 				{
 					if (Screen.width == resolutions2[i_2].width && Screen.height == resolutions2[i_2].height)
 					resIndex = i_2;
@@ -864,7 +864,7 @@ public class MainMenuManager : MonoBehaviour
 			}
 			else
 			{
-				for (; i_2 < ((System.Array)resolutions2).Length; i_2++)
+				for (; i_2 < resolutions2.Length; i_2++)
 				{
 					if (GameClass.resolution.width == resolutions2[i_2].width && GameClass.resolution.height == resolutions2[i_2].height)
 					resIndex = i_2;
@@ -874,9 +874,9 @@ public class MainMenuManager : MonoBehaviour
 			// If no match is found, the index falls back to the last resolution in the list, which
 			// is the last entry Unity reports.
 			if (resIndex == -1)
-			resIndex = ((System.Array)resolutions).Length - 1;
-			((TMP_Text)this.Options_resolutionValueButtonText).text = resolutions[resIndex];
-			((TMP_Text)this.Options_fullscreenButtonText).text = textManager.GetText("Fullscreen");
+			resIndex = resolutions.Length - 1;
+			this.Options_resolutionValueButtonText.text = resolutions[resIndex];
+			this.Options_fullscreenButtonText.text = textManager.GetText("Fullscreen");
 			fullscreens = new string[2];
 			fullscreens[0] = textManager.GetText("Yes");
 			fullscreens[1] = textManager.GetText("No");
@@ -885,8 +885,8 @@ public class MainMenuManager : MonoBehaviour
 			fullscreenIndex = 0;
 			else
 			fullscreenIndex = 1;
-			((TMP_Text)this.Options_fullscreenValueButtonText).text = fullscreens[fullscreenIndex];
-			((TMP_Text)this.Options_qualityButtonText).text = textManager.GetText("Quality");
+			this.Options_fullscreenValueButtonText.text = fullscreens[fullscreenIndex];
+			this.Options_qualityButtonText.text = textManager.GetText("Quality");
 			qualitys = new string[3];
 			qualitys[0] = textManager.GetText("QualityLow");
 			qualitys[1] = textManager.GetText("QualityMedium");
@@ -898,8 +898,8 @@ public class MainMenuManager : MonoBehaviour
 				qualityIndex = 1;
 				GameClass.quality = 1;
 			}
-			((TMP_Text)this.Options_qualityValueButtonText).text = qualitys[qualityIndex];
-			((TMP_Text)this.Options_vsyncButtonText).text = textManager.GetText("VSync");
+			this.Options_qualityValueButtonText.text = qualitys[qualityIndex];
+			this.Options_vsyncButtonText.text = textManager.GetText("VSync");
 			vsyncs = new string[2];
 			vsyncs[0] = textManager.GetText("Yes");
 			vsyncs[1] = textManager.GetText("No");
@@ -907,7 +907,7 @@ public class MainMenuManager : MonoBehaviour
 			vsyncIndex = 0;
 			else
 			vsyncIndex = 1;
-			((TMP_Text)this.Options_vsyncValueButtonText).text = vsyncs[vsyncIndex];
+			this.Options_vsyncValueButtonText.text = vsyncs[vsyncIndex];
 		}
 		else
 		HideStandaloneOptions();
@@ -925,7 +925,7 @@ public class MainMenuManager : MonoBehaviour
 		if (platformName == "KEYBOARD")
 		ACCELERATE = "Spacebar";
 		else
-		ACCELERATE = (string)("<sprite name=\""+platformName+"_Cross\">");
+		ACCELERATE = "<sprite name=\""+platformName+"_Cross\">";
 		else
 		if (howToPlayNumberPage == 2)
 		{
@@ -935,7 +935,7 @@ public class MainMenuManager : MonoBehaviour
 				WHEELIE_RIGHT = "Right Arrow";
 			}
 			else
-			ACCELERATE = (string)("<sprite name=\""+platformName+"_Left\">");
+			ACCELERATE = "<sprite name=\""+platformName+"_Left\">";
 		}
 		else
 		if (howToPlayNumberPage == 3)
@@ -946,28 +946,28 @@ public class MainMenuManager : MonoBehaviour
 		}
 		else
 		{
-			ACCELERATE = (string)("<sprite name=\""+platformName+"_Right\">");
-			WHEELIE_RIGHT = (string)("<sprite name=\""+platformName+"_Square\">");
+			ACCELERATE = "<sprite name=\""+platformName+"_Right\">";
+			WHEELIE_RIGHT = "<sprite name=\""+platformName+"_Square\">";
 		}
 		// Consoles read "INSTRUCTIONS_n_TITLE_CONSOLE" and the keyboard reads
 		// "INSTRUCTIONS_n_TITLE".
-		string INSTRUCTIONS = (string)(RuntimeServices.op_Addition(RuntimeServices.op_Addition("INSTRUCTIONS_", howToPlayNumberPage), "_TITLE_CONSOLE"));
+		string INSTRUCTIONS = RuntimeServices.op_Addition(RuntimeServices.op_Addition("INSTRUCTIONS_", howToPlayNumberPage), "_TITLE_CONSOLE");
 		if (platformName == "KEYBOARD")
-		INSTRUCTIONS = (string)(RuntimeServices.op_Addition(RuntimeServices.op_Addition("INSTRUCTIONS_", howToPlayNumberPage), "_TITLE"));
-		((TMP_Text)this.HowToPlay_instructionTitleText).text = textManager.GetText(INSTRUCTIONS).Replace("[xxx]", ACCELERATE).Replace("[yyy]", WHEELIE_RIGHT);
+		INSTRUCTIONS = RuntimeServices.op_Addition(RuntimeServices.op_Addition("INSTRUCTIONS_", howToPlayNumberPage), "_TITLE");
+		this.HowToPlay_instructionTitleText.text = textManager.GetText(INSTRUCTIONS).Replace("[xxx]", ACCELERATE).Replace("[yyy]", WHEELIE_RIGHT);
 	}
 
 	public virtual void HideStandaloneOptions()
 	{
-		((Component)((TMP_Text)this.Options_resolutionButtonText).transform.parent).gameObject.SetActive(false);
-		((Component)((TMP_Text)this.Options_resolutionValueButtonText).transform.parent).gameObject.SetActive(false);
-		((Component)((TMP_Text)this.Options_fullscreenButtonText).transform.parent).gameObject.SetActive(false);
-		((Component)((TMP_Text)this.Options_fullscreenValueButtonText).transform.parent).gameObject.SetActive(false);
-		((Component)((TMP_Text)this.Options_qualityButtonText).transform.parent).gameObject.SetActive(false);
-		((Component)((TMP_Text)this.Options_qualityValueButtonText).transform.parent).gameObject.SetActive(false);
-		((Component)((TMP_Text)this.Options_vsyncButtonText).transform.parent).gameObject.SetActive(false);
-		((Component)((TMP_Text)this.Options_vsyncValueButtonText).transform.parent).gameObject.SetActive(false);
-		for (int i = 0; i < ((System.Array)Options_dotsToDisable).Length; i++)
+		this.Options_resolutionButtonText.transform.parent.gameObject.SetActive(false);
+		this.Options_resolutionValueButtonText.transform.parent.gameObject.SetActive(false);
+		this.Options_fullscreenButtonText.transform.parent.gameObject.SetActive(false);
+		this.Options_fullscreenValueButtonText.transform.parent.gameObject.SetActive(false);
+		this.Options_qualityButtonText.transform.parent.gameObject.SetActive(false);
+		this.Options_qualityValueButtonText.transform.parent.gameObject.SetActive(false);
+		this.Options_vsyncButtonText.transform.parent.gameObject.SetActive(false);
+		this.Options_vsyncValueButtonText.transform.parent.gameObject.SetActive(false);
+		for (int i = 0; i < Options_dotsToDisable.Length; i++)
 		Options_dotsToDisable[i].SetActive(false);
 	}
 
@@ -977,19 +977,19 @@ public class MainMenuManager : MonoBehaviour
 	/// </summary>
 	public virtual void switchCanvas(CanvasGroup oldOne, CanvasGroup newOne)
 	{
-		if (((UnityEngine.Object)newOne) != ((UnityEngine.Object)null))
+		if (newOne != null)
 		{
 			showCanvas(newOne);
 			// ResetSelection reads m_menuStatus, so callers must set the status before switching.
 			ResetSelection();
 		}
-		if (((UnityEngine.Object)oldOne) != ((UnityEngine.Object)null))
+		if (oldOne != null)
 		hideCanvas(oldOne);
-		if (((UnityEngine.Object)newOne) != ((UnityEngine.Object)null) && ((UnityEngine.Object)oldOne) != ((UnityEngine.Object)null))
+		if (newOne != null && oldOne != null)
 		{
-			MenuBackgroundPosition bgPoss = ((Component)oldOne).GetComponent<MenuBackgroundPosition>();
-			MenuBackgroundPosition bgPose = ((Component)newOne).GetComponent<MenuBackgroundPosition>();
-			if (((UnityEngine.Object)bgPoss) != ((UnityEngine.Object)null) && ((UnityEngine.Object)bgPose) != ((UnityEngine.Object)null))
+			MenuBackgroundPosition bgPoss = oldOne.GetComponent<MenuBackgroundPosition>();
+			MenuBackgroundPosition bgPose = newOne.GetComponent<MenuBackgroundPosition>();
+			if (bgPoss != null && bgPose != null)
 			StartCoroutine_Auto(MapLerpTo(bgPoss.Map_Pos, bgPoss.Map_Scale, bgPose.Map_Pos, bgPose.Map_Scale));
 		}
 		UpdateHint();
@@ -1016,7 +1016,7 @@ public class MainMenuManager : MonoBehaviour
 	{
 		float i = 0;
 		float rate = t;
-		while ((double)i < 1.0f)
+		while (i < 1.0f)
 		{
 			i += Time.deltaTime*rate;
 			canv.alpha = Mathf.Lerp(alphaStart, alphaEnd, i);
@@ -1031,7 +1031,7 @@ public class MainMenuManager : MonoBehaviour
 		float volumeStart = src.volume;
 		float i = 0;
 		float rate = t;
-		while ((double)i < 1.0f)
+		while (i < 1.0f)
 		{
 			i += Time.deltaTime*rate;
 			src.volume = Mathf.Lerp(volumeStart, volumeEnd, i);
@@ -1050,10 +1050,10 @@ public class MainMenuManager : MonoBehaviour
 		MainMenuManager self_ = this;
 		if (gameStarted)
 		return;
-		if (((UnityEngine.Object)this.MainMenu_canvasGroup).name.Equals(name_Canvas))
+		if (this.MainMenu_canvasGroup.name.Equals(name_Canvas))
 		MainMenu_ExitButton();
 		else
-		if (((UnityEngine.Object)this.StartGame_canvasGroup).name.Equals(name_Canvas))
+		if (this.StartGame_canvasGroup.name.Equals(name_Canvas))
 		{
 			// Cancelling from the car picker confirms the current car rather than leaving the
 			// start screen.
@@ -1065,45 +1065,45 @@ public class MainMenuManager : MonoBehaviour
 			else
 			{
 				m_menuStatus = MenuStatus.mainmenu;
-				switchCanvas(StartGame_canvasGroup, (MainMenu_canvasGroup));
+				switchCanvas(StartGame_canvasGroup, MainMenu_canvasGroup);
 			}
 		}
 		else
-		if (((UnityEngine.Object)this.ConfirmErase_canvasGroup).name.Equals(name_Canvas))
+		if (this.ConfirmErase_canvasGroup.name.Equals(name_Canvas))
 		{
 			m_menuStatus = MenuStatus.options;
-			switchCanvas(ConfirmErase_canvasGroup, (Options_canvasGroup));
+			switchCanvas(ConfirmErase_canvasGroup, Options_canvasGroup);
 		}
 		else
-		if (((UnityEngine.Object)this.ConfirmExit_canvasGroup).name.Equals(name_Canvas))
+		if (this.ConfirmExit_canvasGroup.name.Equals(name_Canvas))
 		{
 			m_menuStatus = MenuStatus.mainmenu;
-			switchCanvas(ConfirmExit_canvasGroup, (MainMenu_canvasGroup));
+			switchCanvas(ConfirmExit_canvasGroup, MainMenu_canvasGroup);
 		}
 		else
-		if (((UnityEngine.Object)this.Options_canvasGroup).name.Equals(name_Canvas))
+		if (this.Options_canvasGroup.name.Equals(name_Canvas))
 		{
 			ConfirmOptions_ConfirmButton(true);
 			m_menuStatus = MenuStatus.mainmenu;
-			switchCanvas(Options_canvasGroup, (MainMenu_canvasGroup));
+			switchCanvas(Options_canvasGroup, MainMenu_canvasGroup);
 		}
 		else
-		if (((UnityEngine.Object)this.HowToPlay_canvasGroup).name.Equals(name_Canvas))
+		if (this.HowToPlay_canvasGroup.name.Equals(name_Canvas))
 		{
 			m_menuStatus = MenuStatus.mainmenu;
-			switchCanvas(HowToPlay_canvasGroup, (MainMenu_canvasGroup));
+			switchCanvas(HowToPlay_canvasGroup, MainMenu_canvasGroup);
 		}
 		else
-		if (((UnityEngine.Object)this.Credits_canvasGroup).name.Equals(name_Canvas))
+		if (this.Credits_canvasGroup.name.Equals(name_Canvas))
 		{
 			m_menuStatus = MenuStatus.mainmenu;
-			switchCanvas(Credits_canvasGroup, (MainMenu_canvasGroup));
+			switchCanvas(Credits_canvasGroup, MainMenu_canvasGroup);
 		}
 		else
-		if (((UnityEngine.Object)this.Extra_canvasGroup).name.Equals(name_Canvas) && !this.mapMode)
+		if (this.Extra_canvasGroup.name.Equals(name_Canvas) && !this.mapMode)
 		{
 			m_menuStatus = MenuStatus.mainmenu;
-			switchCanvas(Extra_canvasGroup, (MainMenu_canvasGroup));
+			switchCanvas(Extra_canvasGroup, MainMenu_canvasGroup);
 		}
 		if (this.mapMode)
 		self_.ExitMapMode();
@@ -1118,14 +1118,14 @@ public class MainMenuManager : MonoBehaviour
 		this.mapMode = false;
 		this.Extra_canvasGroup.alpha = 1;
 		this.Extra_canvasGroup.interactable = true;
-		((Behaviour)this.Background_box).enabled = true;
-		((Behaviour)this.Background_logo).enabled = true;
-		((Behaviour)this.Background_hintLabel).enabled = true;
-		((Behaviour)this.Extra_MapHintImage).enabled = false;
-		((Behaviour)this.Extra_MapHintPS4Image).enabled = false;
-		((Behaviour)this.Extra_MapHintXBONEImage).enabled = false;
-		MenuBackgroundPosition bgPos = ((Component)this.Extra_canvasGroup).GetComponent<MenuBackgroundPosition>();
-		StartCoroutine_Auto(MapLerpTo(((Component)this.Background_image).transform.localPosition, ((Component)this.Background_image).transform.localScale, bgPos.Map_Pos, bgPos.Map_Scale));
+		this.Background_box.enabled = true;
+		this.Background_logo.enabled = true;
+		this.Background_hintLabel.enabled = true;
+		this.Extra_MapHintImage.enabled = false;
+		this.Extra_MapHintPS4Image.enabled = false;
+		this.Extra_MapHintXBONEImage.enabled = false;
+		MenuBackgroundPosition bgPos = this.Extra_canvasGroup.GetComponent<MenuBackgroundPosition>();
+		StartCoroutine_Auto(MapLerpTo(this.Background_image.transform.localPosition, this.Background_image.transform.localScale, bgPos.Map_Pos, bgPos.Map_Scale));
 	}
 
 	public virtual void Sound_ConfirmButton()
@@ -1138,7 +1138,7 @@ public class MainMenuManager : MonoBehaviour
 		string currentSelected = null;
 		// The button is identified by comparing GameObject names, so the button parent names must
 		// be unique.
-		currentSelected = ((UnityEngine.Object)eventData.selectedObject).name;
+		currentSelected = eventData.selectedObject.name;
 		int increment = 0;
 		if (eventData.moveDir == MoveDirection.Left)
 		increment = -1;
@@ -1146,37 +1146,37 @@ public class MainMenuManager : MonoBehaviour
 		if (eventData.moveDir == MoveDirection.Right)
 		increment = 1;
 		this.Sound_changeSelection.Play();
-		if (currentSelected.Equals(((UnityEngine.Object)((Component)((TMP_Text)this.Options_languageButtonText).transform.parent).gameObject).name))
+		if (currentSelected.Equals(this.Options_languageButtonText.transform.parent.gameObject.name))
 		Options_LanguageMove(increment);
 		else
-		if (currentSelected.Equals(((UnityEngine.Object)((Component)((TMP_Text)this.Options_musicVolumeButtonText).transform.parent).gameObject).name))
+		if (currentSelected.Equals(this.Options_musicVolumeButtonText.transform.parent.gameObject.name))
 		Options_MusicMoveClamped(increment);
 		else
-		if (currentSelected.Equals(((UnityEngine.Object)((Component)((TMP_Text)this.Options_sfxVolumeButtonText).transform.parent).gameObject).name))
+		if (currentSelected.Equals(this.Options_sfxVolumeButtonText.transform.parent.gameObject.name))
 		Options_SFXMoveClamped(increment);
 		else
-		if (currentSelected.Equals(((UnityEngine.Object)((Component)((TMP_Text)this.Options_textSizeButtonText).transform.parent).gameObject).name))
+		if (currentSelected.Equals(this.Options_textSizeButtonText.transform.parent.gameObject.name))
 		Options_TextSizeMove(increment);
 		else
-		if (currentSelected.Equals(((UnityEngine.Object)((Component)((TMP_Text)this.Options_textSpeedButtonText).transform.parent).gameObject).name))
+		if (currentSelected.Equals(this.Options_textSpeedButtonText.transform.parent.gameObject.name))
 		Options_TextSpeedMoveClamped(increment);
 		else
-		if (currentSelected.Equals(((UnityEngine.Object)((Component)((TMP_Text)this.Options_vsyncButtonText).transform.parent).gameObject).name))
+		if (currentSelected.Equals(this.Options_vsyncButtonText.transform.parent.gameObject.name))
 		Options_VSyncMove(increment);
 		else
-		if (currentSelected.Equals(((UnityEngine.Object)((Component)((TMP_Text)this.Options_qualityButtonText).transform.parent).gameObject).name))
+		if (currentSelected.Equals(this.Options_qualityButtonText.transform.parent.gameObject.name))
 		Options_QualityMove(increment);
 		else
-		if (currentSelected.Equals(((UnityEngine.Object)((Component)((TMP_Text)this.Options_resolutionButtonText).transform.parent).gameObject).name))
+		if (currentSelected.Equals(this.Options_resolutionButtonText.transform.parent.gameObject.name))
 		Options_ResolutionMoveClamped(increment);
 		else
-		if (currentSelected.Equals(((UnityEngine.Object)((Component)((TMP_Text)this.Options_fullscreenButtonText).transform.parent).gameObject).name))
+		if (currentSelected.Equals(this.Options_fullscreenButtonText.transform.parent.gameObject.name))
 		Options_FullscreenMove(increment);
 		else
-		if (currentSelected.Equals(((UnityEngine.Object)((Component)((TMP_Text)this.HowToPlay_pageButtonText).transform.parent).gameObject).name))
+		if (currentSelected.Equals(this.HowToPlay_pageButtonText.transform.parent.gameObject.name))
 		HowToPlay_PageMove(increment);
 		else
-		if (currentSelected.Equals(((UnityEngine.Object)((Component)((TMP_Text)this.StartGame_chooseCarConfirmText).transform.parent).gameObject).name))
+		if (currentSelected.Equals(this.StartGame_chooseCarConfirmText.transform.parent.gameObject.name))
 		StartCoroutine_Auto(StartGame_ChooseYourCarMove(eventData));
 	}
 
@@ -1199,11 +1199,11 @@ public class MainMenuManager : MonoBehaviour
 	public virtual void MainMenu_HowToPlayButton()
 	{
 		this.howToPlayNumberPage = 1;
-		((TMP_Text)this.HowToPlay_pageButtonText).text = textManager.GetText("HOW_TO_PLAY_X_3").Replace("[xxx]", RuntimeServices.op_Addition(string.Empty, howToPlayNumberPage));
-		for (int i = 0; i < ((System.Array)HowToPlay_images).Length; i++)
-		((Component)HowToPlay_images[i]).gameObject.SetActive(i == howToPlayNumberPage - 1);
+		this.HowToPlay_pageButtonText.text = textManager.GetText("HOW_TO_PLAY_X_3").Replace("[xxx]", RuntimeServices.op_Addition(string.Empty, howToPlayNumberPage));
+		for (int i = 0; i < HowToPlay_images.Length; i++)
+		HowToPlay_images[i].gameObject.SetActive(i == howToPlayNumberPage - 1);
 		SetInstructionTitleText();
-		((TMP_Text)this.HowToPlay_instructionText).text = (string)textManager.GetText(RuntimeServices.op_Addition("INSTRUCTIONS_", howToPlayNumberPage));
+		this.HowToPlay_instructionText.text = textManager.GetText(RuntimeServices.op_Addition("INSTRUCTIONS_", howToPlayNumberPage));
 		this.m_menuStatus = MenuStatus.howtoplay;
 		switchCanvas(MainMenu_canvasGroup, HowToPlay_canvasGroup);
 	}
@@ -1238,17 +1238,17 @@ public class MainMenuManager : MonoBehaviour
 	public virtual void StartGame_ChooseYourCar()
 	{
 		this.m_menuStatus = MenuStatus.chooseCar;
-		((Component)((TMP_Text)this.StartGame_startGameButtonText).transform.parent).gameObject.SetActive(false);
-		((Component)((TMP_Text)this.StartGame_StartFromButtonText).transform.parent).gameObject.SetActive(false);
-		((Component)((TMP_Text)this.StartGame_mainMenuButtonText).transform.parent).gameObject.SetActive(false);
-		((Component)((TMP_Text)this.StartGame_chooseCarButtonText).transform.parent).gameObject.SetActive(false);
-		((Component)((TMP_Text)this.StartGame_chooseCarConfirmText).transform.parent).gameObject.SetActive(true);
-		((Component)this.StartGame_line).gameObject.SetActive(false);
-		this.eventSys.SetSelectedGameObject(((Component)((TMP_Text)this.StartGame_chooseCarConfirmText).transform.parent).gameObject);
+		this.StartGame_startGameButtonText.transform.parent.gameObject.SetActive(false);
+		this.StartGame_StartFromButtonText.transform.parent.gameObject.SetActive(false);
+		this.StartGame_mainMenuButtonText.transform.parent.gameObject.SetActive(false);
+		this.StartGame_chooseCarButtonText.transform.parent.gameObject.SetActive(false);
+		this.StartGame_chooseCarConfirmText.transform.parent.gameObject.SetActive(true);
+		this.StartGame_line.gameObject.SetActive(false);
+		this.eventSys.SetSelectedGameObject(this.StartGame_chooseCarConfirmText.transform.parent.gameObject);
 		// Turns the start buttons into the car picker and begins the colour tutorial from the
 		// current line.
 		this.StartGame_selectCar.active = true;
-		((Component)((TMP_Text)this.StartGame_dialogueTutorial).transform.parent).gameObject.SetActive(true);
+		this.StartGame_dialogueTutorial.transform.parent.gameObject.SetActive(true);
 		StopCoroutine("TypeTutorial");
 		StartCoroutine("TypeTutorial", this.tutorialLine);
 	}
@@ -1258,16 +1258,16 @@ public class MainMenuManager : MonoBehaviour
 		this.m_menuStatus = MenuStatus.startgame;
 		// The confirmed car is stored as lastUsedCar, so the next session opens on it.
 		this.StartGame_selectCar.active = false;
-		((Component)((TMP_Text)this.StartGame_dialogueTutorial).transform.parent).gameObject.SetActive(false);
+		this.StartGame_dialogueTutorial.transform.parent.gameObject.SetActive(false);
 		StopCoroutine("TypeTutorial");
 		GameClass.lastUsedCar = SelectCar.selectedCar;
-		((Component)this.StartGame_line).gameObject.SetActive(true);
-		((Component)((TMP_Text)this.StartGame_chooseCarConfirmText).transform.parent).gameObject.SetActive(false);
-		((Component)((TMP_Text)this.StartGame_chooseCarButtonText).transform.parent).gameObject.SetActive(true);
-		((Component)((TMP_Text)this.StartGame_startGameButtonText).transform.parent).gameObject.SetActive(true);
-		((Component)((TMP_Text)this.StartGame_StartFromButtonText).transform.parent).gameObject.SetActive(true);
-		((Component)((TMP_Text)this.StartGame_mainMenuButtonText).transform.parent).gameObject.SetActive(true);
-		this.eventSys.SetSelectedGameObject(((Component)((TMP_Text)this.StartGame_startGameButtonText).transform.parent).gameObject);
+		this.StartGame_line.gameObject.SetActive(true);
+		this.StartGame_chooseCarConfirmText.transform.parent.gameObject.SetActive(false);
+		this.StartGame_chooseCarButtonText.transform.parent.gameObject.SetActive(true);
+		this.StartGame_startGameButtonText.transform.parent.gameObject.SetActive(true);
+		this.StartGame_StartFromButtonText.transform.parent.gameObject.SetActive(true);
+		this.StartGame_mainMenuButtonText.transform.parent.gameObject.SetActive(true);
+		this.eventSys.SetSelectedGameObject(this.StartGame_startGameButtonText.transform.parent.gameObject);
 	}
 
 	/// <summary>
@@ -1287,7 +1287,7 @@ public class MainMenuManager : MonoBehaviour
 			if (StartGame_selectCar.CanChangeSelection(direction))
 			{
 				StopCoroutine("TypeTutorial");
-				StartCoroutine_Auto(StartGame_selectCar.ChangeSelection(direction, ((Component)((TMP_Text)this.StartGame_dialogueTutorial).transform.parent).gameObject));
+				StartCoroutine_Auto(StartGame_selectCar.ChangeSelection(direction, this.StartGame_dialogueTutorial.transform.parent.gameObject));
 				Sound_carChange.Play();
 				tutorialLine = 0;
 				// The one-second wait lets the change-car animation run. If m_menuStatus changed
@@ -1295,7 +1295,7 @@ public class MainMenuManager : MonoBehaviour
 				yield return new WaitForSeconds(1);
 				if (m_menuStatus == MenuStatus.chooseCar)
 				{
-					((Component)((TMP_Text)this.StartGame_dialogueTutorial).transform.parent).gameObject.SetActive(true);
+					this.StartGame_dialogueTutorial.transform.parent.gameObject.SetActive(true);
 					StopCoroutine("TypeTutorial");
 					StartCoroutine("TypeTutorial", this.tutorialLine);
 				}
@@ -1311,7 +1311,7 @@ public class MainMenuManager : MonoBehaviour
 		// runtime toggles update the start point.
 		if (newValue == true && UnityEngine.Application.isPlaying)
 		{
-			eventSys.SetSelectedGameObject(((Component)((TMP_Text)StartGame_startGameButtonText).transform.parent).gameObject);
+			eventSys.SetSelectedGameObject(StartGame_startGameButtonText.transform.parent.gameObject);
 			startFrom = StartFrom.Intro;
 			GameClass.startFrom = (int)StartFrom.Intro;
 			Sound_confirm.Play();
@@ -1322,7 +1322,7 @@ public class MainMenuManager : MonoBehaviour
 	{
 		if (newValue == true && UnityEngine.Application.isPlaying)
 		{
-			eventSys.SetSelectedGameObject(((Component)((TMP_Text)StartGame_startGameButtonText).transform.parent).gameObject);
+			eventSys.SetSelectedGameObject(StartGame_startGameButtonText.transform.parent.gameObject);
 			startFrom = StartFrom.Roma;
 			GameClass.startFrom = (int)StartFrom.Roma;
 			Sound_confirm.Play();
@@ -1333,7 +1333,7 @@ public class MainMenuManager : MonoBehaviour
 	{
 		if (newValue == true && UnityEngine.Application.isPlaying)
 		{
-			eventSys.SetSelectedGameObject(((Component)((TMP_Text)StartGame_startGameButtonText).transform.parent).gameObject);
+			eventSys.SetSelectedGameObject(StartGame_startGameButtonText.transform.parent.gameObject);
 			startFrom = StartFrom.Civitavecchia;
 			GameClass.startFrom = (int)StartFrom.Civitavecchia;
 			Sound_confirm.Play();
@@ -1344,7 +1344,7 @@ public class MainMenuManager : MonoBehaviour
 	{
 		if (newValue == true && UnityEngine.Application.isPlaying)
 		{
-			eventSys.SetSelectedGameObject(((Component)((TMP_Text)StartGame_startGameButtonText).transform.parent).gameObject);
+			eventSys.SetSelectedGameObject(StartGame_startGameButtonText.transform.parent.gameObject);
 			startFrom = StartFrom.Bracciano;
 			GameClass.startFrom = (int)StartFrom.Bracciano;
 			Sound_confirm.Play();
@@ -1416,7 +1416,7 @@ public class MainMenuManager : MonoBehaviour
 			MainMenu_canvasGroup.interactable = false;
 			Options_canvasGroup.interactable = false;
 			StartGame_canvasGroup.interactable = false;
-			((TMP_Text)this.Background_hintLabel).text = textManager.GetText("Loading");
+			this.Background_hintLabel.text = textManager.GetText("Loading");
 			MissionManager.showPostcard = true;
 			StartCoroutine_Auto(LoadGame());
 		}
@@ -1429,7 +1429,7 @@ public class MainMenuManager : MonoBehaviour
 	public virtual IEnumerator LoadGame()
 	{
 		float alpha = 0;
-		while ((double)alpha < 1.0f)
+		while (alpha < 1.0f)
 		{
 			Postcard_canvasGroup.alpha = alpha;
 			alpha += 1.0f*Time.deltaTime;
@@ -1452,89 +1452,89 @@ public class MainMenuManager : MonoBehaviour
 
 	public virtual void Options_LanguageButton()
 	{
-		eventSys.SetSelectedGameObject(((Component)((TMP_Text)Options_languageValueButtonText).transform.parent).gameObject);
+		eventSys.SetSelectedGameObject(Options_languageValueButtonText.transform.parent.gameObject);
 	}
 
 	public virtual void Options_MusicButton()
 	{
-		eventSys.SetSelectedGameObject(((Component)((TMP_Text)Options_musicVolumeValueButtonText).transform.parent).gameObject);
+		eventSys.SetSelectedGameObject(Options_musicVolumeValueButtonText.transform.parent.gameObject);
 	}
 
 	public virtual void Options_SFXButton()
 	{
-		eventSys.SetSelectedGameObject(((Component)((TMP_Text)Options_sfxVolumeValueButtonText).transform.parent).gameObject);
+		eventSys.SetSelectedGameObject(Options_sfxVolumeValueButtonText.transform.parent.gameObject);
 	}
 
 	public virtual void Options_VSyncButton()
 	{
-		eventSys.SetSelectedGameObject(((Component)((TMP_Text)Options_vsyncValueButtonText).transform.parent).gameObject);
+		eventSys.SetSelectedGameObject(Options_vsyncValueButtonText.transform.parent.gameObject);
 	}
 
 	public virtual void Options_QualityButton()
 	{
-		eventSys.SetSelectedGameObject(((Component)((TMP_Text)Options_qualityValueButtonText).transform.parent).gameObject);
+		eventSys.SetSelectedGameObject(Options_qualityValueButtonText.transform.parent.gameObject);
 	}
 
 	public virtual void Options_ResolutionButton()
 	{
-		eventSys.SetSelectedGameObject(((Component)((TMP_Text)Options_resolutionValueButtonText).transform.parent).gameObject);
+		eventSys.SetSelectedGameObject(Options_resolutionValueButtonText.transform.parent.gameObject);
 	}
 
 	public virtual void Options_FullscreenButton()
 	{
-		eventSys.SetSelectedGameObject(((Component)((TMP_Text)Options_fullscreenValueButtonText).transform.parent).gameObject);
+		eventSys.SetSelectedGameObject(Options_fullscreenValueButtonText.transform.parent.gameObject);
 	}
 
 	public virtual void Options_LanguageValueButton()
 	{
-		eventSys.SetSelectedGameObject(((Component)((TMP_Text)Options_languageButtonText).transform.parent).gameObject);
+		eventSys.SetSelectedGameObject(Options_languageButtonText.transform.parent.gameObject);
 	}
 
 	public virtual void Options_MusicValueButton()
 	{
-		eventSys.SetSelectedGameObject(((Component)((TMP_Text)Options_musicVolumeButtonText).transform.parent).gameObject);
+		eventSys.SetSelectedGameObject(Options_musicVolumeButtonText.transform.parent.gameObject);
 	}
 
 	public virtual void Options_SFXValueButton()
 	{
-		eventSys.SetSelectedGameObject(((Component)((TMP_Text)Options_sfxVolumeButtonText).transform.parent).gameObject);
+		eventSys.SetSelectedGameObject(Options_sfxVolumeButtonText.transform.parent.gameObject);
 	}
 
 	public virtual void Options_VSyncValueButton()
 	{
-		eventSys.SetSelectedGameObject(((Component)((TMP_Text)Options_vsyncButtonText).transform.parent).gameObject);
+		eventSys.SetSelectedGameObject(Options_vsyncButtonText.transform.parent.gameObject);
 	}
 
 	public virtual void Options_QualityValueButton()
 	{
-		eventSys.SetSelectedGameObject(((Component)((TMP_Text)Options_qualityButtonText).transform.parent).gameObject);
+		eventSys.SetSelectedGameObject(Options_qualityButtonText.transform.parent.gameObject);
 	}
 
 	public virtual void Options_ResolutionValueButton()
 	{
-		eventSys.SetSelectedGameObject(((Component)((TMP_Text)Options_resolutionButtonText).transform.parent).gameObject);
+		eventSys.SetSelectedGameObject(Options_resolutionButtonText.transform.parent.gameObject);
 	}
 
 	public virtual void Options_FullscreenValueButton()
 	{
-		eventSys.SetSelectedGameObject(((Component)((TMP_Text)Options_fullscreenButtonText).transform.parent).gameObject);
+		eventSys.SetSelectedGameObject(Options_fullscreenButtonText.transform.parent.gameObject);
 	}
 
 	public virtual void Options_LanguageMove(int increment)
 	{
 		// C# % keeps the sign of the left operand, so stepping left from 0 gives -1, and -1 is
 		// wrapped to the last entry. This works only for steps of plus or minus 1.
-		langIndex = (langIndex + increment)%((System.Array)supportedLanguages).Length;
+		langIndex = (langIndex + increment)%supportedLanguages.Length;
 		if (langIndex == -1)
-		langIndex = ((System.Array)supportedLanguages).Length - 1;
-		((TMP_Text)this.Options_languageValueButtonText).text = supportedLanguages[langIndex];
+		langIndex = supportedLanguages.Length - 1;
+		this.Options_languageValueButtonText.text = supportedLanguages[langIndex];
 		// Fonts are switched before updateTexts so the new language renders with a font that can
 		// show its glyphs.
 		if (textManager.needSpecialFont(supportedLanguages[langIndex]))
 		{
 			int i = 0;
 			ChangeFont[] array = changeFontComponents;
-			int i_2 = ((System.Array)array).Length;
+			int i_2 = array.Length;
 			while (i < i_2)
 			{
 				(array[i]).ChangeFontToArial();
@@ -1545,7 +1545,7 @@ public class MainMenuManager : MonoBehaviour
 		{
 			int i_3 = 0;
 			ChangeFont[] array_2 = changeFontComponents;
-			int i_4 = ((System.Array)array_2).Length;
+			int i_4 = array_2.Length;
 			while (i_3 < i_4)
 			{
 				(array_2[i_3]).ChangeFontToNormal();
@@ -1560,8 +1560,8 @@ public class MainMenuManager : MonoBehaviour
 		musicIndex += increment;
 		// The clamped variants stop at the ends and do not wrap. MoveMenu uses these for music,
 		// SFX, text speed and resolution.
-		musicIndex = ((int)Mathf.Clamp((float)musicIndex, 0, MUSIC_VOLUMES - 1));
-		((TMP_Text)this.Options_musicVolumeValueButtonText).text = musicVolumes[musicIndex];
+		musicIndex = Mathf.Clamp(musicIndex, 0, MUSIC_VOLUMES - 1);
+		this.Options_musicVolumeValueButtonText.text = musicVolumes[musicIndex];
 		// Music volume is previewed live through FMOD, but it is only stored in GameClass when the
 		// options are confirmed.
 		FMODIntegration.SetMusicVolume(1.0f*musicIndex/(MUSIC_VOLUMES - 1));
@@ -1573,15 +1573,15 @@ public class MainMenuManager : MonoBehaviour
 		musicIndex = (musicIndex + increment)%MUSIC_VOLUMES;
 		if (musicIndex == -1)
 		musicIndex = MUSIC_VOLUMES - 1;
-		((TMP_Text)this.Options_musicVolumeValueButtonText).text = musicVolumes[musicIndex];
+		this.Options_musicVolumeValueButtonText.text = musicVolumes[musicIndex];
 		FMODIntegration.SetMusicVolume(1.0f*musicIndex/(MUSIC_VOLUMES - 1));
 	}
 
 	public virtual void Options_SFXMoveClamped(int increment)
 	{
 		this.sfxIndex += increment;
-		this.sfxIndex = ((int)Mathf.Clamp((float)this.sfxIndex, 0, this.SFX_VOLUMES - 1));
-		((TMP_Text)this.Options_sfxVolumeValueButtonText).text = sfxVolumes[sfxIndex];
+		this.sfxIndex = Mathf.Clamp(this.sfxIndex, 0, this.SFX_VOLUMES - 1);
+		this.Options_sfxVolumeValueButtonText.text = sfxVolumes[sfxIndex];
 		FMODIntegration.SetSFXVolume(1.0f*this.sfxIndex/(SFX_VOLUMES - 1));
 	}
 
@@ -1590,23 +1590,23 @@ public class MainMenuManager : MonoBehaviour
 		this.sfxIndex = (this.sfxIndex + increment)%SFX_VOLUMES;
 		if (this.sfxIndex == -1)
 		this.sfxIndex = this.SFX_VOLUMES - 1;
-		((TMP_Text)this.Options_sfxVolumeValueButtonText).text = this.sfxVolumes[this.sfxIndex];
+		this.Options_sfxVolumeValueButtonText.text = this.sfxVolumes[this.sfxIndex];
 		FMODIntegration.SetSFXVolume(1.0f*this.sfxIndex/(this.SFX_VOLUMES - 1));
 	}
 
 	public virtual void Options_TextSizeMove(int increment)
 	{
-		this.textSizeIndex = (this.textSizeIndex + increment)%((System.Array)this.textSizes).Length;
+		this.textSizeIndex = (this.textSizeIndex + increment)%this.textSizes.Length;
 		if (this.textSizeIndex == -1)
-		this.textSizeIndex = ((System.Array)this.textSizes).Length - 1;
-		((TMP_Text)this.Options_textSizeValueButtonText).text = this.textSizes[this.textSizeIndex];
+		this.textSizeIndex = this.textSizes.Length - 1;
+		this.Options_textSizeValueButtonText.text = this.textSizes[this.textSizeIndex];
 	}
 
 	public virtual void Options_TextSpeedMoveClamped(int increment)
 	{
 		this.textSpeedIndex += increment;
-		this.textSpeedIndex = ((int)Mathf.Clamp((float)this.textSpeedIndex, 0, this.TEXT_SPEEDS - 1));
-		((TMP_Text)this.Options_textSpeedValueButtonText).text = this.textSpeeds[this.textSpeedIndex];
+		this.textSpeedIndex = Mathf.Clamp(this.textSpeedIndex, 0, this.TEXT_SPEEDS - 1);
+		this.Options_textSpeedValueButtonText.text = this.textSpeeds[this.textSpeedIndex];
 	}
 
 	public virtual void Options_TextSpeedMove(int increment)
@@ -1614,31 +1614,31 @@ public class MainMenuManager : MonoBehaviour
 		this.textSpeedIndex = (this.textSpeedIndex + increment)%this.TEXT_SPEEDS;
 		if (this.textSpeedIndex == -1)
 		this.textSpeedIndex = this.TEXT_SPEEDS - 1;
-		((TMP_Text)this.Options_textSpeedValueButtonText).text = this.textSpeeds[this.textSpeedIndex];
+		this.Options_textSpeedValueButtonText.text = this.textSpeeds[this.textSpeedIndex];
 	}
 
 	public virtual void Options_VSyncMove(int increment)
 	{
-		this.vsyncIndex = (this.vsyncIndex + increment)%((System.Array)this.vsyncs).Length;
+		this.vsyncIndex = (this.vsyncIndex + increment)%this.vsyncs.Length;
 		if (this.vsyncIndex == -1)
-		this.vsyncIndex = ((System.Array)this.vsyncs).Length - 1;
-		((TMP_Text)this.Options_vsyncValueButtonText).text = this.vsyncs[this.vsyncIndex];
+		this.vsyncIndex = this.vsyncs.Length - 1;
+		this.Options_vsyncValueButtonText.text = this.vsyncs[this.vsyncIndex];
 	}
 
 	public virtual void Options_QualityMove(int increment)
 	{
-		this.qualityIndex = (this.qualityIndex + increment)%((System.Array)this.qualitys).Length;
+		this.qualityIndex = (this.qualityIndex + increment)%this.qualitys.Length;
 		if (this.qualityIndex == -1)
-		this.qualityIndex = ((System.Array)this.qualitys).Length - 1;
-		((TMP_Text)this.Options_qualityValueButtonText).text = this.qualitys[this.qualityIndex];
+		this.qualityIndex = this.qualitys.Length - 1;
+		this.Options_qualityValueButtonText.text = this.qualitys[this.qualityIndex];
 	}
 
 	public virtual void Options_ResolutionMove(int increment)
 	{
-		this.resIndex = (this.resIndex + increment)%((System.Array)this.resolutions).Length;
+		this.resIndex = (this.resIndex + increment)%this.resolutions.Length;
 		if (this.resIndex == -1)
-		this.resIndex = ((System.Array)this.resolutions).Length - 1;
-		((TMP_Text)this.Options_resolutionValueButtonText).text = this.resolutions[this.resIndex];
+		this.resIndex = this.resolutions.Length - 1;
+		this.Options_resolutionValueButtonText.text = this.resolutions[this.resIndex];
 	}
 
 	public virtual void Options_ResolutionMoveClamped(int increment)
@@ -1646,16 +1646,16 @@ public class MainMenuManager : MonoBehaviour
 		this.resIndex += increment;
 		// Clamps between 0 and the last available resolution. With an empty resolutions list this
 		// gives -1 and the following lookup fails.
-		this.resIndex = ((int)Mathf.Clamp((float)this.resIndex, 0, ((System.Array)this.resolutions).Length - 1));
-		((TMP_Text)this.Options_resolutionValueButtonText).text = this.resolutions[this.resIndex];
+		this.resIndex = Mathf.Clamp(this.resIndex, 0, this.resolutions.Length - 1);
+		this.Options_resolutionValueButtonText.text = this.resolutions[this.resIndex];
 	}
 
 	public virtual void Options_FullscreenMove(int increment)
 	{
-		this.fullscreenIndex = (this.fullscreenIndex + increment)%((System.Array)this.fullscreens).Length;
+		this.fullscreenIndex = (this.fullscreenIndex + increment)%this.fullscreens.Length;
 		if (this.fullscreenIndex == -1)
-		this.fullscreenIndex = ((System.Array)this.fullscreens).Length - 1;
-		((TMP_Text)this.Options_fullscreenValueButtonText).text = this.fullscreens[this.fullscreenIndex];
+		this.fullscreenIndex = this.fullscreens.Length - 1;
+		this.Options_fullscreenValueButtonText.text = this.fullscreens[this.fullscreenIndex];
 	}
 
 	public virtual void Options_EditControlsButton()
@@ -1691,12 +1691,12 @@ public class MainMenuManager : MonoBehaviour
 		else
 		if (this.howToPlayNumberPage == this.howToPlayTotalPages + 1)
 		this.howToPlayNumberPage = 1;
-		((TMP_Text)this.HowToPlay_pageButtonText).text = textManager.GetText("HOW_TO_PLAY_X_3").Replace("[xxx]", RuntimeServices.op_Addition(string.Empty, howToPlayNumberPage));
+		this.HowToPlay_pageButtonText.text = textManager.GetText("HOW_TO_PLAY_X_3").Replace("[xxx]", RuntimeServices.op_Addition(string.Empty, howToPlayNumberPage));
 		// Image i is shown for page i + 1, so HowToPlay_images must be in page order.
-		for (int i = 0; i < ((System.Array)this.HowToPlay_images).Length; i++)
-		((Component)HowToPlay_images[i]).gameObject.SetActive(i == howToPlayNumberPage - 1);
+		for (int i = 0; i < this.HowToPlay_images.Length; i++)
+		HowToPlay_images[i].gameObject.SetActive(i == howToPlayNumberPage - 1);
 		SetInstructionTitleText();
-		((TMP_Text)this.HowToPlay_instructionText).text = (string)textManager.GetText(RuntimeServices.op_Addition("INSTRUCTIONS_", howToPlayNumberPage));
+		this.HowToPlay_instructionText.text = textManager.GetText(RuntimeServices.op_Addition("INSTRUCTIONS_", howToPlayNumberPage));
 	}
 
 	public virtual void HowToPlay_MainMenuButton()
@@ -1750,19 +1750,19 @@ public class MainMenuManager : MonoBehaviour
 	public virtual void Extra_BlackWhiteMode()
 	{
 		PaletteManager.blackWhiteMode = !PaletteManager.blackWhiteMode;
-		((TMP_Text)Extra_blackWhiteButtonText).text = (string)(textManager.GetText("ModeBlackWhite")+": "+(!PaletteManager.blackWhiteMode ? textManager.GetText("No") : textManager.GetText("Yes")));
+		Extra_blackWhiteButtonText.text = textManager.GetText("ModeBlackWhite")+": "+(!PaletteManager.blackWhiteMode ? textManager.GetText("No") : textManager.GetText("Yes"));
 	}
 
 	public virtual void Extra_1978Mode()
 	{
 		PaletteManager._1978Mode = !PaletteManager._1978Mode;
-		((TMP_Text)Extra_1978ButtonText).text = (string)(textManager.GetText("Mode1978")+": "+(!PaletteManager._1978Mode ? textManager.GetText("No") : textManager.GetText("Yes")));
+		Extra_1978ButtonText.text = textManager.GetText("Mode1978")+": "+(!PaletteManager._1978Mode ? textManager.GetText("No") : textManager.GetText("Yes"));
 	}
 
 	public virtual void Extra_ScenicMode()
 	{
 		GameClass.scenicMode = !GameClass.scenicMode;
-		((TMP_Text)Extra_ScenicModeButtonText).text = (string)(textManager.GetText("ModeScenic")+": "+(!GameClass.scenicMode ? textManager.GetText("No") : textManager.GetText("Yes")));
+		Extra_ScenicModeButtonText.text = textManager.GetText("ModeScenic")+": "+(!GameClass.scenicMode ? textManager.GetText("No") : textManager.GetText("Yes"));
 	}
 
 	/// <summary>
@@ -1789,14 +1789,14 @@ public class MainMenuManager : MonoBehaviour
 		this.mapMode = true;
 		this.lastMousePosition = (Vector2)Input.mousePosition;
 		this.Extra_currentZoomValue = 0;
-		Vector3 screenPos = ((Component)Background_image).transform.localPosition;
-		StartCoroutine_Auto(MapLerpTo(screenPos, ((Component)Background_image).transform.localScale, Vector3.zero, Extra_zoomValues[Extra_currentZoomValue]));
+		Vector3 screenPos = Background_image.transform.localPosition;
+		StartCoroutine_Auto(MapLerpTo(screenPos, Background_image.transform.localScale, Vector3.zero, Extra_zoomValues[Extra_currentZoomValue]));
 		Extra_canvasGroup.alpha = 0;
 		Extra_canvasGroup.interactable = false;
-		((Behaviour)Background_box).enabled = false;
-		((Behaviour)Background_logo).enabled = false;
-		((Behaviour)Background_hintLabel).enabled = false;
-		((Behaviour)Extra_MapHintImage).enabled = true;
+		Background_box.enabled = false;
+		Background_logo.enabled = false;
+		Background_hintLabel.enabled = false;
+		Extra_MapHintImage.enabled = true;
 	}
 
 	public virtual void Extra_MainMenuButton()
@@ -1821,7 +1821,7 @@ public class MainMenuManager : MonoBehaviour
 				// The resolution string is rebuilt from the "WxH" label shown in the menu. This
 				// depends on the format built in UpdateOptionsText, and resIndex must point inside
 				// the resolutions array.
-				aux = (string[])resolutions[resIndex].Split(new char[]{'x'});
+				aux = resolutions[resIndex].Split(new char[]{'x'});
 				GameClass.resolution.width = int.Parse(aux[0]);
 				GameClass.resolution.height = int.Parse(aux[1]);
 				// Index 0 is always "Yes" and index 1 is always "No", matching the arrays built in
@@ -1886,42 +1886,42 @@ public class MainMenuManager : MonoBehaviour
 		{
 			case MenuStatus.mainmenu:
 			{
-				eventSys.SetSelectedGameObject(((Component)((TMP_Text)MainMenu_newGameButtonText).transform.parent).gameObject);
+				eventSys.SetSelectedGameObject(MainMenu_newGameButtonText.transform.parent.gameObject);
 				break;
 			}
 			case MenuStatus.startgame:
 			{
-				eventSys.SetSelectedGameObject(((Component)((TMP_Text)StartGame_chooseCarButtonText).transform.parent).gameObject);
+				eventSys.SetSelectedGameObject(StartGame_chooseCarButtonText.transform.parent.gameObject);
 				break;
 			}
 			case MenuStatus.options:
 			{
-				eventSys.SetSelectedGameObject(((Component)((TMP_Text)Options_languageButtonText).transform.parent).gameObject);
+				eventSys.SetSelectedGameObject(Options_languageButtonText.transform.parent.gameObject);
 				break;
 			}
 			case MenuStatus.howtoplay:
 			{
-				eventSys.SetSelectedGameObject(((Component)((TMP_Text)HowToPlay_pageButtonText).transform.parent).gameObject);
+				eventSys.SetSelectedGameObject(HowToPlay_pageButtonText.transform.parent.gameObject);
 				break;
 			}
 			case MenuStatus.confirmexit:
 			{
-				eventSys.SetSelectedGameObject(((Component)((TMP_Text)ConfirmExit_noButtonText).transform.parent).gameObject);
+				eventSys.SetSelectedGameObject(ConfirmExit_noButtonText.transform.parent.gameObject);
 				break;
 			}
 			case MenuStatus.confirmerase:
 			{
-				eventSys.SetSelectedGameObject(((Component)((TMP_Text)ConfirmErase_noButtonText).transform.parent).gameObject);
+				eventSys.SetSelectedGameObject(ConfirmErase_noButtonText.transform.parent.gameObject);
 				break;
 			}
 			case MenuStatus.credits:
 			{
-				eventSys.SetSelectedGameObject(((Component)((TMP_Text)Credits_mainMenuButtonText).transform.parent).gameObject);
+				eventSys.SetSelectedGameObject(Credits_mainMenuButtonText.transform.parent.gameObject);
 				break;
 			}
 			case MenuStatus.extra:
 			{
-				eventSys.SetSelectedGameObject(((Component)((TMP_Text)Extra_blackWhiteButtonText).transform.parent).gameObject);
+				eventSys.SetSelectedGameObject(Extra_blackWhiteButtonText.transform.parent.gameObject);
 				break;
 			}
 		}
@@ -1934,9 +1934,9 @@ public class MainMenuManager : MonoBehaviour
 	/// </summary>
 	public virtual void TypeTutorial(int line)
 	{
-		((TMP_Text)StartGame_dialogueTutorial).text = string.Empty;
+		StartGame_dialogueTutorial.text = string.Empty;
 		// Localisation keys are 1-based: line 0 reads "CAR_COLOR_1", line 2 reads "CAR_COLOR_3".
-		string DIALOGUE = (string)(textManager.GetText(RuntimeServices.op_Addition("CAR_COLOR_", line + 1)));
+		string DIALOGUE = textManager.GetText(RuntimeServices.op_Addition("CAR_COLOR_", line + 1));
 		if (line == 0)
 		{
 			string ACCELERATE;
@@ -1948,11 +1948,11 @@ public class MainMenuManager : MonoBehaviour
 			}
 			else
 			{
-				ACCELERATE = (string)("<sprite name=\""+platformName+"_Right\">");
-				WHEELIE_RIGHT = (string)("<sprite name=\""+platformName+"_Square\">");
+				ACCELERATE = "<sprite name=\""+platformName+"_Right\">";
+				WHEELIE_RIGHT = "<sprite name=\""+platformName+"_Square\">";
 				// Controllers use a separate "_CONSOLE" text whose placeholders take sprite tags
 				// in place of key names.
-				DIALOGUE = (string)(textManager.GetText(RuntimeServices.op_Addition(RuntimeServices.op_Addition("CAR_COLOR_", line + 1), "_CONSOLE")));
+				DIALOGUE = textManager.GetText(RuntimeServices.op_Addition(RuntimeServices.op_Addition("CAR_COLOR_", line + 1), "_CONSOLE"));
 			}
 			// These placeholders are upper case, unlike the "[xxx]" and "[yyy]" used by the menu
 			// hint and instructions.
@@ -1964,10 +1964,10 @@ public class MainMenuManager : MonoBehaviour
 			// characters, so the closing words wrap onto a second line. IndexOf throws if the
 			// dialogue is shorter than 19 characters, and returns -1 when no space is found there,
 			// which inserts the break at position 0.
-			int lastSpacePosition = (int)(DIALOGUE.IndexOf(" ", DIALOGUE.Length - 19) + 1);
+			int lastSpacePosition = DIALOGUE.IndexOf(" ", DIALOGUE.Length - 19) + 1;
 			DIALOGUE = DIALOGUE.Insert(lastSpacePosition, "\n");
 		}
-		((TMP_Text)StartGame_dialogueTutorial).text = DIALOGUE;
+		StartGame_dialogueTutorial.text = DIALOGUE;
 	}
 
 	virtual public void Main()
