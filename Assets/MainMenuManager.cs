@@ -418,11 +418,9 @@ public class MainMenuManager : MonoBehaviour
 		if (textManager.needSpecialFont())
 		{
 			int i = 0;
-			ChangeFont[] array = changeFontComponents;
-			int i_2 = array.Length;
-			while (i < i_2)
+			while (i < changeFontComponents.Length)
 			{
-				(array[i]).ChangeFontToArial();
+				changeFontComponents[i].ChangeFontToArial();
 				i++;
 			}
 		}
@@ -543,7 +541,6 @@ public class MainMenuManager : MonoBehaviour
 
 	public virtual void Update()
 	{
-		MainMenuManager self_ = this;
 		if (this.mapMode)
 		{
 			Vector3 localPosition = this.Background_image.transform.localPosition;
@@ -622,7 +619,7 @@ public class MainMenuManager : MonoBehaviour
 			lastMousePosition = (Vector2)Input.mousePosition;
 			if (this.mapMode)
 			if (Input.GetKey(KeyCode.Escape) || Input.GetMouseButtonDown(0) || this.linkToControllerManager.TriggeredCircleButton())
-			self_.ExitMapMode();
+			ExitMapMode();
 		}
 		// The tutorial font size follows textSize every frame: 11 for small text, 18 for big text.
 		if (GameClass.textSize == 0)
@@ -1047,7 +1044,6 @@ public class MainMenuManager : MonoBehaviour
 	/// </summary>
 	public virtual void OnCancelButton(string name_Canvas)
 	{
-		MainMenuManager self_ = this;
 		if (gameStarted)
 		return;
 		if (this.MainMenu_canvasGroup.name.Equals(name_Canvas))
@@ -1106,7 +1102,7 @@ public class MainMenuManager : MonoBehaviour
 			switchCanvas(Extra_canvasGroup, MainMenu_canvasGroup);
 		}
 		if (this.mapMode)
-		self_.ExitMapMode();
+		ExitMapMode();
 	}
 
 	/// <summary>
@@ -1135,10 +1131,9 @@ public class MainMenuManager : MonoBehaviour
 
 	public virtual void MoveMenu(AxisEventData eventData)
 	{
-		string currentSelected = null;
 		// The button is identified by comparing GameObject names, so the button parent names must
 		// be unique.
-		currentSelected = eventData.selectedObject.name;
+		string currentSelected = eventData.selectedObject.name;
 		int increment = 0;
 		if (eventData.moveDir == MoveDirection.Left)
 		increment = -1;
@@ -1533,23 +1528,19 @@ public class MainMenuManager : MonoBehaviour
 		if (textManager.needSpecialFont(supportedLanguages[langIndex]))
 		{
 			int i = 0;
-			ChangeFont[] array = changeFontComponents;
-			int i_2 = array.Length;
-			while (i < i_2)
+			while (i < changeFontComponents.Length)
 			{
-				(array[i]).ChangeFontToArial();
+				changeFontComponents[i].ChangeFontToArial();
 				i++;
 			}
 		}
 		else
 		{
-			int i_3 = 0;
-			ChangeFont[] array_2 = changeFontComponents;
-			int i_4 = array_2.Length;
-			while (i_3 < i_4)
+			int i = 0;
+			while (i < changeFontComponents.Length)
 			{
-				(array_2[i_3]).ChangeFontToNormal();
-				i_3++;
+				changeFontComponents[i].ChangeFontToNormal();
+				i++;
 			}
 		}
 		updateTexts();
@@ -1817,11 +1808,10 @@ public class MainMenuManager : MonoBehaviour
 			// or with no test console layout selected.
 			if (!Application.isEditor || testConsoleLayout == TestConsole.None)
 			{
-				string[] aux = null;
 				// The resolution string is rebuilt from the "WxH" label shown in the menu. This
 				// depends on the format built in UpdateOptionsText, and resIndex must point inside
 				// the resolutions array.
-				aux = resolutions[resIndex].Split(new char[]{'x'});
+				string[] aux = resolutions[resIndex].Split(new char[]{'x'});
 				GameClass.resolution.width = int.Parse(aux[0]);
 				GameClass.resolution.height = int.Parse(aux[1]);
 				// Index 0 is always "Yes" and index 1 is always "No", matching the arrays built in
