@@ -702,15 +702,15 @@ public class MainMenuManager : MonoBehaviour
 	/// </summary>
 	public virtual void UpdateHint()
 	{
-		string ACCELERATE = string.Empty;
+		string confirmControl = string.Empty;
 		if (platformName == "KEYBOARD")
-		ACCELERATE = "Enter";
+		confirmControl = "Enter";
 		else
 		if (platformName == "WIIU")
-		ACCELERATE = "<sprite name=\""+platformName+"_Circle\">";
+		confirmControl = "<sprite name=\""+platformName+"_Circle\">";
 		else
-		ACCELERATE = "<sprite name=\""+platformName+"_Cross\">";
-		this.Background_hintLabel.text = this.textManager.GetText("ACCELERATE_X_CONFIRM").Replace("[xxx]", ACCELERATE);
+		confirmControl = "<sprite name=\""+platformName+"_Cross\">";
+		this.Background_hintLabel.text = this.textManager.GetText("ACCELERATE_X_CONFIRM").Replace("[xxx]", confirmControl);
 	}
 
 	/// <summary>
@@ -842,30 +842,30 @@ public class MainMenuManager : MonoBehaviour
 				Debug.Log(text);
 				Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Screen.currentResolution ", (object)Screen.width), "x"), (object)Screen.height));
 			}
-			Resolution[] resolutions2 = Screen.resolutions;
-			resolutions = new string[resolutions2.Length];
-			int i_2 = 0;
+			Resolution[] screenResolutions = Screen.resolutions;
+			resolutions = new string[screenResolutions.Length];
+			int index = 0;
 			resIndex = -1;
 			// A width and height of 0x0 means nothing has been saved. In that case the current
 			// screen size is used and stored if it is in the list.
 			if (GameClass.resolution.width == 0 && GameClass.resolution.height == 0)
 			{
-				for (; i_2 < resolutions2.Length; i_2++)
+				for (; index < screenResolutions.Length; index++)
 				{
-					if (Screen.width == resolutions2[i_2].width && Screen.height == resolutions2[i_2].height)
-					resIndex = i_2;
-					resolutions[i_2] = resolutions2[i_2].width+"x"+resolutions2[i_2].height;
+					if (Screen.width == screenResolutions[index].width && Screen.height == screenResolutions[index].height)
+					resIndex = index;
+					resolutions[index] = screenResolutions[index].width+"x"+screenResolutions[index].height;
 				}
 				if (resIndex > -1)
-				GameClass.resolution = resolutions2[resIndex];
+				GameClass.resolution = screenResolutions[resIndex];
 			}
 			else
 			{
-				for (; i_2 < resolutions2.Length; i_2++)
+				for (; index < screenResolutions.Length; index++)
 				{
-					if (GameClass.resolution.width == resolutions2[i_2].width && GameClass.resolution.height == resolutions2[i_2].height)
-					resIndex = i_2;
-					resolutions[i_2] = resolutions2[i_2].width+"x"+resolutions2[i_2].height;
+					if (GameClass.resolution.width == screenResolutions[index].width && GameClass.resolution.height == screenResolutions[index].height)
+					resIndex = index;
+					resolutions[index] = screenResolutions[index].width+"x"+screenResolutions[index].height;
 				}
 			}
 			// If no match is found, the index falls back to the last resolution in the list, which
@@ -916,42 +916,42 @@ public class MainMenuManager : MonoBehaviour
 	/// </summary>
 	public virtual void SetInstructionTitleText()
 	{
-		string ACCELERATE = string.Empty;
-		string WHEELIE_RIGHT = string.Empty;
+		string mainControl = string.Empty;
+		string secondControl = string.Empty;
 		if (howToPlayNumberPage == 1)
 		if (platformName == "KEYBOARD")
-		ACCELERATE = "Spacebar";
+		mainControl = "Spacebar";
 		else
-		ACCELERATE = "<sprite name=\""+platformName+"_Cross\">";
+		mainControl = "<sprite name=\""+platformName+"_Cross\">";
 		else
 		if (howToPlayNumberPage == 2)
 		{
 			if (platformName == "KEYBOARD")
 			{
-				ACCELERATE = "Left Arrow";
-				WHEELIE_RIGHT = "Right Arrow";
+				mainControl = "Left Arrow";
+				secondControl = "Right Arrow";
 			}
 			else
-			ACCELERATE = "<sprite name=\""+platformName+"_Left\">";
+			mainControl = "<sprite name=\""+platformName+"_Left\">";
 		}
 		else
 		if (howToPlayNumberPage == 3)
 		if (platformName == "KEYBOARD")
 		{
-			ACCELERATE = "Up Arrow";
-			WHEELIE_RIGHT = "Down Arrow";
+			mainControl = "Up Arrow";
+			secondControl = "Down Arrow";
 		}
 		else
 		{
-			ACCELERATE = "<sprite name=\""+platformName+"_Right\">";
-			WHEELIE_RIGHT = "<sprite name=\""+platformName+"_Square\">";
+			mainControl = "<sprite name=\""+platformName+"_Right\">";
+			secondControl = "<sprite name=\""+platformName+"_Square\">";
 		}
 		// Consoles read "INSTRUCTIONS_n_TITLE_CONSOLE" and the keyboard reads
 		// "INSTRUCTIONS_n_TITLE".
-		string INSTRUCTIONS = RuntimeServices.op_Addition(RuntimeServices.op_Addition("INSTRUCTIONS_", howToPlayNumberPage), "_TITLE_CONSOLE");
+		string titleKey = RuntimeServices.op_Addition(RuntimeServices.op_Addition("INSTRUCTIONS_", howToPlayNumberPage), "_TITLE_CONSOLE");
 		if (platformName == "KEYBOARD")
-		INSTRUCTIONS = RuntimeServices.op_Addition(RuntimeServices.op_Addition("INSTRUCTIONS_", howToPlayNumberPage), "_TITLE");
-		this.HowToPlay_instructionTitleText.text = textManager.GetText(INSTRUCTIONS).Replace("[xxx]", ACCELERATE).Replace("[yyy]", WHEELIE_RIGHT);
+		titleKey = RuntimeServices.op_Addition(RuntimeServices.op_Addition("INSTRUCTIONS_", howToPlayNumberPage), "_TITLE");
+		this.HowToPlay_instructionTitleText.text = textManager.GetText(titleKey).Replace("[xxx]", mainControl).Replace("[yyy]", secondControl);
 	}
 
 	public virtual void HideStandaloneOptions()
@@ -984,10 +984,10 @@ public class MainMenuManager : MonoBehaviour
 		hideCanvas(oldOne);
 		if (newOne != null && oldOne != null)
 		{
-			MenuBackgroundPosition bgPoss = oldOne.GetComponent<MenuBackgroundPosition>();
-			MenuBackgroundPosition bgPose = newOne.GetComponent<MenuBackgroundPosition>();
-			if (bgPoss != null && bgPose != null)
-			StartCoroutine_Auto(MapLerpTo(bgPoss.Map_Pos, bgPoss.Map_Scale, bgPose.Map_Pos, bgPose.Map_Scale));
+			MenuBackgroundPosition oldBgPos = oldOne.GetComponent<MenuBackgroundPosition>();
+			MenuBackgroundPosition newBgPos = newOne.GetComponent<MenuBackgroundPosition>();
+			if (oldBgPos != null && newBgPos != null)
+			StartCoroutine_Auto(MapLerpTo(oldBgPos.Map_Pos, oldBgPos.Map_Scale, newBgPos.Map_Pos, newBgPos.Map_Scale));
 		}
 		UpdateHint();
 	}
@@ -1811,9 +1811,9 @@ public class MainMenuManager : MonoBehaviour
 				// The resolution string is rebuilt from the "WxH" label shown in the menu. This
 				// depends on the format built in UpdateOptionsText, and resIndex must point inside
 				// the resolutions array.
-				string[] aux = resolutions[resIndex].Split(new char[]{'x'});
-				GameClass.resolution.width = int.Parse(aux[0]);
-				GameClass.resolution.height = int.Parse(aux[1]);
+				string[] dimensions = resolutions[resIndex].Split(new char[]{'x'});
+				GameClass.resolution.width = int.Parse(dimensions[0]);
+				GameClass.resolution.height = int.Parse(dimensions[1]);
 				// Index 0 is always "Yes" and index 1 is always "No", matching the arrays built in
 				// UpdateOptionsText.
 				if (fullscreenIndex == 0)
@@ -1926,27 +1926,27 @@ public class MainMenuManager : MonoBehaviour
 	{
 		StartGame_dialogueTutorial.text = string.Empty;
 		// Localisation keys are 1-based: line 0 reads "CAR_COLOR_1", line 2 reads "CAR_COLOR_3".
-		string DIALOGUE = textManager.GetText(RuntimeServices.op_Addition("CAR_COLOR_", line + 1));
+		string dialogue = textManager.GetText(RuntimeServices.op_Addition("CAR_COLOR_", line + 1));
 		if (line == 0)
 		{
-			string ACCELERATE;
-			string WHEELIE_RIGHT;
+			string mainControl;
+			string secondControl;
 			if (platformName == "KEYBOARD")
 			{
-				ACCELERATE = "Up Arrow";
-				WHEELIE_RIGHT = "Down Arrow";
+				mainControl = "Up Arrow";
+				secondControl = "Down Arrow";
 			}
 			else
 			{
-				ACCELERATE = "<sprite name=\""+platformName+"_Right\">";
-				WHEELIE_RIGHT = "<sprite name=\""+platformName+"_Square\">";
+				mainControl = "<sprite name=\""+platformName+"_Right\">";
+				secondControl = "<sprite name=\""+platformName+"_Square\">";
 				// Controllers use a separate "_CONSOLE" text whose placeholders take sprite tags
 				// in place of key names.
-				DIALOGUE = textManager.GetText(RuntimeServices.op_Addition(RuntimeServices.op_Addition("CAR_COLOR_", line + 1), "_CONSOLE"));
+				dialogue = textManager.GetText(RuntimeServices.op_Addition(RuntimeServices.op_Addition("CAR_COLOR_", line + 1), "_CONSOLE"));
 			}
 			// These placeholders are upper case, unlike the "[xxx]" and "[yyy]" used by the menu
 			// hint and instructions.
-			DIALOGUE = DIALOGUE.Replace("[XXX]", ACCELERATE).Replace("[YYY]", WHEELIE_RIGHT);
+			dialogue = dialogue.Replace("[XXX]", mainControl).Replace("[YYY]", secondControl);
 		}
 		if (GameClass.textSize == 1)
 		{
@@ -1954,10 +1954,10 @@ public class MainMenuManager : MonoBehaviour
 			// characters, so the closing words wrap onto a second line. IndexOf throws if the
 			// dialogue is shorter than 19 characters, and returns -1 when no space is found there,
 			// which inserts the break at position 0.
-			int lastSpacePosition = DIALOGUE.IndexOf(" ", DIALOGUE.Length - 19) + 1;
-			DIALOGUE = DIALOGUE.Insert(lastSpacePosition, "\n");
+			int lastSpacePosition = dialogue.IndexOf(" ", dialogue.Length - 19) + 1;
+			dialogue = dialogue.Insert(lastSpacePosition, "\n");
 		}
-		StartGame_dialogueTutorial.text = DIALOGUE;
+		StartGame_dialogueTutorial.text = dialogue;
 	}
 
 	virtual public void Main()
