@@ -11,7 +11,6 @@ using LanleLia.Text;
 using LanleLia.Controller;
 using TMPro;
 using Boo.Lang;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class MainMenuManager : MonoBehaviour
@@ -732,7 +731,7 @@ public class MainMenuManager : MonoBehaviour
 		this.StartGame_mainMenuButtonText.text = textManager.GetText("Mainmenu");
 		this.StartGame_chooseCarConfirmText.text = textManager.GetText("CONFIRM");
 		this.HowToPlay_mainMenuButtonText.text = textManager.GetText("Mainmenu");
-		this.HowToPlay_pageButtonText.text = textManager.GetText("HOW_TO_PLAY_X_3").Replace("[xxx]", RuntimeServices.op_Addition(string.Empty, howToPlayNumberPage));
+		this.HowToPlay_pageButtonText.text = textManager.GetText("HOW_TO_PLAY_X_3").Replace("[xxx]", string.Empty + howToPlayNumberPage);
 		this.Credits_mainMenuButtonText.text = textManager.GetText("Mainmenu");
 		this.Credits_creditsText.text = "\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n\n"+textManager.GetCredits();
 		this.Credits_versionText.text = version;
@@ -837,10 +836,10 @@ public class MainMenuManager : MonoBehaviour
 				// This only logs in development builds.
 				for (int i = 0; i < Screen.resolutions.Length; i++)
 				{
-					text = RuntimeServices.op_Addition(text, (RuntimeServices.op_Addition((object)Screen.resolutions[i], "\n")));
+					text += Screen.resolutions[i] + "\n";
 				}
 				Debug.Log(text);
-				Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Screen.currentResolution ", (object)Screen.width), "x"), (object)Screen.height));
+				Debug.Log("Screen.currentResolution " + Screen.width + "x" + Screen.height);
 			}
 			Resolution[] screenResolutions = Screen.resolutions;
 			resolutions = new string[screenResolutions.Length];
@@ -948,9 +947,9 @@ public class MainMenuManager : MonoBehaviour
 		}
 		// Consoles read "INSTRUCTIONS_n_TITLE_CONSOLE" and the keyboard reads
 		// "INSTRUCTIONS_n_TITLE".
-		string titleKey = RuntimeServices.op_Addition(RuntimeServices.op_Addition("INSTRUCTIONS_", howToPlayNumberPage), "_TITLE_CONSOLE");
+		string titleKey = "INSTRUCTIONS_" + howToPlayNumberPage + "_TITLE_CONSOLE";
 		if (platformName == "KEYBOARD")
-		titleKey = RuntimeServices.op_Addition(RuntimeServices.op_Addition("INSTRUCTIONS_", howToPlayNumberPage), "_TITLE");
+		titleKey = "INSTRUCTIONS_" + howToPlayNumberPage + "_TITLE";
 		this.HowToPlay_instructionTitleText.text = textManager.GetText(titleKey).Replace("[xxx]", mainControl).Replace("[yyy]", secondControl);
 	}
 
@@ -1194,11 +1193,11 @@ public class MainMenuManager : MonoBehaviour
 	public virtual void MainMenu_HowToPlayButton()
 	{
 		this.howToPlayNumberPage = 1;
-		this.HowToPlay_pageButtonText.text = textManager.GetText("HOW_TO_PLAY_X_3").Replace("[xxx]", RuntimeServices.op_Addition(string.Empty, howToPlayNumberPage));
+		this.HowToPlay_pageButtonText.text = textManager.GetText("HOW_TO_PLAY_X_3").Replace("[xxx]", string.Empty + howToPlayNumberPage);
 		for (int i = 0; i < HowToPlay_images.Length; i++)
 		HowToPlay_images[i].gameObject.SetActive(i == howToPlayNumberPage - 1);
 		SetInstructionTitleText();
-		this.HowToPlay_instructionText.text = textManager.GetText(RuntimeServices.op_Addition("INSTRUCTIONS_", howToPlayNumberPage));
+		this.HowToPlay_instructionText.text = textManager.GetText("INSTRUCTIONS_" + howToPlayNumberPage);
 		this.m_menuStatus = MenuStatus.howtoplay;
 		switchCanvas(MainMenu_canvasGroup, HowToPlay_canvasGroup);
 	}
@@ -1682,12 +1681,12 @@ public class MainMenuManager : MonoBehaviour
 		else
 		if (this.howToPlayNumberPage == this.howToPlayTotalPages + 1)
 		this.howToPlayNumberPage = 1;
-		this.HowToPlay_pageButtonText.text = textManager.GetText("HOW_TO_PLAY_X_3").Replace("[xxx]", RuntimeServices.op_Addition(string.Empty, howToPlayNumberPage));
+		this.HowToPlay_pageButtonText.text = textManager.GetText("HOW_TO_PLAY_X_3").Replace("[xxx]", string.Empty + howToPlayNumberPage);
 		// Image i is shown for page i + 1, so HowToPlay_images must be in page order.
 		for (int i = 0; i < this.HowToPlay_images.Length; i++)
 		HowToPlay_images[i].gameObject.SetActive(i == howToPlayNumberPage - 1);
 		SetInstructionTitleText();
-		this.HowToPlay_instructionText.text = textManager.GetText(RuntimeServices.op_Addition("INSTRUCTIONS_", howToPlayNumberPage));
+		this.HowToPlay_instructionText.text = textManager.GetText("INSTRUCTIONS_" + howToPlayNumberPage);
 	}
 
 	public virtual void HowToPlay_MainMenuButton()
@@ -1926,7 +1925,7 @@ public class MainMenuManager : MonoBehaviour
 	{
 		StartGame_dialogueTutorial.text = string.Empty;
 		// Localisation keys are 1-based: line 0 reads "CAR_COLOR_1", line 2 reads "CAR_COLOR_3".
-		string dialogue = textManager.GetText(RuntimeServices.op_Addition("CAR_COLOR_", line + 1));
+		string dialogue = textManager.GetText("CAR_COLOR_" + (line + 1));
 		if (line == 0)
 		{
 			string mainControl;
@@ -1942,7 +1941,7 @@ public class MainMenuManager : MonoBehaviour
 				secondControl = "<sprite name=\""+platformName+"_Square\">";
 				// Controllers use a separate "_CONSOLE" text whose placeholders take sprite tags
 				// in place of key names.
-				dialogue = textManager.GetText(RuntimeServices.op_Addition(RuntimeServices.op_Addition("CAR_COLOR_", line + 1), "_CONSOLE"));
+				dialogue = textManager.GetText("CAR_COLOR_" + (line + 1) + "_CONSOLE");
 			}
 			// These placeholders are upper case, unlike the "[xxx]" and "[yyy]" used by the menu
 			// hint and instructions.
