@@ -565,30 +565,30 @@ public class MainMenuManager : MonoBehaviour
 					StartCoroutine_Auto(MapLerpTo(localPosition, this.Background_image.transform.localScale, newPos, this.Extra_zoomValues[this.Extra_currentZoomValue]));
 					this.waitTime = 0.5f;
 				}
-				// The x component of the zoom scale sets the pan speed: 300 / z units per second,
+				// The x component of the zoom scale sets the pan speed: 300 / zoom units per second,
 				// so at scale 2 the map pans 150 units per second.
-				float z = this.Extra_zoomValues[this.Extra_currentZoomValue].x;
+				float zoom = this.Extra_zoomValues[this.Extra_currentZoomValue].x;
 				bool hasChanged = false;
 				if (Input.GetKey(KeyCode.LeftArrow))
 				{
 					// The arrow keys move the map the opposite way to the key, which makes the
 					// view seem to move the way the key points.
-					localPosition.x += Time.deltaTime*(300/z);
+					localPosition.x += Time.deltaTime*(300/zoom);
 					hasChanged = true;
 				}
 				if (Input.GetKey(KeyCode.RightArrow))
 				{
-					localPosition.x -= Time.deltaTime*(300/z);
+					localPosition.x -= Time.deltaTime*(300/zoom);
 					hasChanged = true;
 				}
 				if (Input.GetKey(KeyCode.UpArrow))
 				{
-					localPosition.y -= Time.deltaTime*(300/z);
+					localPosition.y -= Time.deltaTime*(300/zoom);
 					hasChanged = true;
 				}
 				if (Input.GetKey(KeyCode.DownArrow))
 				{
-					localPosition.y += Time.deltaTime*(300/z);
+					localPosition.y += Time.deltaTime*(300/zoom);
 					hasChanged = true;
 				}
 				if (Input.GetMouseButton(1))
