@@ -28,15 +28,15 @@ public class ButtonSelector : MonoBehaviour
 
 	public virtual void Start()
 	{
-		text = ((TextMeshProUGUI)GetComponentInChildren(typeof(TextMeshProUGUI)));
+		text = (TextMeshProUGUI)GetComponentInChildren(typeof(TextMeshProUGUI));
 		// The legacy Text is looked up only when no TextMeshProUGUI child exists.
 		if (text == null)
 		{
-			uiText = ((UnityEngine.UI.Text)GetComponentInChildren(typeof(UnityEngine.UI.Text)));
+			uiText = (UnityEngine.UI.Text)GetComponentInChildren(typeof(UnityEngine.UI.Text));
 		}
 		// A Button with a targetGraphic must be on this object, or Start throws.
 		canvasRenderer = ((Button)GetComponent(typeof(Button))).targetGraphic.canvasRenderer;
-		horizontalLayoutGroup = ((HorizontalLayoutGroup)GetComponentInChildren(typeof(HorizontalLayoutGroup)));
+		horizontalLayoutGroup = (HorizontalLayoutGroup)GetComponentInChildren(typeof(HorizontalLayoutGroup));
 		if (horizontalLayoutGroup != null)
 		{
 			// Keeps the initial left padding; it stays 0 without a layout group.

@@ -26,7 +26,7 @@ public class ChangeFont : MonoBehaviour
 		// Captures the original font only once, so switching to Arial never overwrites fontNormal.
 		if (text == null)
 		{
-			text = ((TextMeshProUGUI)GetComponent(typeof(TextMeshProUGUI)));
+			text = (TextMeshProUGUI)GetComponent(typeof(TextMeshProUGUI));
 			fontNormal = text.font;
 		}
 	}
