@@ -588,217 +588,207 @@ public class RoadGenerator : MonoBehaviour
 	/// </summary>
 	public virtual RoadBlock[] CreateRoad(Vector3 startPosition, Quaternion startRotation, bool branch, int road_length, RoadBlock[] roadBlocks)
 	{
-		int num = 0;
-		int num2 = 0;
-		GameObject gameObject = null;
-		GameObject gameObject2 = null;
-		GameObject gameObject3 = null;
-		GameObject gameObject4 = null;
-		RoadBlock roadBlock = null;
-		UnityScript.Lang.Array array2 = new UnityScript.Lang.Array();
+		int nextStop = 0;
+		int heading = 0;
+		GameObject roadParent = null;
+		GameObject prefab = null;
+		GameObject block = null;
+		GameObject m0 = null;
+		UnityScript.Lang.Array middlePointList = new UnityScript.Lang.Array();
 		roadBlocks = new RoadBlock[road_length];
-		string text = "NEW_ROAD";
+		string roadName = "NEW_ROAD";
 		if (branch)
 		{
-			text = "NEW_ROAD_BRANCH";
+			roadName = "NEW_ROAD_BRANCH";
 		}
-		gameObject = new GameObject(text);
-		gameObject.transform.rotation = startRotation;
-		gameObject.transform.position = startPosition;
-		gameObject.transform.localScale = Vector3.one;
+		roadParent = new GameObject(roadName);
+		roadParent.transform.rotation = startRotation;
+		roadParent.transform.position = startPosition;
+		roadParent.transform.localScale = Vector3.one;
 		for (int i = 0; i < road_length; i++)
 		{
 			// Picks a turn of -90..90 degrees in steps of 30.
-			int num3 = UnityEngine.Random.Range(-3, 4) * 30;
+			int turn = UnityEngine.Random.Range(-3, 4) * 30;
 			// Forces straight on a straightness roll, in the ending blocks, in the first two
 			// blocks, and on the main road from 4 before to 2 after the fork point.
 			if (UnityEngine.Random.value < roadStraightness[(int)LevelSelect] || i > road_length - 1 - mm.endingRoadBlocs || i < 2 || (!((float)i <= (float)road_length * forkPosition - 4f) && !((float)i >= (float)road_length * forkPosition + 2f) && !branch))
 			{
-				num3 = 0;
+				turn = 0;
 			}
-			bool flag2 = false;
+			bool forkHere = false;
 			if (!((float)i <= (float)road_length * forkPosition) && forkedRoad && !branchAdded)
 			{
-				num3 = 0;
-				flag2 = true;
+				turn = 0;
+				forkHere = true;
 			}
 			// Stops are evenly spaced. For example, 200 blocks with 3 stops puts them at 50, 100
 			// and 150. The two blocks either side of each stop are kept straight.
-			float num4 = (float)road_length * 1f / (float)(1 + thisChallengeStops.Length) * (float)(num + 1);
-			if (!((float)i <= num4 - 2f) && !((float)i >= num4 + 2f))
+			float stopPosition = (float)road_length * 1f / (float)(1 + thisChallengeStops.Length) * (float)(nextStop + 1);
+			if (!((float)i <= stopPosition - 2f) && !((float)i >= stopPosition + 2f))
 			{
-				num3 = 0;
+				turn = 0;
 			}
-			bool flag3 = false;
-			if (!((float)i <= num4) && num < thisChallengeStops.Length && !branch && !flag2)
+			bool stopHere = false;
+			if (!((float)i <= stopPosition) && nextStop < thisChallengeStops.Length && !branch && !forkHere)
 			{
-				num3 = 0;
-				flag3 = true;
+				turn = 0;
+				stopHere = true;
 			}
-			// num2 is the total heading, kept within ±60. On overflow the turn is reversed: 30 on
+			// The total heading is kept within ±60. On overflow the turn is reversed: 30 on
 			// the main road, 60 on a branch. For example, a heading of 60 plus 30 becomes 60 - 30
 			// = 30.
-			num2 += num3;
-			if (num2 > 60 || num2 < -60)
+			heading += turn;
+			if (heading > 60 || heading < -60)
 			{
-				num2 -= num3;
-				num3 = ((!branch) ? ((int)(-1f * Mathf.Sign(num3) * 30f)) : ((int)(-1f * Mathf.Sign(num3) * 60f)));
-				num2 += num3;
+				heading -= turn;
+				turn = ((!branch) ? ((int)(-1f * Mathf.Sign(turn) * 30f)) : ((int)(-1f * Mathf.Sign(turn) * 60f)));
+				heading += turn;
 			}
-			bool flag4 = false;
+			bool mirrored = false;
 			// Left turns reuse right-turn prefabs, mirrored below by a negative x scale.
-			if (num3 < 0)
+			if (turn < 0)
 			{
-				flag4 = true;
-				num3 = -1 * num3;
+				mirrored = true;
+				turn = -1 * turn;
 			}
-			if (num3 == 0)
+			if (turn == 0)
 			{
-				gameObject2 = straight_road;
-				if (flag2)
+				prefab = straight_road;
+				if (forkHere)
 				{
-					gameObject2 = fork_road;
+					prefab = fork_road;
 					branchAdded = true;
 					if (!rightFork)
 					{
-						flag4 = true;
+						mirrored = true;
 					}
 				}
-				if (flag3)
+				if (stopHere)
 				{
-					gameObject2 = thisChallengeStops[num];
-					num++;
+					prefab = thisChallengeStops[nextStop];
+					nextStop++;
 				}
 			}
-			if (num3 == 30)
+			if (turn == 30)
 			{
 				// The level value caps which turn variants can be picked, because Range excludes
 				// its upper bound.
-				gameObject2 = deg30_road[UnityEngine.Random.Range(0, (int)LevelSelect)];
+				prefab = deg30_road[UnityEngine.Random.Range(0, (int)LevelSelect)];
 			}
-			if (num3 == 60)
+			if (turn == 60)
 			{
-				gameObject2 = deg60_road[UnityEngine.Random.Range(0, (int)LevelSelect)];
+				prefab = deg60_road[UnityEngine.Random.Range(0, (int)LevelSelect)];
 			}
-			if (num3 == 90)
+			if (turn == 90)
 			{
-				gameObject2 = deg90_road[UnityEngine.Random.Range(0, (int)LevelSelect)];
+				prefab = deg90_road[UnityEngine.Random.Range(0, (int)LevelSelect)];
 			}
 			// The first block is always a straight placed at the start pose, whatever was picked.
-			if (gameObject4 == null)
+			if (m0 == null)
 			{
-				gameObject2 = straight_road;
-				gameObject3 = (GameObject)UnityEngine.Object.Instantiate(gameObject2, startPosition, startRotation);
+				prefab = straight_road;
+				block = (GameObject)UnityEngine.Object.Instantiate(prefab, startPosition, startRotation);
 			}
 			else
 			{
-				gameObject3 = (GameObject)UnityEngine.Object.Instantiate(gameObject2, gameObject4.transform.position, gameObject4.transform.rotation);
-				gameObject4 = null;
+				block = (GameObject)UnityEngine.Object.Instantiate(prefab, m0.transform.position, m0.transform.rotation);
+				m0 = null;
 			}
-			RoadBlock component = gameObject3.GetComponent<RoadBlock>();
-			if (flag2)
+			RoadBlock roadBlock = block.GetComponent<RoadBlock>();
+			if (forkHere)
 			{
-				RoadBlock roadBlock3 = component;
 				if (!rightFork)
 				{
-					float num5 = -roadBlock3.topSignText.transform.localScale.x;
-					Vector3 localScale = roadBlock3.topSignText.transform.localScale;
-					localScale.x = num5;
-					roadBlock3.topSignText.transform.localScale = localScale;
-					roadBlock3.topSignText.anchor = TextAnchor.UpperRight;
-					float num7 = -roadBlock3.bottomSignText.transform.localScale.x;
-					Vector3 localScale2 = roadBlock3.bottomSignText.transform.localScale;
-					localScale2.x = num7;
-					roadBlock3.bottomSignText.transform.localScale = localScale2;
-					roadBlock3.bottomSignText.anchor = TextAnchor.UpperLeft;
+					Vector3 topScale = roadBlock.topSignText.transform.localScale;
+					topScale.x = -topScale.x;
+					roadBlock.topSignText.transform.localScale = topScale;
+					roadBlock.topSignText.anchor = TextAnchor.UpperRight;
+					Vector3 bottomScale = roadBlock.bottomSignText.transform.localScale;
+					bottomScale.x = -bottomScale.x;
+					roadBlock.bottomSignText.transform.localScale = bottomScale;
+					roadBlock.bottomSignText.anchor = TextAnchor.UpperLeft;
 				}
-				roadBlock3.topSignText.text = DecorationsGenerator.LOCATIONS_string[(int)decorationsGen.endLocation];
-				roadBlock3.bottomSignText.text = DecorationsGenerator.LOCATIONS_string[(int)decorationsGen.secondaryLocation];
+				roadBlock.topSignText.text = DecorationsGenerator.LOCATIONS_string[(int)decorationsGen.endLocation];
+				roadBlock.bottomSignText.text = DecorationsGenerator.LOCATIONS_string[(int)decorationsGen.secondaryLocation];
 			}
-			if (flag3)
+			if (stopHere)
 			{
-				mm.addStop(component);
+				mm.addStop(roadBlock);
 			}
-			gameObject3.transform.parent = gameObject.transform;
-			gameObject4 = gameObject3.transform.Find("m0").gameObject;
-			if (flag4)
+			block.transform.parent = roadParent.transform;
+			m0 = block.transform.Find("m0").gameObject;
+			if (mirrored)
 			{
-				float num9 = -1f * gameObject3.transform.localScale.x;
-				Vector3 localScale3 = gameObject3.transform.localScale;
-				localScale3.x = num9;
-				gameObject3.transform.localScale = localScale3;
+				Vector3 blockScale = block.transform.localScale;
+				blockScale.x = -1f * blockScale.x;
+				block.transform.localScale = blockScale;
 				// m0 is mirrored separately so the next block follows the mirrored turn.
-				float y = 0f - gameObject4.transform.localEulerAngles.y;
-				Vector3 localEulerAngles = gameObject4.transform.localEulerAngles;
-				localEulerAngles.y = y;
-				gameObject4.transform.localEulerAngles = localEulerAngles;
+				Vector3 m0Angles = m0.transform.localEulerAngles;
+				m0Angles.y = 0f - m0Angles.y;
+				m0.transform.localEulerAngles = m0Angles;
 			}
 			if (startLocation == LOCATIONS.Rome_l0)
 			{
-				component.rightRock.gameObject.SetActive(false);
-				component.leftRock.gameObject.SetActive(false);
-				if (flag4)
+				roadBlock.rightRock.gameObject.SetActive(false);
+				roadBlock.leftRock.gameObject.SetActive(false);
+				if (mirrored)
 				{
-					component.leftSand.gameObject.SetActive(false);
+					roadBlock.leftSand.gameObject.SetActive(false);
 				}
 				else
 				{
-					component.rightSand.gameObject.SetActive(false);
+					roadBlock.rightSand.gameObject.SetActive(false);
 				}
 			}
 			if (startLocation == LOCATIONS.Civitavecchia_l1)
 			{
-				component.rightRock.gameObject.SetActive(false);
-				component.leftRock.gameObject.SetActive(false);
-				if (flag4)
+				roadBlock.rightRock.gameObject.SetActive(false);
+				roadBlock.leftRock.gameObject.SetActive(false);
+				if (mirrored)
 				{
-					component.leftSand.gameObject.SetActive(false);
+					roadBlock.leftSand.gameObject.SetActive(false);
 				}
 				else
 				{
-					component.rightSand.gameObject.SetActive(false);
+					roadBlock.rightSand.gameObject.SetActive(false);
 				}
 			}
 			if (startLocation == LOCATIONS.Bracciano_l2)
 			{
-				RoadBlock roadBlock4 = component;
-				roadBlock4.bridge.gameObject.SetActive(false);
-				roadBlock4.rightSand.gameObject.SetActive(false);
-				roadBlock4.leftSand.gameObject.SetActive(false);
-				if (flag4)
+				roadBlock.bridge.gameObject.SetActive(false);
+				roadBlock.rightSand.gameObject.SetActive(false);
+				roadBlock.leftSand.gameObject.SetActive(false);
+				if (mirrored)
 				{
-					component.rightRock.gameObject.SetActive(false);
+					roadBlock.rightRock.gameObject.SetActive(false);
 				}
 				else
 				{
-					component.leftRock.gameObject.SetActive(false);
+					roadBlock.leftRock.gameObject.SetActive(false);
 				}
 			}
 			if (startLocation == LOCATIONS.Piombino_l3)
 			{
-				RoadBlock roadBlock5 = component;
-				roadBlock5.rightSand.gameObject.SetActive(false);
-				roadBlock5.leftSand.gameObject.SetActive(false);
-				roadBlock5.bridge.gameObject.SetActive(false);
-				if (flag4)
+				roadBlock.rightSand.gameObject.SetActive(false);
+				roadBlock.leftSand.gameObject.SetActive(false);
+				roadBlock.bridge.gameObject.SetActive(false);
+				if (mirrored)
 				{
-					component.leftRock.gameObject.SetActive(false);
+					roadBlock.leftRock.gameObject.SetActive(false);
 				}
 				else
 				{
-					component.rightRock.gameObject.SetActive(false);
+					roadBlock.rightRock.gameObject.SetActive(false);
 				}
 			}
 			if (startLocation == LOCATIONS.Siena_l4)
 			{
-				RoadBlock roadBlock6 = component;
-				roadBlock6.rightSand.gameObject.SetActive(false);
-				roadBlock6.leftSand.gameObject.SetActive(false);
-				roadBlock6.bridge.gameObject.SetActive(false);
-				roadBlock6.rightRock.gameObject.SetActive(false);
-				roadBlock6.leftRock.gameObject.SetActive(false);
+				roadBlock.rightSand.gameObject.SetActive(false);
+				roadBlock.leftSand.gameObject.SetActive(false);
+				roadBlock.bridge.gameObject.SetActive(false);
+				roadBlock.rightRock.gameObject.SetActive(false);
+				roadBlock.leftRock.gameObject.SetActive(false);
 			}
-			roadBlock = component;
 			roadBlocks[i] = roadBlock;
 			roadBlock.blockIndex = i;
 			roadBlock.isBranch = branch;
@@ -807,39 +797,36 @@ public class RoadGenerator : MonoBehaviour
 			Transform[] rightPoints = roadBlock.rightPoints;
 			// Walks backwards and unshifts, so points keep their forward order. Middle point 0
 			// keeps its angle.
-			for (int num12 = middlePoints.Length - 1; num12 > -1; num12--)
+			for (int j = middlePoints.Length - 1; j > -1; j--)
 			{
-				if (flag4)
+				if (mirrored)
 				{
-					if (num12 != 0)
+					if (j != 0)
 					{
-						float y2 = 0f - middlePoints[num12].localEulerAngles.y;
-						Vector3 localEulerAngles2 = middlePoints[num12].localEulerAngles;
-						localEulerAngles2.y = y2;
-						middlePoints[num12].localEulerAngles = localEulerAngles2;
+						Vector3 middleAngles = middlePoints[j].localEulerAngles;
+						middleAngles.y = 0f - middleAngles.y;
+						middlePoints[j].localEulerAngles = middleAngles;
 					}
-					float y3 = 0f - leftPoints[num12].localEulerAngles.y;
-					Vector3 localEulerAngles3 = leftPoints[num12].localEulerAngles;
-					localEulerAngles3.y = y3;
-					leftPoints[num12].localEulerAngles = localEulerAngles3;
-					float y4 = 0f - rightPoints[num12].localEulerAngles.y;
-					Vector3 localEulerAngles4 = rightPoints[num12].localEulerAngles;
-					localEulerAngles4.y = y4;
-					rightPoints[num12].localEulerAngles = localEulerAngles4;
+					Vector3 leftAngles = leftPoints[j].localEulerAngles;
+					leftAngles.y = 0f - leftAngles.y;
+					leftPoints[j].localEulerAngles = leftAngles;
+					Vector3 rightAngles = rightPoints[j].localEulerAngles;
+					rightAngles.y = 0f - rightAngles.y;
+					rightPoints[j].localEulerAngles = rightAngles;
 				}
-				array2.Unshift(middlePoints[num12]);
+				middlePointList.Unshift(middlePoints[j]);
 			}
 			if (!branch)
 			{
-				roadMPoints = array2.ToBuiltin(typeof(Transform)) as Transform[];
+				roadMPoints = middlePointList.ToBuiltin(typeof(Transform)) as Transform[];
 			}
 			else
 			{
-				forkRoadMPoints = array2.ToBuiltin(typeof(Transform)) as Transform[];
+				forkRoadMPoints = middlePointList.ToBuiltin(typeof(Transform)) as Transform[];
 			}
-			if (flag2)
+			if (forkHere)
 			{
-				secondary_road_start = gameObject3.transform.Find("branch").gameObject;
+				secondary_road_start = block.transform.Find("branch").gameObject;
 				secondary_road_start.GetComponent<RoadBlock>().blockIndex = i;
 			}
 			// Rock foam is added only where the water sits at -0.1 or lower.
