@@ -249,23 +249,23 @@ public class RoadGenerator : MonoBehaviour
 			// The fork covers the part of the road after the fork point. For example, 200 * (1 -
 			// 0.8) = 40 blocks.
 			secondary_road_length = (int)((float)primary_road_length - (float)primary_road_length * forkPosition);
-			RoadBlock component = secondary_road_start.GetComponent<RoadBlock>();
+			RoadBlock branchStartBlock = secondary_road_start.GetComponent<RoadBlock>();
 			// For a left fork the branch start is mirrored before its m0 pose is read, so the
 			// branch leaves to the left.
 			if (!rightFork)
 			{
-				Transform[] middlePoints = component.middlePoints;
-				for (int num = middlePoints.Length - 1; num > -1; num--)
+				Transform[] middlePoints = branchStartBlock.middlePoints;
+				for (int i = middlePoints.Length - 1; i > -1; i--)
 				{
-					float y = 0f - middlePoints[num].localEulerAngles.y;
-					Vector3 localEulerAngles = middlePoints[num].localEulerAngles;
+					float y = 0f - middlePoints[i].localEulerAngles.y;
+					Vector3 localEulerAngles = middlePoints[i].localEulerAngles;
 					localEulerAngles.y = y;
-					middlePoints[num].localEulerAngles = localEulerAngles;
+					middlePoints[i].localEulerAngles = localEulerAngles;
 				}
 			}
 			Vector3 branchStartPosition = secondary_road_start.transform.Find("m0").gameObject.transform.position;
-			Quaternion rotation = secondary_road_start.transform.Find("m0").gameObject.transform.rotation;
-			while (!this.TryCreatingForkRoad(branchStartPosition, rotation))
+			Quaternion branchStartRotation = secondary_road_start.transform.Find("m0").gameObject.transform.rotation;
+			while (!this.TryCreatingForkRoad(branchStartPosition, branchStartRotation))
 			{
 				Debug.Log("RoadGenerator BRANCH Fail! Reloading level");
 			}
@@ -297,11 +297,11 @@ public class RoadGenerator : MonoBehaviour
 				StartCoroutine(decorationsGen.AddDecorations(forkRoadMPoints, false, roadMPoints.Length, waterStart, waterEnd, waterDirection));
 			}
 		}
-		GameObject gameObject = new GameObject("TRAFFIC");
+		GameObject trafficParent = new GameObject("TRAFFIC");
 		// Challenge 8 gets no traffic, though the TRAFFIC parent is still created.
 		if (MissionManager.challenge != 8)
 		{
-			StartCoroutine(SetAllTraffic(gameObject.transform));
+			StartCoroutine(SetAllTraffic(trafficParent.transform));
 		}
 		// The !(x >= 0) form also reports NaN, which a plain x < 0 test would let through.
 		if (forkPosition > 1f || !(forkPosition >= 0f))
@@ -431,18 +431,18 @@ public class RoadGenerator : MonoBehaviour
 	/// </summary>
 	public virtual Traffic DoTraffic(Transform[] trafficArray, int direction, int road_length, Traffic[] localTraffic, Transform trafficParent)
 	{
-		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(aiCar.gameObject, new Vector3(0f, 0f, -10f), Quaternion.identity);
-		Traffic component = gameObject.GetComponent<Traffic>();
-		int num = carNumber;
-		carNumber = num + 1;
-		component.name = component.name + string.Empty + num;
-		component.waypointArray = trafficArray;
-		component.direction = direction;
-		component.roadLength = road_length;
-		component.rg = this;
-		component.localTraffic = localTraffic;
-		component.transform.parent = trafficParent;
-		return component;
+		GameObject carObject = (GameObject)UnityEngine.Object.Instantiate(aiCar.gameObject, new Vector3(0f, 0f, -10f), Quaternion.identity);
+		Traffic traffic = carObject.GetComponent<Traffic>();
+		int number = carNumber;
+		carNumber = number + 1;
+		traffic.name = traffic.name + string.Empty + number;
+		traffic.waypointArray = trafficArray;
+		traffic.direction = direction;
+		traffic.roadLength = road_length;
+		traffic.rg = this;
+		traffic.localTraffic = localTraffic;
+		traffic.transform.parent = trafficParent;
+		return traffic;
 	}
 
 	/// <summary>
@@ -452,23 +452,23 @@ public class RoadGenerator : MonoBehaviour
 	/// </summary>
 	public virtual float GetTrafficPosition(bool precise, int road_length)
 	{
-		float num = 0f;
-		float num2 = 0f;
+		float position = 0f;
+		float blockIndex = 0f;
 		if (playerCar.currentRoadBlock != null)
 		{
-			num2 = (float)playerCar.currentRoadBlock.blockIndex;
+			blockIndex = (float)playerCar.currentRoadBlock.blockIndex;
 		}
-		num = num2 * 1f / (float)road_length;
+		position = blockIndex * 1f / (float)road_length;
 		if (!precise)
 		{
-			float num3 = 0.04f * (float)primary_road_length / (float)road_length;
-			float num4 = 0.1f * (float)primary_road_length / (float)road_length;
-			float num5 = num3 + randomValues[currentRandomValue] * (num4 - num3);
+			float minLead = 0.04f * (float)primary_road_length / (float)road_length;
+			float maxLead = 0.1f * (float)primary_road_length / (float)road_length;
+			float lead = minLead + randomValues[currentRandomValue] * (maxLead - minLead);
 			// Walks the 20-value pool in a cycle, so the same leads repeat in order.
 			currentRandomValue = ++currentRandomValue % 20;
-			num += num5;
+			position += lead;
 		}
-		return num;
+		return position;
 	}
 
 	/// <summary>
@@ -478,52 +478,52 @@ public class RoadGenerator : MonoBehaviour
 	public virtual void CreateMesh(int meshHeigth, int meshWidth, float meshYPosition, string meshName, Material meshMat, int meshLayer, bool water)
 	{
 		coastalRoad = false;
-		UnityScript.Lang.Array array = new UnityScript.Lang.Array();
-		float num = 0.02f;
-		array.Push(roadMPoints[0].position + new Vector3(meshWidth, 0f, meshHeigth));
+		UnityScript.Lang.Array outline = new UnityScript.Lang.Array();
+		float easeLength = 0.02f;
+		outline.Push(roadMPoints[0].position + new Vector3(meshWidth, 0f, meshHeigth));
 		for (int i = 0; i < roadMPoints.Length; i++)
 		{
-			Vector3 vector = default(Vector3);
+			Vector3 vertex = default(Vector3);
 			// t runs from 1 at the first point down to 1/length at the last, so waterStart and
 			// waterEnd are measured from the road's end.
-			float num2 = (float)(roadMPoints.Length - i) * 1f / (float)roadMPoints.Length;
+			float t = (float)(roadMPoints.Length - i) * 1f / (float)roadMPoints.Length;
 			// Inside waterStart..waterEnd the edge follows the road. Outside that range it is
 			// pushed sideways by landProportion toward waterDirection.
-			if (num2 >= waterStart)
+			if (t >= waterStart)
 			{
-				if (num2 <= waterEnd)
+				if (t <= waterEnd)
 				{
-					vector = roadMPoints[i].position;
+					vertex = roadMPoints[i].position;
 				}
 				else if (water && startLocation != LOCATIONS.Bracciano_l2)
 				{
-					vector = roadMPoints[i].position;
+					vertex = roadMPoints[i].position;
 				}
 				else
 				{
-					float num3 = 1f;
+					float push = 1f;
 					// The push eases in over 0.02 of the road. For example, 0.01 past waterEnd
 					// gives (0.5)^5, about 0.03, which is roughly 0.4 units.
-					if (!(num2 - waterEnd >= num))
+					if (!(t - waterEnd >= easeLength))
 					{
-						num3 = Mathf.Pow((num2 - waterEnd) / num, 5f);
+						push = Mathf.Pow((t - waterEnd) / easeLength, 5f);
 					}
-					vector = roadMPoints[i].position + landProportion * (float)waterDirection * num3 * Vector3.right;
+					vertex = roadMPoints[i].position + landProportion * (float)waterDirection * push * Vector3.right;
 				}
 			}
 			else
 			{
-				float num4 = 1f;
-				if (!(waterStart - num2 >= num))
+				float push = 1f;
+				if (!(waterStart - t >= easeLength))
 				{
-					num4 = Mathf.Pow((waterStart - num2) / num, 3f);
+					push = Mathf.Pow((waterStart - t) / easeLength, 3f);
 				}
-				vector = roadMPoints[i].position + landProportion * (float)waterDirection * num4 * Vector3.right;
+				vertex = roadMPoints[i].position + landProportion * (float)waterDirection * push * Vector3.right;
 			}
-			array.Push(vector);
+			outline.Push(vertex);
 		}
-		array.Push(roadMPoints[roadMPoints.Length - 1].position + new Vector3(meshWidth, 0f, -meshHeigth));
-		meshVertices = array.ToBuiltin(typeof(Vector3)) as Vector3[];
+		outline.Push(roadMPoints[roadMPoints.Length - 1].position + new Vector3(meshWidth, 0f, -meshHeigth));
+		meshVertices = outline.ToBuiltin(typeof(Vector3)) as Vector3[];
 		meshVertices2D = new Vector2[meshVertices.Length];
 		for (int j = 0; j < meshVertices.Length; j++)
 		{
@@ -531,50 +531,50 @@ public class RoadGenerator : MonoBehaviour
 			meshVertices2D[j].y = meshVertices[j].z;
 		}
 		Mesh mesh = new Mesh();
-		GameObject gameObject = null;
-		gameObject = new GameObject(meshName);
-		MeshFilter meshFilter = gameObject.AddComponent<MeshFilter>();
+		GameObject meshObject = null;
+		meshObject = new GameObject(meshName);
+		MeshFilter meshFilter = meshObject.AddComponent<MeshFilter>();
 		meshFilter.mesh = mesh;
-		Triangulator triangulator = gameObject.AddComponent<Triangulator>();
+		Triangulator triangulator = meshObject.AddComponent<Triangulator>();
 		triangulator.initTriangulator(meshVertices2D);
 		int[] triangles = triangulator.Triangulate();
 		mesh.vertices = meshVertices;
 		mesh.triangles = triangles;
 		mesh.RecalculateNormals();
 		mesh.RecalculateBounds();
-		Vector2[] array2 = new Vector2[mesh.vertices.Length];
+		Vector2[] uvs = new Vector2[mesh.vertices.Length];
 		Bounds bounds = mesh.bounds;
-		float num5 = bounds.size.x / bounds.size.z;
-		for (int k = 0; k < array2.Length; k++)
+		float aspect = bounds.size.x / bounds.size.z;
+		for (int k = 0; k < uvs.Length; k++)
 		{
 			// Shifts u by |meshWidth| and scales it by the bounds' aspect ratio so the texture is
 			// not stretched.
-			float x = (mesh.vertices[k].x + Mathf.Abs(meshWidth)) / bounds.size.x;
+			float u = (mesh.vertices[k].x + Mathf.Abs(meshWidth)) / bounds.size.x;
 			float z = mesh.vertices[k].z;
 			Vector3 size = bounds.size;
-			Vector2 vector2 = new Vector2(x, z / size.z);
-			vector2.x = vector2.x * num5;
-			array2[k] = vector2;
+			Vector2 uv = new Vector2(u, z / size.z);
+			uv.x = uv.x * aspect;
+			uvs[k] = uv;
 		}
-		mesh.uv = array2;
-		gameObject.AddComponent<MeshRenderer>();
-		Renderer component = gameObject.GetComponent<Renderer>();
-		component.material = meshMat;
-		component.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-		gameObject.AddComponent<MeshCollider>();
-		gameObject.layer = meshLayer;
+		mesh.uv = uvs;
+		meshObject.AddComponent<MeshRenderer>();
+		Renderer meshRenderer = meshObject.GetComponent<Renderer>();
+		meshRenderer.material = meshMat;
+		meshRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+		meshObject.AddComponent<MeshCollider>();
+		meshObject.layer = meshLayer;
 		float y = meshYPosition;
-		Vector3 position = gameObject.transform.position;
+		Vector3 position = meshObject.transform.position;
 		position.y = y;
-		gameObject.transform.position = position;
+		meshObject.transform.position = position;
 		if (water)
 		{
-			MirrorReflection mirrorReflection = gameObject.AddComponent<MirrorReflection>();
-			int num8 = (int)mirrorReflection.m_ReflectLayers;
+			MirrorReflection mirrorReflection = meshObject.AddComponent<MirrorReflection>();
+			int reflectLayers = (int)mirrorReflection.m_ReflectLayers;
 			// Masking with 0x1F keeps the shift within 0..31. The noReflections layer is removed
 			// from what the water reflects.
-			num8 &= ~(1 << (LayerMask.NameToLayer("noReflections") & 0x1F));
-			mirrorReflection.m_ReflectLayers = (LayerMask)num8;
+			reflectLayers &= ~(1 << (LayerMask.NameToLayer("noReflections") & 0x1F));
+			mirrorReflection.m_ReflectLayers = (LayerMask)reflectLayers;
 			if (PaletteManager.isNightTime || GameClass.quality == 0 || GameClass.quality == 1)
 			{
 				mirrorReflection.enabled = false;
@@ -851,28 +851,28 @@ public class RoadGenerator : MonoBehaviour
 	/// </summary>
 	public virtual UnityScript.Lang.Array CreateSplines(string splineName, bool isRightLane, bool isFork)
 	{
-		GameObject gameObject = new GameObject(splineName);
-		float num = 0.25f;
+		GameObject splineParent = new GameObject(splineName);
+		float laneOffset = 0.25f;
 		if (!isRightLane)
 		{
-			num = 0f - num;
+			laneOffset = 0f - laneOffset;
 		}
-		UnityScript.Lang.Array array = new UnityScript.Lang.Array();
-		Transform[] array2 = new Transform[roadMPoints.Length];
-		array2 = (Transform[])roadMPoints.Clone();
+		UnityScript.Lang.Array nodes = new UnityScript.Lang.Array();
+		Transform[] points = new Transform[roadMPoints.Length];
+		points = (Transform[])roadMPoints.Clone();
 		if (isFork)
 		{
-			array2 = new Transform[forkRoadMPoints.Length];
-			array2 = (Transform[])forkRoadMPoints.Clone();
+			points = new Transform[forkRoadMPoints.Length];
+			points = (Transform[])forkRoadMPoints.Clone();
 		}
-		for (int num2 = array2.Length - 1; num2 > 0; num2--)
+		for (int i = points.Length - 1; i > 0; i--)
 		{
-			GameObject gameObject2 = new GameObject(num2 + "_node");
-			gameObject2.transform.position = array2[num2].position + array2[num2].TransformDirection(num, 0f, 0f);
-			gameObject2.transform.parent = gameObject.transform;
-			array.Push(gameObject2.transform);
+			GameObject node = new GameObject(i + "_node");
+			node.transform.position = points[i].position + points[i].TransformDirection(laneOffset, 0f, 0f);
+			node.transform.parent = splineParent.transform;
+			nodes.Push(node.transform);
 		}
-		return array;
+		return nodes;
 	}
 
 	public virtual void TerrainCreator()
