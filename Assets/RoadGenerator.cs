@@ -248,7 +248,7 @@ public class RoadGenerator : MonoBehaviour
 		{
 			// The fork covers the part of the road after the fork point. For example, 200 * (1 -
 			// 0.8) = 40 blocks.
-			secondary_road_length = (int)((float)primary_road_length - (float)primary_road_length * forkPosition);
+			secondary_road_length = (int)(primary_road_length - primary_road_length * forkPosition);
 			RoadBlock branchStartBlock = secondary_road_start.GetComponent<RoadBlock>();
 			// For a left fork the branch start is mirrored before its m0 pose is read, so the
 			// branch leaves to the left.
@@ -257,9 +257,8 @@ public class RoadGenerator : MonoBehaviour
 				Transform[] middlePoints = branchStartBlock.middlePoints;
 				for (int i = middlePoints.Length - 1; i > -1; i--)
 				{
-					float y = 0f - middlePoints[i].localEulerAngles.y;
 					Vector3 localEulerAngles = middlePoints[i].localEulerAngles;
-					localEulerAngles.y = y;
+					localEulerAngles.y = 0f - localEulerAngles.y;
 					middlePoints[i].localEulerAngles = localEulerAngles;
 				}
 			}
@@ -416,7 +415,7 @@ public class RoadGenerator : MonoBehaviour
 			}
 			// Fork traffic is scaled by the fork's share of the main road. For example, 10 * 40 /
 			// 200 gives 2 cars per lane.
-			for (int i = 0; i < 1f * (float)maxTrafficNumber * (float)secondary_road_length / (float)primary_road_length; i++)
+			for (int i = 0; i < (float)maxTrafficNumber * secondary_road_length / primary_road_length; i++)
 			{
 				yield return null;
 				aiCars2a[i] = DoTraffic(splineSystem2a, 1, secondary_road_length, aiCars2a, trafficParent);
@@ -456,13 +455,13 @@ public class RoadGenerator : MonoBehaviour
 		float blockIndex = 0f;
 		if (playerCar.currentRoadBlock != null)
 		{
-			blockIndex = (float)playerCar.currentRoadBlock.blockIndex;
+			blockIndex = playerCar.currentRoadBlock.blockIndex;
 		}
-		position = blockIndex * 1f / (float)road_length;
+		position = blockIndex / road_length;
 		if (!precise)
 		{
-			float minLead = 0.04f * (float)primary_road_length / (float)road_length;
-			float maxLead = 0.1f * (float)primary_road_length / (float)road_length;
+			float minLead = 0.04f * primary_road_length / road_length;
+			float maxLead = 0.1f * primary_road_length / road_length;
 			float lead = minLead + randomValues[currentRandomValue] * (maxLead - minLead);
 			// Walks the 20-value pool in a cycle, so the same leads repeat in order.
 			currentRandomValue = ++currentRandomValue % 20;
@@ -486,7 +485,7 @@ public class RoadGenerator : MonoBehaviour
 			Vector3 vertex = default(Vector3);
 			// t runs from 1 at the first point down to 1/length at the last, so waterStart and
 			// waterEnd are measured from the road's end.
-			float t = (float)(roadMPoints.Length - i) * 1f / (float)roadMPoints.Length;
+			float t = (float)(roadMPoints.Length - i) / roadMPoints.Length;
 			// Inside waterStart..waterEnd the edge follows the road. Outside that range it is
 			// pushed sideways by landProportion toward waterDirection.
 			if (t >= waterStart)
@@ -508,7 +507,7 @@ public class RoadGenerator : MonoBehaviour
 					{
 						push = Mathf.Pow((t - waterEnd) / easeLength, 5f);
 					}
-					vertex = roadMPoints[i].position + landProportion * (float)waterDirection * push * Vector3.right;
+					vertex = roadMPoints[i].position + landProportion * waterDirection * push * Vector3.right;
 				}
 			}
 			else
@@ -518,7 +517,7 @@ public class RoadGenerator : MonoBehaviour
 				{
 					push = Mathf.Pow((waterStart - t) / easeLength, 3f);
 				}
-				vertex = roadMPoints[i].position + landProportion * (float)waterDirection * push * Vector3.right;
+				vertex = roadMPoints[i].position + landProportion * waterDirection * push * Vector3.right;
 			}
 			outline.Push(vertex);
 		}
@@ -531,8 +530,7 @@ public class RoadGenerator : MonoBehaviour
 			meshVertices2D[j].y = meshVertices[j].z;
 		}
 		Mesh mesh = new Mesh();
-		GameObject meshObject = null;
-		meshObject = new GameObject(meshName);
+		GameObject meshObject = new GameObject(meshName);
 		MeshFilter meshFilter = meshObject.AddComponent<MeshFilter>();
 		meshFilter.mesh = mesh;
 		Triangulator triangulator = meshObject.AddComponent<Triangulator>();
@@ -550,9 +548,7 @@ public class RoadGenerator : MonoBehaviour
 			// Shifts u by |meshWidth| and scales it by the bounds' aspect ratio so the texture is
 			// not stretched.
 			float u = (mesh.vertices[k].x + Mathf.Abs(meshWidth)) / bounds.size.x;
-			float z = mesh.vertices[k].z;
-			Vector3 size = bounds.size;
-			Vector2 uv = new Vector2(u, z / size.z);
+			Vector2 uv = new Vector2(u, mesh.vertices[k].z / bounds.size.z);
 			uv.x = uv.x * aspect;
 			uvs[k] = uv;
 		}
@@ -563,9 +559,8 @@ public class RoadGenerator : MonoBehaviour
 		meshRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 		meshObject.AddComponent<MeshCollider>();
 		meshObject.layer = meshLayer;
-		float y = meshYPosition;
 		Vector3 position = meshObject.transform.position;
-		position.y = y;
+		position.y = meshYPosition;
 		meshObject.transform.position = position;
 		if (water)
 		{
@@ -611,25 +606,25 @@ public class RoadGenerator : MonoBehaviour
 			int turn = UnityEngine.Random.Range(-3, 4) * 30;
 			// Forces straight on a straightness roll, in the ending blocks, in the first two
 			// blocks, and on the main road from 4 before to 2 after the fork point.
-			if (UnityEngine.Random.value < roadStraightness[(int)LevelSelect] || i > road_length - 1 - mm.endingRoadBlocs || i < 2 || (!((float)i <= (float)road_length * forkPosition - 4f) && !((float)i >= (float)road_length * forkPosition + 2f) && !branch))
+			if (UnityEngine.Random.value < roadStraightness[(int)LevelSelect] || i > road_length - 1 - mm.endingRoadBlocs || i < 2 || (!(i <= road_length * forkPosition - 4f) && !(i >= road_length * forkPosition + 2f) && !branch))
 			{
 				turn = 0;
 			}
 			bool forkHere = false;
-			if (!((float)i <= (float)road_length * forkPosition) && forkedRoad && !branchAdded)
+			if (!(i <= road_length * forkPosition) && forkedRoad && !branchAdded)
 			{
 				turn = 0;
 				forkHere = true;
 			}
 			// Stops are evenly spaced. For example, 200 blocks with 3 stops puts them at 50, 100
 			// and 150. The two blocks either side of each stop are kept straight.
-			float stopPosition = (float)road_length * 1f / (float)(1 + thisChallengeStops.Length) * (float)(nextStop + 1);
-			if (!((float)i <= stopPosition - 2f) && !((float)i >= stopPosition + 2f))
+			float stopPosition = (float)road_length / (1 + thisChallengeStops.Length) * (nextStop + 1);
+			if (!(i <= stopPosition - 2f) && !(i >= stopPosition + 2f))
 			{
 				turn = 0;
 			}
 			bool stopHere = false;
-			if (!((float)i <= stopPosition) && nextStop < thisChallengeStops.Length && !branch && !forkHere)
+			if (!(i <= stopPosition) && nextStop < thisChallengeStops.Length && !branch && !forkHere)
 			{
 				turn = 0;
 				stopHere = true;
@@ -858,11 +853,9 @@ public class RoadGenerator : MonoBehaviour
 			laneOffset = 0f - laneOffset;
 		}
 		UnityScript.Lang.Array nodes = new UnityScript.Lang.Array();
-		Transform[] points = new Transform[roadMPoints.Length];
-		points = (Transform[])roadMPoints.Clone();
+		Transform[] points = (Transform[])roadMPoints.Clone();
 		if (isFork)
 		{
-			points = new Transform[forkRoadMPoints.Length];
 			points = (Transform[])forkRoadMPoints.Clone();
 		}
 		for (int i = points.Length - 1; i > 0; i--)
