@@ -44,37 +44,37 @@ public class Decoration : MonoBehaviour
         }
         if (decorationType == DECORATIONTYPES.is2D)
         {
-            Texture2D sharedMaterial;
+            Texture2D texture;
             // On the first initialization the choice is random; later, randomValue repeats a known
             // pick, so the same texture comes back.
             if (firstTime == true)
             {
-                sharedMaterial = decorationTextures[UnityEngine.Random.Range(0, decorationTextures.Length)];
+                texture = decorationTextures[UnityEngine.Random.Range(0, decorationTextures.Length)];
             }
             else
             {
-                sharedMaterial = decorationTextures[Mathf.FloorToInt(randomValue * (float)decorationTextures.Length)];
+                texture = decorationTextures[Mathf.FloorToInt(randomValue * (float)decorationTextures.Length)];
             }
             // 2D decorations draw on mesh 0 and billboards on mesh 1, so decorationMeshes needs
             // both for a billboard.
-            Renderer component = decorationMeshes[0].GetComponent<Renderer>();
-            component.sharedMaterial = MaterialPool.getMaterial(sharedMaterial, component.sharedMaterial, false);
+            Renderer decorationRenderer = decorationMeshes[0].GetComponent<Renderer>();
+            decorationRenderer.sharedMaterial = MaterialPool.getMaterial(texture, decorationRenderer.sharedMaterial, false);
         }
         if (decorationType == DECORATIONTYPES.isBillboard)
 
         {
-            Texture2D sharedMaterial;
+            Texture2D texture;
             if (firstTime == true)
             {
-                sharedMaterial = decorationTextures[UnityEngine.Random.Range(0, decorationTextures.Length)];
+                texture = decorationTextures[UnityEngine.Random.Range(0, decorationTextures.Length)];
             }
             else
             {
-                sharedMaterial = decorationTextures[Mathf.FloorToInt(randomValue * (float)decorationTextures.Length)];
+                texture = decorationTextures[Mathf.FloorToInt(randomValue * (float)decorationTextures.Length)];
             }
-            Renderer component = decorationMeshes[1].GetComponent<Renderer>();
+            Renderer decorationRenderer = decorationMeshes[1].GetComponent<Renderer>();
             // The last getMaterial argument is true only for billboards in scenic mode by day.
-            component.sharedMaterial = MaterialPool.getMaterial(sharedMaterial, component.sharedMaterial, GameClass.scenicMode && !PaletteManager.isNightTime);
+            decorationRenderer.sharedMaterial = MaterialPool.getMaterial(texture, decorationRenderer.sharedMaterial, GameClass.scenicMode && !PaletteManager.isNightTime);
             billTransform = decorationMeshes[1].transform.parent;
             // The billboard is turned to face the camera once here; Update keeps it facing only in
             // scenic mode.
@@ -93,10 +93,10 @@ public class Decoration : MonoBehaviour
         }
         if (PaletteManager.isNightTime)
         {
-            Light componentInChildren = GetComponentInChildren<Light>();
-            if (componentInChildren != null)
+            Light light = GetComponentInChildren<Light>();
+            if (light != null)
             {
-                componentInChildren.enabled = true;
+                light.enabled = true;
             }
         }
         initialized = true;
