@@ -16,30 +16,30 @@ public class MaterialPool : MonoBehaviour {
 	public static Material getMaterial(Texture texture, Material currentMaterial, bool scenicMode) {
 		if (cachedMaterials.ContainsKey(texture.name)) {
 			// found, then return
-			Material debug = cachedMaterials[texture.name];
+			Material cached = cachedMaterials[texture.name];
 			// A non-scenic call switches emission off for everyone sharing it, and a scenic call
 			// gives it back the emission of currentMaterial, as a new material would have.
 			if (!scenicMode) {
-				debug.SetColor("_EmissionColor", Color.black);
-				debug.DisableKeyword("_EMISSION");
+				cached.SetColor("_EmissionColor", Color.black);
+				cached.DisableKeyword("_EMISSION");
 			} else {
-				debug.SetColor("_EmissionColor", currentMaterial.GetColor("_EmissionColor"));
-				debug.EnableKeyword("_EMISSION");
+				cached.SetColor("_EmissionColor", currentMaterial.GetColor("_EmissionColor"));
+				cached.EnableKeyword("_EMISSION");
 			}
-			return debug;
+			return cached;
 		}
 
 		// if not found, add one
-		Material temp = new Material(currentMaterial);
-		temp.mainTexture = texture;
+		Material material = new Material(currentMaterial);
+		material.mainTexture = texture;
 		if (!scenicMode) {
-			temp.SetColor("_EmissionColor", Color.black);
-			temp.DisableKeyword("_EMISSION");
+			material.SetColor("_EmissionColor", Color.black);
+			material.DisableKeyword("_EMISSION");
 		}
 
-		cachedMaterials.Add(texture.name, temp);
+		cachedMaterials.Add(texture.name, material);
 
 		if (debugLog) { Debug.Log("MaterialPool: created new material " + texture.name); }
-		return temp;
+		return material;
 	}
 }
