@@ -53,7 +53,7 @@ public class Decoration : MonoBehaviour
             }
             else
             {
-                texture = decorationTextures[Mathf.FloorToInt(randomValue * (float)decorationTextures.Length)];
+                texture = decorationTextures[Mathf.FloorToInt(randomValue * decorationTextures.Length)];
             }
             // 2D decorations draw on mesh 0 and billboards on mesh 1, so decorationMeshes needs
             // both for a billboard.
@@ -70,7 +70,7 @@ public class Decoration : MonoBehaviour
             }
             else
             {
-                texture = decorationTextures[Mathf.FloorToInt(randomValue * (float)decorationTextures.Length)];
+                texture = decorationTextures[Mathf.FloorToInt(randomValue * decorationTextures.Length)];
             }
             Renderer decorationRenderer = decorationMeshes[1].GetComponent<Renderer>();
             // The last getMaterial argument is true only for billboards in scenic mode by day.
@@ -88,7 +88,7 @@ public class Decoration : MonoBehaviour
             }
             else
             {
-                decorationMeshes[alternateColorMeshIndex].material = alternateColorMaterials[Mathf.FloorToInt(randomValue * (float)alternateColorMaterials.Length)];
+                decorationMeshes[alternateColorMeshIndex].material = alternateColorMaterials[Mathf.FloorToInt(randomValue * alternateColorMaterials.Length)];
             }
         }
         if (PaletteManager.isNightTime)
