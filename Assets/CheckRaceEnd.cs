@@ -20,14 +20,14 @@ public class CheckRaceEnd : MonoBehaviour
 		{
 			return;
 		}
-		car componentInParent = ((car)other.gameObject.GetComponentInParent(typeof(car)));
-		if (!(bool)componentInParent)
+		car crossingCar = (car)other.gameObject.GetComponentInParent(typeof(car));
+		if (!crossingCar)
 		{
 			return;
 		}
 		raceFinished = true;
 		// The player wins only if that first car is not AI.
-		playerWon = !componentInParent.aiCar;
+		playerWon = !crossingCar.aiCar;
 	}
 
 	public virtual void Main()
