@@ -353,8 +353,8 @@ public class MissionManager : MonoBehaviour {
 		}
 	}
 
-	public void SetUpChallenge(int challengNo) {
-		switch(challengNo) {
+	public void SetUpChallenge(int challengeNo) {
+		switch(challengeNo) {
 			case 0: // Tutorial
 				break;
 			case 1: // Dialog
@@ -486,9 +486,9 @@ public class MissionManager : MonoBehaviour {
 		}
 	}
 
-	public bool EvaluateChallenge(int challengNo) {
+	public bool EvaluateChallenge(int challengeNo) {
 		bool Evaluate = true;
-		switch(challengNo) {
+		switch(challengeNo) {
 			case 0: // Tutorial
 				Evaluate = false;
 				break;
@@ -739,21 +739,21 @@ public class MissionManager : MonoBehaviour {
 	}
 
 	public void NextLanguage() {
-		string s = TextManager.GetInstance().currLang;
-		if(s == "en") {
-			s = "it";
+		string language = TextManager.GetInstance().currLang;
+		if(language == "en") {
+			language = "it";
 		}
-		else if(s == "it") {
-			s = "sp";
+		else if(language == "it") {
+			language = "sp";
 		}
-		else if(s == "sp") {
-			s = "fr";
+		else if(language == "sp") {
+			language = "fr";
 		}
-		else if(s == "fr") {
-			s = "en";
+		else if(language == "fr") {
+			language = "en";
 		}
 
-		TextManager.GetInstance().currLang = s;
+		TextManager.GetInstance().currLang = language;
 		ds.linecodeManager.UpdateLanguage();
 	}
 
@@ -960,9 +960,9 @@ public class MissionManager : MonoBehaviour {
 				stopBlocks[i].stopTopic = String.Empty;
 				stopBlocks[i].isStop = false;
 				
-				HitchHiker hithchiker = stopBlocks[i].gameObject.GetComponentInChildren<HitchHiker>();
-				if(hithchiker != null)
-					hithchiker.gameObject.SetActive(false);
+				HitchHiker hitchHiker = stopBlocks[i].gameObject.GetComponentInChildren<HitchHiker>();
+				if(hitchHiker != null)
+					hitchHiker.gameObject.SetActive(false);
 			}
 		}
 	
@@ -1177,14 +1177,14 @@ public class MissionManager : MonoBehaviour {
 			epilogueImageShadow.enabled = true;
 			epilogueText.enabled = true;
 	
-			float elapsedTIme = 0;
+			float elapsedTime = 0;
 			// Each page shows for up to 14 seconds, and accelerate skips ahead early.
-			while(elapsedTIme < timeForEpilogue) {
+			while(elapsedTime < timeForEpilogue) {
 				if(linkToWoaInput.TriggeredAccelerate()) {
 					break;
 				}
 	
-				elapsedTIme += Time.deltaTime;
+				elapsedTime += Time.deltaTime;
 				yield return null;
 			}
 			
