@@ -333,11 +333,10 @@ public class MissionManager : MonoBehaviour {
 	}
 
 	public void SelectNewCar() {
-		bool t = true;
 		for(int i = 0; i < 12; i++)
 		{
 			string carName = Enum.GetName(typeof(CARS), i);
-			if(ds.linecodeManager.m_gTopicManager.GetTopicValue(carName + "Select", false) == t && SelectCar.selectedCar != i)
+			if(ds.linecodeManager.m_gTopicManager.GetTopicValue(carName + "Select", false) && SelectCar.selectedCar != i)
 			{
 				SelectCar.selectedCar = i;
 				SelectCar.colorIndex = 0;
@@ -346,7 +345,7 @@ public class MissionManager : MonoBehaviour {
 			}
 		}
 
-		if(ds.linecodeManager.m_gTopicManager.GetTopicValue("Renault4GTLSelect", false) == t)
+		if(ds.linecodeManager.m_gTopicManager.GetTopicValue("Renault4GTLSelect", false))
 		{
 			SelectCar.selectedCar = (int)CARS.Renault4GTL;
 			SelectCar.colorIndex = 0;
@@ -952,10 +951,9 @@ public class MissionManager : MonoBehaviour {
 			yield return null;
 		}
 	
-		string tempTopic = stopTopic;
 		for(int i = 0; i < stopBlocks.Count; i++)
 		{
-			if(stopBlocks[i].stopTopic == tempTopic)
+			if(stopBlocks[i].stopTopic == stopTopic)
 			{
 				stopBlocks[i].stopTopic = String.Empty;
 				stopBlocks[i].isStop = false;
