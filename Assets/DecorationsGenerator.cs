@@ -213,7 +213,7 @@ public class DecorationsGenerator : MonoBehaviour
 		RaycastHit hit = new RaycastHit();
 		// Casts down from ten units above the point and reaches 15, so ground up to five units
 		// below the point is still hit.
-		Ray r = new Ray(randomPoint + new Vector3(0, 10, 0), -transform.up);
+		Ray ray = new Ray(randomPoint + new Vector3(0, 10, 0), -transform.up);
 
 
 		if (right)
@@ -221,7 +221,7 @@ public class DecorationsGenerator : MonoBehaviour
 		else
 			Debug.DrawLine(randomPoint + new Vector3(0, 1, 0), randomPoint, Color.green);
 
-		if (Physics.Raycast(r, out hit, 15, activeLayers.value))
+		if (Physics.Raycast(ray, out hit, 15, activeLayers.value))
 		{
 			if (hit.collider!=null)
 			{
@@ -405,8 +405,8 @@ public class DecorationsGenerator : MonoBehaviour
 				BoxCollider col1 = newDec.GetComponent<Decoration>().decorationMeshes[0].gameObject.GetComponent<Collider>() as BoxCollider;
 				for (int i = 0; i < loopLimit; ++i)
 				{
-					int index2 = placedDecorationsArray.length - 1 - i;
-					GameObject placed = placedDecorationsArray[index2] as GameObject;
+					int placedIndex = placedDecorationsArray.length - 1 - i;
+					GameObject placed = placedDecorationsArray[placedIndex] as GameObject;
 					BoxCollider col2 = placed.GetComponent<Decoration>().decorationMeshes[0].gameObject.GetComponent<Collider>() as BoxCollider;
 					if (col1 != null && col2 != null)
 					{
@@ -495,13 +495,13 @@ public class DecorationsGenerator : MonoBehaviour
 					foamGen.AddFoam(newDecScript.decorationMeshes);
 				}
 
-				float rv = 0f;
+				float randomValue = 0f;
 				if(!firstTime)
 				{
 					currentRandomValue = (currentRandomValue + 1) % randomNUMS;
-					rv = randomValues[currentRandomValue];
+					randomValue = randomValues[currentRandomValue];
 				}
-				newDecScript.Initialize(firstTime, rv);
+				newDecScript.Initialize(firstTime, randomValue);
 
 				placedDecorationsArray.Push(newDec);
 
