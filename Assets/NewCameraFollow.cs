@@ -93,10 +93,10 @@ public class NewCameraFollow : MonoBehaviour {
 			// angles stay within the limits.
 			rotX = Mathf.Clamp (rotX + Time.deltaTime * directionX * rotationSpeed,rotXLimits.x,rotXLimits.y);
 			rotY = Mathf.Clamp (rotY + Time.deltaTime * directionY * rotationSpeed,rotYLimits.x,rotYLimits.y);
-			Quaternion QyQuaternion = cameraPivot.rotation;
-			Vector3 QyYaw = new Vector3(rotX, rotY, 0);
-			QyQuaternion.eulerAngles =QyYaw;
-			cameraPivot.rotation = QyQuaternion;
+			Quaternion pivotRotation = cameraPivot.rotation;
+			Vector3 pivotAngles = new Vector3(rotX, rotY, 0);
+			pivotRotation.eulerAngles =pivotAngles;
+			cameraPivot.rotation = pivotRotation;
 			
 		}else
 			CancelInvoke();
@@ -129,10 +129,10 @@ public class NewCameraFollow : MonoBehaviour {
 	            	rotX = Mathf.Clamp (rotX,-20,33);
 				else
 	            	rotX = Mathf.Clamp (rotX,340,393);
-	            Quaternion QyQuaternion = cameraPivot.rotation;
-	            Vector3 QyYaw = new Vector3(rotX, rotY, 0);
-	            QyQuaternion.eulerAngles =QyYaw;
-	            cameraPivot.rotation = QyQuaternion;
+	            Quaternion pivotRotation = cameraPivot.rotation;
+	            Vector3 pivotAngles = new Vector3(rotX, rotY, 0);
+	            pivotRotation.eulerAngles =pivotAngles;
+	            cameraPivot.rotation = pivotRotation;
 	
 				
 			}else
@@ -143,10 +143,10 @@ public class NewCameraFollow : MonoBehaviour {
 	            	rotX = Mathf.Clamp (rotX,-20,33);
 				else
 	            	rotX = Mathf.Clamp (rotX,340,393);
-	            Quaternion QyQuaternionGP = cameraPivot.rotation;
-	            Vector3 QyYawGP = new Vector3(rotX, rotY, 0);
-	            QyQuaternionGP.eulerAngles =QyYawGP;
-	            cameraPivot.rotation = QyQuaternionGP;
+	            Quaternion pivotRotation = cameraPivot.rotation;
+	            Vector3 pivotAngles = new Vector3(rotX, rotY, 0);
+	            pivotRotation.eulerAngles =pivotAngles;
+	            cameraPivot.rotation = pivotRotation;
 	
 				
 			}
