@@ -474,12 +474,12 @@ public class RoadGenerator : MonoBehaviour
 	/// Builds a flat polygon mesh. It starts at one far corner, follows the road's middle points,
 	/// and ends at the other far corner. The polygon is triangulated in the XZ plane.
 	/// </summary>
-	public virtual void CreateMesh(int meshHeigth, int meshWidth, float meshYPosition, string meshName, Material meshMat, int meshLayer, bool water)
+	public virtual void CreateMesh(int meshHeight, int meshWidth, float meshYPosition, string meshName, Material meshMat, int meshLayer, bool water)
 	{
 		coastalRoad = false;
 		UnityScript.Lang.Array outline = new UnityScript.Lang.Array();
 		float easeLength = 0.02f;
-		outline.Push(roadMPoints[0].position + new Vector3(meshWidth, 0f, meshHeigth));
+		outline.Push(roadMPoints[0].position + new Vector3(meshWidth, 0f, meshHeight));
 		for (int i = 0; i < roadMPoints.Length; i++)
 		{
 			Vector3 vertex = default(Vector3);
@@ -521,7 +521,7 @@ public class RoadGenerator : MonoBehaviour
 			}
 			outline.Push(vertex);
 		}
-		outline.Push(roadMPoints[roadMPoints.Length - 1].position + new Vector3(meshWidth, 0f, -meshHeigth));
+		outline.Push(roadMPoints[roadMPoints.Length - 1].position + new Vector3(meshWidth, 0f, -meshHeight));
 		meshVertices = outline.ToBuiltin(typeof(Vector3)) as Vector3[];
 		meshVertices2D = new Vector2[meshVertices.Length];
 		for (int j = 0; j < meshVertices.Length; j++)
