@@ -94,9 +94,9 @@ public class DecorationsGenerator : MonoBehaviour
         {
                 Array workingDecArray = DecArray;
 		if (ground)
-                        workingDecArray = workingDecArray.Concat(locations[6].groundDecorations);
+                        workingDecArray = workingDecArray.Concat(locations[(int)LOCATIONS.All_l6].groundDecorations);
                 else
-                        workingDecArray = workingDecArray.Concat(locations[6].seaDecorations);
+                        workingDecArray = workingDecArray.Concat(locations[(int)LOCATIONS.All_l6].seaDecorations);
 
                 return workingDecArray;
         }
