@@ -434,10 +434,9 @@ public class dialogueSystem : MonoBehaviour
 		// automatically.
 		if (bDialogSystemVisible == false ) yield break;
 		
-		Vector2	v = selectionGFX.sizeDelta;
-		float t = GFXstartWidth;
-		v.x = t;
-		selectionGFX.sizeDelta = v;
+		Vector2	startSize = selectionGFX.sizeDelta;
+		startSize.x = GFXstartWidth;
+		selectionGFX.sizeDelta = startSize;
 		
 		//wait for printing to finish
 		while (IsStillPrinting()){
@@ -450,26 +449,25 @@ public class dialogueSystem : MonoBehaviour
 		// while it runs.
 		while(selectionT < timeToSelect)
 		{
-			float f = Mathf.Lerp(GFXstartWidth, GFXendWidth, selectionT/timeToSelect);
-			Vector2 l = selectionGFX.sizeDelta;
-			l.x = f;
-			selectionGFX.sizeDelta = l;
+			float width = Mathf.Lerp(GFXstartWidth, GFXendWidth, selectionT/timeToSelect);
+			Vector2 size = selectionGFX.sizeDelta;
+			size.x = width;
+			selectionGFX.sizeDelta = size;
 			
-			foreach	(TextMeshProUGUI t2 in dialogueOptions)
-			if (t2.transform.parent.gameObject == selectedObjet){
-				t2.transform.parent.GetComponent<DialogueOption>().Show();
+			foreach	(TextMeshProUGUI optionText in dialogueOptions)
+			if (optionText.transform.parent.gameObject == selectedObjet){
+				optionText.transform.parent.GetComponent<DialogueOption>().Show();
 			}else{
-				t2.transform.parent.GetComponent<DialogueOption>().Hide();
+				optionText.transform.parent.GetComponent<DialogueOption>().Hide();
 			}
 			
 			yield return null;
 			selectionT += Time.deltaTime;
 		}
 		
-		Vector2 n =	selectionGFX.sizeDelta;
-		float	y = GFXendWidth;
-		n.x = y;
-		selectionGFX.sizeDelta = n;
+		Vector2 endSize =	selectionGFX.sizeDelta;
+		endSize.x = GFXendWidth;
+		selectionGFX.sizeDelta = endSize;
 		
 		DialogueOption selectedOption = optionDEF;
 		
