@@ -652,17 +652,17 @@ public class dialogueSystem : MonoBehaviour
 
 			if (maxType < typeDelay)
 			{
-				char tempLeft = (i < driverText.Length) ? driverText[i] : ' ';
-				char tempRight = (i < passengerText.Length) ? passengerText[i] : ' ';
+				char leftChar = (i < driverText.Length) ? driverText[i] : ' ';
+				char rightChar = (i < passengerText.Length) ? passengerText[i] : ' ';
 				
-				if (!tempLeft.Equals(' '))
+				if (!leftChar.Equals(' '))
 				{
 					waitSeconds = maxTypeDelay;
 					typePlayerSound.Stop();
 					typePlayerSound.Play();
 					expressionsManager.Talk(true, true);
 				} 
-				else if (!tempRight.Equals(' '))
+				else if (!rightChar.Equals(' '))
 				{
 					waitSeconds = maxTypeDelay;
 					typeNPCSound.Stop();
