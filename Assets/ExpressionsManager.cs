@@ -212,20 +212,20 @@ public class ExpressionsManager : MonoBehaviour
         animatingSprite = true;
         float t = 0;
         float animationT = 0.25f;
-        float currentX1p = driverPortrait.rectTransform.anchoredPosition.x;
-        float currentX2p = passengerPortrait.rectTransform.anchoredPosition.x;
+        float driverX = driverPortrait.rectTransform.anchoredPosition.x;
+        float passengerX = passengerPortrait.rectTransform.anchoredPosition.x;
         while (t < animationT)
         {
             t += Time.deltaTime;
             if (end)
             {
-                driverPortrait.rectTransform.anchoredPosition = new Vector2(Mathf.Lerp(currentX1p, (currentX1p - currentX1p / 8), t / animationT), driverPortrait.rectTransform.anchoredPosition.y);
-                passengerPortrait.rectTransform.anchoredPosition = new Vector2(Mathf.Lerp(currentX2p, (currentX2p - currentX2p / 8), t / animationT), passengerPortrait.rectTransform.anchoredPosition.y);
+                driverPortrait.rectTransform.anchoredPosition = new Vector2(Mathf.Lerp(driverX, (driverX - driverX / 8), t / animationT), driverPortrait.rectTransform.anchoredPosition.y);
+                passengerPortrait.rectTransform.anchoredPosition = new Vector2(Mathf.Lerp(passengerX, (passengerX - passengerX / 8), t / animationT), passengerPortrait.rectTransform.anchoredPosition.y);
             }
             else
             {
-                driverPortrait.rectTransform.anchoredPosition = new Vector2(Mathf.Lerp((currentX1p - currentX1p / 8), currentX1p, t / animationT), driverPortrait.rectTransform.anchoredPosition.y);
-                passengerPortrait.rectTransform.anchoredPosition = new Vector2(Mathf.Lerp((currentX2p - currentX2p / 8), currentX2p, t / animationT), passengerPortrait.rectTransform.anchoredPosition.y);
+                driverPortrait.rectTransform.anchoredPosition = new Vector2(Mathf.Lerp((driverX - driverX / 8), driverX, t / animationT), driverPortrait.rectTransform.anchoredPosition.y);
+                passengerPortrait.rectTransform.anchoredPosition = new Vector2(Mathf.Lerp((passengerX - passengerX / 8), passengerX, t / animationT), passengerPortrait.rectTransform.anchoredPosition.y);
             }
             yield return null;
         }
