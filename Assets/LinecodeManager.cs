@@ -330,9 +330,9 @@ public class LinecodeManager : MonoBehaviour
                 string bufferLinecode = GetLinecodeThatSetsTopicByCharacter(sCharacter, this.m_sBufferTopic);
 
                 if ( bufferLinecode != string.Empty ) {
-                    LineEntry release;
-                    GetLineEntryByLinecode(bufferLinecode, out release);
-                    linesList.Add(release);
+                    LineEntry bufferLine;
+                    GetLineEntryByLinecode(bufferLinecode, out bufferLine);
+                    linesList.Add(bufferLine);
                 }
 
                 randomTriesForBuffer--;
@@ -374,11 +374,11 @@ public class LinecodeManager : MonoBehaviour
 		// least one pick.
 		if ( linesListUnfiltered.Count > 0 && GetRandomizedPotentials( ref linesListUnfiltered, 1 /*itemsNeeded*/, out linesList ) ) {
 			if ( linesList.Count < 1 ) {
-				string releaseLinecode = GetLinecodeThatSetsTopicNOTByCharacter(sCharacter, this.m_sBufferTopic);
-				if ( releaseLinecode != string.Empty ) {
-					LineEntry release;
-					GetLineEntryByLinecode(releaseLinecode, out release);
-					linesList.Add(release);
+				string bufferLinecode = GetLinecodeThatSetsTopicNOTByCharacter(sCharacter, this.m_sBufferTopic);
+				if ( bufferLinecode != string.Empty ) {
+					LineEntry bufferLine;
+					GetLineEntryByLinecode(bufferLinecode, out bufferLine);
+					linesList.Add(bufferLine);
 				}
 			}
 
@@ -640,15 +640,15 @@ public class LinecodeManager : MonoBehaviour
 
 	bool IsThrowaway( LineEntry rLineEntry )
 	{
-		Boolean bFlag = false;
+		Boolean bThrowaway = false;
 		if (rLineEntry.aSetTopicList != null) {
             foreach (KeyValuePair<string, bool> entry in rLineEntry.aSetTopicList) {
 				if (entry.Key.Equals("buffer") || entry.Key.Equals("idle")) {
-					bFlag = true;
+					bThrowaway = true;
 				}
 			}
 		}
-		return bFlag;
+		return bThrowaway;
 	}
 
 	void SetLinePlayed( LineEntry rLineEntry )
@@ -752,42 +752,42 @@ public class LinecodeManager : MonoBehaviour
 
 		string sArea = "S";
 		int iAreaIndex = 0;
-		string sArea2 = "S0";
+		string sAreaCode = "S0";
 		// Scenes are read as S0, S1, S2 and so on, and reading stops at the first missing number.
-		while ( jsonNode[sArea2] != null )
+		while ( jsonNode[sAreaCode] != null )
 		{
 			Dictionary<string, LineEntry> aLinecodes = new Dictionary<string, LineEntry>();
-            for (int i = 0; i < jsonNode[sArea2].Count; i++) {
+            for (int i = 0; i < jsonNode[sAreaCode].Count; i++) {
 				LineEntry lineEntry = new LineEntry();
-                lineEntry.sLinecode = (string)jsonNode[sArea2][i]["linecode"];
+                lineEntry.sLinecode = (string)jsonNode[sAreaCode][i]["linecode"];
                 
-                string linechris = (string)jsonNode[sArea2][i]["linechris"];
+                string linechris = (string)jsonNode[sAreaCode][i]["linechris"];
                 if (linechris != null)
 				    lineEntry.sLineEnglishChris = linechris;
                 
-                lineEntry.sLineEnglishOld = (string)jsonNode[sArea2][i]["line"];
+                lineEntry.sLineEnglishOld = (string)jsonNode[sAreaCode][i]["line"];
 
-                string lineitalian = (string)jsonNode[sArea2][i]["lineitalian"];
+                string lineitalian = (string)jsonNode[sAreaCode][i]["lineitalian"];
                 if( lineitalian != null )
 				    lineEntry.sLineItalian = lineitalian;
                 
-                string linefrench = (string)jsonNode[sArea2][i]["linefrench"];
+                string linefrench = (string)jsonNode[sAreaCode][i]["linefrench"];
                 if( linefrench != null )
 				    lineEntry.sLineFrench = linefrench;
                 
-                string linespanish = (string)jsonNode[sArea2][i]["linespanish"];
+                string linespanish = (string)jsonNode[sAreaCode][i]["linespanish"];
                 if( linespanish != null )
 				    lineEntry.sLineSpanish = linespanish;
 
-                string linegerman = (string)jsonNode[sArea2][i]["linegerman"];
+                string linegerman = (string)jsonNode[sAreaCode][i]["linegerman"];
                 if (linegerman != null)
                     lineEntry.sLineGerman = linegerman;
 
-                string linerussian = (string)jsonNode[sArea2][i]["linerussian"];
+                string linerussian = (string)jsonNode[sAreaCode][i]["linerussian"];
                 if( linerussian != null )
 				    lineEntry.sLineRussian = linerussian;
 
-                lineEntry.sCharacter = (string)jsonNode[sArea2][i]["character"];
+                lineEntry.sCharacter = (string)jsonNode[sAreaCode][i]["character"];
 
                 if( lineEntry.sCharacter == null )
                 {
@@ -800,16 +800,16 @@ public class LinecodeManager : MonoBehaviour
 				    int iCharacter = System.Convert.ToInt32 (Enum.Parse(typeof(CHARACTERS), lineEntry.sCharacter));	// just to make sure I didn't mistype it
                 }
 
-                lineEntry.sExpression = (string)jsonNode[sArea2][i]["expression"];
-                lineEntry.priority = jsonNode[sArea2][i]["priority"].AsInt;
+                lineEntry.sExpression = (string)jsonNode[sAreaCode][i]["expression"];
+                lineEntry.priority = jsonNode[sAreaCode][i]["priority"].AsInt;
                 lineEntry.bPlayedAlready = false;
 				
                 // Topic lists are split on any run of characters that are not word characters. A
                 // leading separator gives an empty first key, and for antirequisites that empty
                 // key becomes the conversation ender.
                 string sSplitPattern = @"\W+";
-                if (jsonNode[sArea2][i]["prerequisites"] != null && !(jsonNode[sArea2][i]["prerequisites"].Equals(string.Empty))) {
-                    string[] sPrereqToSplit = Regex.Split((string)jsonNode[sArea2][i]["prerequisites"], sSplitPattern);
+                if (jsonNode[sAreaCode][i]["prerequisites"] != null && !(jsonNode[sAreaCode][i]["prerequisites"].Equals(string.Empty))) {
+                    string[] sPrereqToSplit = Regex.Split((string)jsonNode[sAreaCode][i]["prerequisites"], sSplitPattern);
                     lineEntry.aPrereqList = new Dictionary<string, bool>();
                     foreach (string word in sPrereqToSplit) {
                         try {
@@ -820,8 +820,8 @@ public class LinecodeManager : MonoBehaviour
                     }
 				}
 				
-                if (jsonNode[sArea2][i]["antirequisites"] != null && !(jsonNode[sArea2][i]["antirequisites"].Equals(string.Empty))) {
-                    string[] sAntireqToSplit = Regex.Split((string)jsonNode[sArea2][i]["antirequisites"], sSplitPattern);
+                if (jsonNode[sAreaCode][i]["antirequisites"] != null && !(jsonNode[sAreaCode][i]["antirequisites"].Equals(string.Empty))) {
+                    string[] sAntireqToSplit = Regex.Split((string)jsonNode[sAreaCode][i]["antirequisites"], sSplitPattern);
                     lineEntry.aAntireqList = new Dictionary<string, bool>();
 
 					// the first element is the conversation ending, at least for now!
@@ -839,8 +839,8 @@ public class LinecodeManager : MonoBehaviour
                     }
                 }
 				
-                if (jsonNode[sArea2][i]["topics"] != null && !(jsonNode[sArea2][i]["topics"].Equals(string.Empty))) {
-                    string[] sTopicsToSplit = Regex.Split((string)jsonNode[sArea2][i]["topics"], sSplitPattern);
+                if (jsonNode[sAreaCode][i]["topics"] != null && !(jsonNode[sAreaCode][i]["topics"].Equals(string.Empty))) {
+                    string[] sTopicsToSplit = Regex.Split((string)jsonNode[sAreaCode][i]["topics"], sSplitPattern);
                     lineEntry.aSetTopicList = new Dictionary<string, bool>();
                     foreach (string word in sTopicsToSplit) {
                         try {
@@ -854,9 +854,9 @@ public class LinecodeManager : MonoBehaviour
 				// Throws if two lines in the same scene share a linecode.
 				aLinecodes.Add( lineEntry.sLinecode, lineEntry );
             }
-			m_aLinecodesByScene.Add (sArea2, aLinecodes );	// add line codes per scene to list
+			m_aLinecodesByScene.Add (sAreaCode, aLinecodes );	// add line codes per scene to list
 			iAreaIndex++;		// increment scene counter
-            sArea2 = sArea + iAreaIndex.ToString();
+            sAreaCode = sArea + iAreaIndex.ToString();
         }
 		// Scene S1 is the one made current after loading, not S0.
 		SetCurrentScene( "S1" );		// get the first scene's linecodes into the current items
