@@ -81,21 +81,21 @@ public class StringManager : MonoBehaviour
     {
         try
         {
-            List<string> poop = dictionary[id];
-            if (poop == null)
+            List<string> keyTranslations = dictionary[id];
+            if (keyTranslations == null)
             {
                 return id.ToString();
             }
             // Index 0 holds the value of the first requested column; an empty cell falls back to
             // it. An out-of-range offset throws and is caught below, giving the enum name.
-            string tostuff = poop[currentTranslation];
+            string translation = keyTranslations[currentTranslation];
 
-            if (String.IsNullOrEmpty(tostuff))
+            if (String.IsNullOrEmpty(translation))
             {
-                tostuff = poop[0];
+                translation = keyTranslations[0];
             }
         
-            return tostuff;
+            return translation;
         }
         catch(Exception e)
         {
@@ -241,16 +241,16 @@ public class StringManager : MonoBehaviour
                     // are skipped, as are duplicate keys. Short rows throw
                     // IndexOutOfRangeException, which is not caught and ends the coroutine.
                     StringEnum key = (StringEnum)Enum.Parse(typeof(StringEnum), values[0]);
-                    List<string> translations = new List<string>();
+                    List<string> keyTranslations = new List<string>();
 
                     for (int j = 0; j < languageIndexes.Length; j++)
                     {
                         // The file stores line breaks as a literal backslash-n.
                         string content = values[languageIndexes[j]].Replace("\\n", Environment.NewLine);
-                        translations.Add(content);
+                        keyTranslations.Add(content);
                     }
 
-                    dictionary.Add(key, translations);
+                    dictionary.Add(key, keyTranslations);
                 }
                 catch (ArgumentException ae)
                 {
