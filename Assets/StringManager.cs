@@ -181,8 +181,7 @@ public class StringManager : MonoBehaviour
         int savedLanguage = LanleLia.Save.SaveMap.GetInt("Language", -1);
         if (savedLanguage == -1)
         {
-            SystemLanguage selSystemLanguage = Application.systemLanguage;
-            changeLanguage(selSystemLanguage);
+            changeLanguage(Application.systemLanguage);
         }
         else
         {
