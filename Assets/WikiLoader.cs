@@ -44,8 +44,8 @@ public class WikiLoader : MonoBehaviour {
 			if (mInstance == null) {
 				mInstance = FindObjectOfType (typeof(WikiLoader)) as WikiLoader;
 				if (mInstance == null) {
-					GameObject o = new GameObject ("_WikiLoader");
-					mInstance = o.AddComponent<WikiLoader> ();
+					GameObject loaderObject = new GameObject ("_WikiLoader");
+					mInstance = loaderObject.AddComponent<WikiLoader> ();
 				}
 			}
 			return mInstance;
@@ -100,12 +100,12 @@ public class WikiLoader : MonoBehaviour {
 
 	void returnWikiInfo(string text, string url, string title){
 		string outText = string.Empty;
-		string[] pars = text.Split (new string [] { "\n" }, System.StringSplitOptions.None);
+		string[] paragraphs = text.Split (new string [] { "\n" }, System.StringSplitOptions.None);
 
 		// Keeps at most _paragraphCount lines. The default int.MaxValue keeps all of them, and 1
 		// keeps only the first.
-		for (int i = 0; i < Mathf.Min (_paragraphCount, pars.Length); i++) {
-			outText += pars [i] + "\n";
+		for (int i = 0; i < Mathf.Min (_paragraphCount, paragraphs.Length); i++) {
+			outText += paragraphs [i] + "\n";
 		}
 
 
@@ -163,8 +163,8 @@ public class WikiLoader : MonoBehaviour {
     private string clearTags(string text)
     {
         string result = text;
-        string text1;
-        string text2;
+        string before;
+        string after;
 
         // Removes text from each '<' through the first '>' after it, repeating until no '<' is
         // left or the first one left has no '>' after it; that '<' stays, with what follows it.
@@ -174,9 +174,9 @@ public class WikiLoader : MonoBehaviour {
             int end = result.IndexOf(">", start);
             if (end < 0)
                 break;
-            text1 = result.Substring(0, start);
-            text2 = result.Substring(end + 1, result.Length - end - 1);
-            result = text1 + text2;
+            before = result.Substring(0, start);
+            after = result.Substring(end + 1, result.Length - end - 1);
+            result = before + after;
 
             start = result.IndexOf("<");
         }
