@@ -77,9 +77,7 @@ public class WikiLoader : MonoBehaviour {
 	}
 
 	private void loadData(string text,string originalUrl = "", string title = ""){
-		string url = wikiUrl;
-
-		url = "http://" + currentLocale + wikiUrl + text;
+		string url = "http://" + currentLocale + wikiUrl + text;
 
 		// Without '#' only the intro is requested. With it, the text after the first '#' names a
 		// section, e.g. "Earth#Physical_characteristics" gives "Physical characteristics".
@@ -143,15 +141,14 @@ public class WikiLoader : MonoBehaviour {
 
     private string clearText(string text)
     {
-        string result = text;
         string outText = string.Empty;
 
 
         // Everything before the first "<p>" is dropped. With no "<p>" the result is empty.
-        int start = result.IndexOf("<p>");
+        int start = text.IndexOf("<p>");
         if (start >= 0)
         {
-            outText = result.Substring(start + 3, result.Length - start - 3);
+            outText = text.Substring(start + 3, text.Length - start - 3);
         }
 
         outText = clearTags(outText);
