@@ -14,14 +14,14 @@ public class example : MonoBehaviour {
 
 	int locale_index = 0;
 	string wiki_request_key = string.Empty;
-	string[] locale = new string[]{"en","it","fr","es","de","ru"};
+	string[] locales = new string[]{"en","it","fr","es","de","ru"};
 	string label_text = string.Empty;
 	void OnGUI(){
 		wiki_request_key = GUI.TextField(new Rect(10,10,150,20),wiki_request_key);
 		// Each press moves to the next locale and wraps to "en" after the last.
-		if(GUI.Button(new Rect(160,10,40,20),locale[locale_index])){
+		if(GUI.Button(new Rect(160,10,40,20),locales[locale_index])){
 			locale_index++;
-			if(locale_index >= locale.Length){
+			if(locale_index >= locales.Length){
 				locale_index = 0;
 			}
 		}
@@ -31,16 +31,16 @@ public class example : MonoBehaviour {
             // time.
             if (!WikiLoader.instance.IsBusy)
             {
-                label_text += "\n\nSearching for \"" + wiki_request_key + "\" in " + locale[locale_index] + " locale :\n\n";
-                WikiLoader.instance.getWikiInfo(wiki_request_key, locale[locale_index], wikiInfoDelegate);
+                label_text += "\n\nSearching for \"" + wiki_request_key + "\" in " + locales[locale_index] + " locale :\n\n";
+                WikiLoader.instance.getWikiInfo(wiki_request_key, locales[locale_index], wikiInfoDelegate);
             }
 		}
 
 		if(GUI.Button(new Rect(10,150,190,100),"load first paragraph")){
 			if(!WikiLoader.instance.IsBusy){
-				label_text += "\n\nSearching for \"" + wiki_request_key + "\" in " + locale[locale_index] + " locale :\n\n";
+				label_text += "\n\nSearching for \"" + wiki_request_key + "\" in " + locales[locale_index] + " locale :\n\n";
 				// A count of 1 keeps only the first line of the cleaned text.
-				WikiLoader.instance.getWikiInfo(wiki_request_key,locale[locale_index],wikiInfoDelegate,1);
+				WikiLoader.instance.getWikiInfo(wiki_request_key,locales[locale_index],wikiInfoDelegate,1);
 			}
 		}
 
