@@ -22,9 +22,9 @@ public class Typing : MonoBehaviour {
         if (letterCount > text.Length)
             letterCount = text.Length;
 
-        string texts = text.Substring(0, letterCount);
+        string shownText = text.Substring(0, letterCount);
 
-        tm1.text = texts;
-        tm2.text = texts;
+        tm1.text = shownText;
+        tm2.text = shownText;
     }
 }
