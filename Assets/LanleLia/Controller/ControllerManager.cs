@@ -36,7 +36,7 @@ namespace LanleLia.Controller
 			// class dereferences player, so none can run before Awake.
 			GameObject.Instantiate(prefabReWired);
 			// find the player
-            player = (Rewired.Player)ReInput.players.GetPlayer(playerId);
+            player = ReInput.players.GetPlayer(playerId);
 		}
 
 		private void Start()
