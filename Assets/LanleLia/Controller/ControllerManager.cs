@@ -131,12 +131,12 @@ namespace LanleLia.Controller
 					}
 
 					// get the devices
-					foreach (Joystick j in player.controllers.Joysticks) {
+					foreach (Joystick joystick in player.controllers.Joysticks) {
 						// check to not access a device that doesn't support vibration
-						if (!(j.supportsVibration)) continue;
+						if (!(joystick.supportsVibration)) continue;
 
 						// set the vibration value on each motor of the device
-						j.SetVibration (
+						joystick.SetVibration (
 							vibrate_animCurve.Evaluate(vibrate_t / vibrate_time),
 							vibrate_animCurve.Evaluate(vibrate_t / vibrate_time)
 						);
@@ -159,8 +159,8 @@ namespace LanleLia.Controller
 			CancelInvoke ();
 			// Blocks a tick that was already queued from restarting the motors.
 			vibration_on = false;
-			foreach (Joystick j in player.controllers.Joysticks) {
-				j.StopVibration ();
+			foreach (Joystick joystick in player.controllers.Joysticks) {
+				joystick.StopVibration ();
 			}
 			return;
 		}
@@ -189,16 +189,16 @@ namespace LanleLia.Controller
 
 		// Cross Button
 		public bool PressedCrossButton () {
-			bool _isPressed = false;
+			bool isPressed = false;
 			// With the swap on, the Cross methods read the "Circle" action, so callers ask by role
 			// rather than by face button.
 			if (useJapanStyleControl) {
-				_isPressed = player.GetButton ("Circle");
+				isPressed = player.GetButton ("Circle");
 			} else {
-				_isPressed = player.GetButton ("Cross");
+				isPressed = player.GetButton ("Cross");
 			}
 
-			return _isPressed;
+			return isPressed;
 		}
 
 		public bool TriggeredCrossButton () {
@@ -355,11 +355,11 @@ namespace LanleLia.Controller
 		}
 
 		public bool PressedRightStick () {
-			bool _isPressed = false;
+			bool isPressed = false;
 
-			_isPressed = player.GetButton ("RightStick");
+			isPressed = player.GetButton ("RightStick");
 
-			return _isPressed;
+			return isPressed;
 		}
 
 		public bool TriggeredRightStick () {
