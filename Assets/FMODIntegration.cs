@@ -21,7 +21,7 @@ public class FMODIntegration : MonoBehaviour
 	/// </summary>
 	private static void RetrieveBus(string path, out Bus bus)
 	{
-		if (RuntimeManager.StudioSystem.getBus(path, out bus) != global::FMOD.RESULT.OK)
+		if (RuntimeManager.StudioSystem.getBus(path, out bus) != FMOD.RESULT.OK)
 		{
 			Debug.LogError("FMOD bus not found: " + path);
 		}
