@@ -1707,10 +1707,10 @@ namespace LanleLia.Text {
 		{
 			public string displayWord;
 			public SystemLanguage unityVar;
-			public infoLang(string p1, SystemLanguage p2) : this()
+			public infoLang(string displayWord, SystemLanguage unityVar) : this()
 			{
-				this.displayWord = p1;
-				this.unityVar = p2;
+				this.displayWord = displayWord;
+				this.unityVar = unityVar;
 			}
 		}
 	}
