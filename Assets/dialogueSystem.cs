@@ -727,9 +727,7 @@ public class dialogueSystem : MonoBehaviour
 	{
 		ClearOptions();
 		
-		string[] responses = null;
-		
-		responses = linecodeManager.GetResponseLinecodes(driverName, sLimitConversationToTopic);
+		string[] responses = linecodeManager.GetResponseLinecodes(driverName, sLimitConversationToTopic);
 		
 		int optionsNumber = 0;
 		
