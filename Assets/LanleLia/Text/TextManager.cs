@@ -114,8 +114,7 @@ namespace LanleLia.Text {
 			if (Application.systemLanguage != SystemLanguage.Unknown) {
 				//code if we have a localization file for the sys lang
 				foreach(string k in languageSupported.Keys) {
-					SystemLanguage sl = Application.systemLanguage;
-					if(sl == ((infoLang)languageSupported[k]).unityVar) {
+					if(Application.systemLanguage == ((infoLang)languageSupported[k]).unityVar) {
 						_currLang = k;
 						found = true;
 					}
@@ -148,8 +147,7 @@ namespace LanleLia.Text {
 			else if (Application.systemLanguage != SystemLanguage.Unknown) {
 				//code if we have a localization file for the sys lang
 				foreach(string k in languageSupported.Keys) {
-					SystemLanguage sl = Application.systemLanguage;
-					if(sl == ((infoLang)languageSupported[k]).unityVar) {
+					if(Application.systemLanguage == ((infoLang)languageSupported[k]).unityVar) {
 						currLang = k;
 						found = true;
 					}
