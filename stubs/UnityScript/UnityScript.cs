@@ -1,5 +1,5 @@
-// Stand-in for the UnityScript and Boo runtime (UnityScript.Lang.Array, Boo.Lang.ICallable,
-// Boo.Lang.Runtime.RuntimeServices) that scripts converted from UnityScript still call.
+// Stand-in for the UnityScript and Boo runtime (UnityScript.Lang.Array, Boo.Lang.ICallable)
+// that scripts converted from UnityScript still call.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -48,23 +48,5 @@ namespace Boo.Lang
 	public interface ICallable
 	{
 		object Call(object[] args);
-	}
-}
-
-namespace Boo.Lang.Runtime
-{
-	public static class RuntimeServices
-	{
-		/// <summary>UnityScript's +: string concatenation when either side is a string, else numeric addition.</summary>
-		public static object op_Addition(object a, object b)
-		{
-			if (a is string || b is string || a == null || b == null) return (a == null ? "" : a.ToString()) + (b == null ? "" : b.ToString());
-			if (a is int && b is int) return (int)a + (int)b;
-			return Convert.ToDouble(a) + Convert.ToDouble(b);
-		}
-
-		public static string op_Addition(string a, object b) { return a + b; }
-		public static string op_Addition(object a, string b) { return a + b; }
-		public static string op_Addition(string a, string b) { return a + b; }
 	}
 }
