@@ -1,6 +1,7 @@
 using UnityEngine;
 namespace OptFX
 {
+[AddComponentMenu("OptFX/DOFBlur")]
 public class DOFBlur : MonoBehaviour 
 {
 	public enum NumPasses {One, Two};

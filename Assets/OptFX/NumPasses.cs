@@ -1,8 +1,4 @@
-using UnityEngine;
-
 namespace OptFX{
-	[AddComponentMenu("OptFX/DOFBlur")]
-	
 	public enum NumPasses {
 		One,
 		Two
