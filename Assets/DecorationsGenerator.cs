@@ -394,7 +394,7 @@ public class DecorationsGenerator : MonoBehaviour
                                                 spawnLocation = randomPoint;
 				}
 
-				GameObject newDec = (GameObject)Instantiate(chosenDecoration.gameObject, spawnLocation, point.rotation * rot);
+				GameObject newDec = Instantiate(chosenDecoration.gameObject, spawnLocation, point.rotation * rot);
 
 				Decoration newDecScript = newDec.GetComponent<Decoration>();
 				newDecScript.assignedToRoadblock = roadMPoints[index].transform.parent.gameObject.GetComponent<RoadBlock>();

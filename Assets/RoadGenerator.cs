@@ -430,7 +430,7 @@ public class RoadGenerator : MonoBehaviour
 	/// </summary>
 	public virtual Traffic DoTraffic(Transform[] trafficArray, int direction, int road_length, Traffic[] localTraffic, Transform trafficParent)
 	{
-		GameObject carObject = (GameObject)UnityEngine.Object.Instantiate(aiCar.gameObject, new Vector3(0f, 0f, -10f), Quaternion.identity);
+		GameObject carObject = UnityEngine.Object.Instantiate(aiCar.gameObject, new Vector3(0f, 0f, -10f), Quaternion.identity);
 		Traffic traffic = carObject.GetComponent<Traffic>();
 		int number = carNumber;
 		carNumber = number + 1;
@@ -682,11 +682,11 @@ public class RoadGenerator : MonoBehaviour
 			if (m0 == null)
 			{
 				prefab = straight_road;
-				block = (GameObject)UnityEngine.Object.Instantiate(prefab, startPosition, startRotation);
+				block = UnityEngine.Object.Instantiate(prefab, startPosition, startRotation);
 			}
 			else
 			{
-				block = (GameObject)UnityEngine.Object.Instantiate(prefab, m0.transform.position, m0.transform.rotation);
+				block = UnityEngine.Object.Instantiate(prefab, m0.transform.position, m0.transform.rotation);
 				m0 = null;
 			}
 			RoadBlock roadBlock = block.GetComponent<RoadBlock>();
